@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class ActorTest : MonoBehaviour
+{
+    public Actor actor;
+
+    public GameObject obj;
+
+    public GameObject act;
+
+
+    /// <summary>
+    /// Q builds a 256x256 preview at (1000,1000). A and D then move the returned actor one unit per
+    /// frame, which needs Q pressed first.
+    /// </summary>
+    void Update()
+    {
+        if( Input.GetKeyDown(KeyCode.Q) )
+        {
+            act = actor.Init(256, 256, 1000, 1000, obj);
+        }
+
+        if (Input.GetKey(KeyCode.A))
+        {
+            Vector3 temp = act.transform.position;
+
+            temp.x++;
+
+            act.transform.position = temp;
+        }
+
+        if(Input.GetKey(KeyCode.D))
+        {
+            Vector3 temp = act.transform.position;
+
+            temp.x--;
+
+            act.transform.position = temp;
+        }
+    }
+
+
+    
+}

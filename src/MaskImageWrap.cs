@@ -1,0 +1,60 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Exposes MaskImage to Lua as a subclass of Image.
+/// </summary>
+public class MaskImageWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(MaskImage), typeof(UnityEngine.UI.Image), null);
+		L.RegFunction("GetModifiedMaterial", new LuaCSFunction(MaskImageWrap.GetModifiedMaterial));
+		L.RegFunction("__eq", new LuaCSFunction(MaskImageWrap.op_Equality));
+		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int GetModifiedMaterial(IntPtr L)
+	{
+		int result;
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			MaskImage maskImage = (MaskImage)ToLua.CheckObject<MaskImage>(L, 1);
+			UnityEngine.Material material = (UnityEngine.Material)ToLua.CheckObject<UnityEngine.Material>(L, 2);
+			// The cast to MaskableGraphic chooses which GetModifiedMaterial is called when
+			// MaskImage declares its own.
+			UnityEngine.Material modifiedMaterial = ((UnityEngine.UI.MaskableGraphic)maskImage).GetModifiedMaterial(material);
+			ToLua.Push(L, modifiedMaterial);
+			result = 1;
+		}
+		catch (Exception e)
+		{
+			result = LuaDLL.toluaL_exception(L, e, null);
+		}
+		return result;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int op_Equality(IntPtr L)
+	{
+		int result;
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object x = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			// Unity's overloaded equality also treats destroyed objects as null.
+			bool b = obj == x;
+			LuaDLL.lua_pushboolean(L, b);
+			result = 1;
+		}
+		catch (Exception e)
+		{
+			result = LuaDLL.toluaL_exception(L, e, null);
+		}
+		return result;
+	}
+}

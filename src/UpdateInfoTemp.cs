@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using ElreVia;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Both values are kept as strings; nothing here parses them.
+/// </summary>
+internal class UpdateInfoTemp
+{
+    public string toVer;
+    public string disLength;
+}
