@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using ElreVia;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,0 +1,1 @@
+namespace LuaInterface { class __Placeholder { } }
