@@ -375,4 +375,3238 @@ public partial class DelegateFactory
         // Check_ and Push_ names.
         StackTraits<UnityEngine.Events.UnityAction<float>>.Push = factory.Push_UnityEngine_Events_UnityAction_float;
     }
+
+    public delegate Delegate DelegateCreate(LuaFunction func, LuaTable self, bool flag);
+
+    public static System.Collections.Generic.Dictionary<Type, DelegateCreate> dict = new System.Collections.Generic.Dictionary<Type, DelegateCreate>();
+
+    static DelegateFactory factory = new DelegateFactory();
+
+    public static void Init()
+    {
+        Register();
+    }
+
+    //--System.Action
+    class System_Action_Event : LuaDelegate
+    {
+        public System_Action_Event(LuaFunction func) : base(func) { }
+        public System_Action_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action System_Action(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_Event target = new System_Action_Event(func, self);
+            System.Action result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_Event target = new System_Action_Event(func);
+            System.Action result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action), L, pos);
+    }
+
+    void Push_System_Action(IntPtr L, System.Action o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.Events.UnityAction
+    class UnityEngine_Events_UnityAction_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Events.UnityAction UnityEngine_Events_UnityAction(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Events_UnityAction_Event target = new UnityEngine_Events_UnityAction_Event(func, self);
+            UnityEngine.Events.UnityAction result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Events_UnityAction_Event target = new UnityEngine_Events_UnityAction_Event(func);
+            UnityEngine.Events.UnityAction result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Events_UnityAction(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction), L, pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction(IntPtr L, UnityEngine.Events.UnityAction o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Predicate`1<System.Int32>
+    class System_Predicate_int_Event : LuaDelegate
+    {
+        public System_Predicate_int_Event(LuaFunction func) : base(func) { }
+        public System_Predicate_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public bool Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public bool CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public System.Predicate<int> System_Predicate_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0)
+            {
+                return default(bool);
+            };
+
+        }
+        else if (flag)
+        {
+            System_Predicate_int_Event target = new System_Predicate_int_Event(func, self);
+            System.Predicate<int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Predicate_int_Event target = new System_Predicate_int_Event(func);
+            System.Predicate<int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Predicate_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Predicate<int>), L, pos);
+    }
+
+    void Push_System_Predicate_int(IntPtr L, System.Predicate<int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`1<System.Int32>
+    class System_Action_int_Event : LuaDelegate
+    {
+        public System_Action_int_Event(LuaFunction func) : base(func) { }
+        public System_Action_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<int> System_Action_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_int_Event target = new System_Action_int_Event(func, self);
+            System.Action<int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_int_Event target = new System_Action_int_Event(func);
+            System.Action<int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<int>), L, pos);
+    }
+
+    void Push_System_Action_int(IntPtr L, System.Action<int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Comparison`1<System.Int32>
+    class System_Comparison_int_Event : LuaDelegate
+    {
+        public System_Comparison_int_Event(LuaFunction func) : base(func) { }
+        public System_Comparison_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public int Call(int param0, int param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public int CallWithSelf(int param0, int param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public System.Comparison<int> System_Comparison_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0, int param1)
+            {
+                return default(int);
+            };
+
+        }
+        else if (flag)
+        {
+            System_Comparison_int_Event target = new System_Comparison_int_Event(func, self);
+            System.Comparison<int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Comparison_int_Event target = new System_Comparison_int_Event(func);
+            System.Comparison<int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Comparison_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Comparison<int>), L, pos);
+    }
+
+    void Push_System_Comparison_int(IntPtr L, System.Comparison<int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Func`2<System.Int32, System.Int32>
+    class System_Func_int_int_Event : LuaDelegate
+    {
+        public System_Func_int_int_Event(LuaFunction func) : base(func) { }
+        public System_Func_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public int Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public int CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public System.Func<int, int> System_Func_int_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0)
+            {
+                return default(int);
+            };
+
+        }
+        else if (flag)
+        {
+            System_Func_int_int_Event target = new System_Func_int_int_Event(func, self);
+            System.Func<int, int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Func_int_int_Event target = new System_Func_int_int_Event(func);
+            System.Func<int, int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Func_int_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Func<int, int>), L, pos);
+    }
+
+    void Push_System_Func_int_int(IntPtr L, System.Func<int, int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.Camera.CameraCallback
+    class UnityEngine_Camera_CameraCallback_Event : LuaDelegate
+    {
+        public UnityEngine_Camera_CameraCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Camera_CameraCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Camera param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Camera param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Camera.CameraCallback UnityEngine_Camera_CameraCallback(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.Camera param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Camera_CameraCallback_Event target = new UnityEngine_Camera_CameraCallback_Event(func, self);
+            UnityEngine.Camera.CameraCallback result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Camera_CameraCallback_Event target = new UnityEngine_Camera_CameraCallback_Event(func);
+            UnityEngine.Camera.CameraCallback result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Camera_CameraCallback(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Camera.CameraCallback), L, pos);
+    }
+
+    void Push_UnityEngine_Camera_CameraCallback(IntPtr L, UnityEngine.Camera.CameraCallback o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.Single>
+    class DG_Tweening_Core_DOGetter_float_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_float_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public float Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            float ret = func.CheckValue<float>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public float CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            float ret = func.CheckValue<float>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<float> DG_Tweening_Core_DOGetter_float(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(float);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_float_Event target = new DG_Tweening_Core_DOGetter_float_Event(func, self);
+            DG.Tweening.Core.DOGetter<float> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_float_Event target = new DG_Tweening_Core_DOGetter_float_Event(func);
+            DG.Tweening.Core.DOGetter<float> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_float(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<float>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_float(IntPtr L, DG.Tweening.Core.DOGetter<float> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.Single>
+    class DG_Tweening_Core_DOSetter_float_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_float_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(float param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(float param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<float> DG_Tweening_Core_DOSetter_float(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(float param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_float_Event target = new DG_Tweening_Core_DOSetter_float_Event(func, self);
+            DG.Tweening.Core.DOSetter<float> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_float_Event target = new DG_Tweening_Core_DOSetter_float_Event(func);
+            DG.Tweening.Core.DOSetter<float> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_float(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<float>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_float(IntPtr L, DG.Tweening.Core.DOSetter<float> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.Double>
+    class DG_Tweening_Core_DOGetter_double_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_double_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_double_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public double Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            double ret = func.CheckValue<double>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public double CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            double ret = func.CheckValue<double>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<double> DG_Tweening_Core_DOGetter_double(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(double);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_double_Event target = new DG_Tweening_Core_DOGetter_double_Event(func, self);
+            DG.Tweening.Core.DOGetter<double> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_double_Event target = new DG_Tweening_Core_DOGetter_double_Event(func);
+            DG.Tweening.Core.DOGetter<double> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_double(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<double>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_double(IntPtr L, DG.Tweening.Core.DOGetter<double> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.Double>
+    class DG_Tweening_Core_DOSetter_double_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_double_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_double_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(double param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(double param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<double> DG_Tweening_Core_DOSetter_double(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(double param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_double_Event target = new DG_Tweening_Core_DOSetter_double_Event(func, self);
+            DG.Tweening.Core.DOSetter<double> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_double_Event target = new DG_Tweening_Core_DOSetter_double_Event(func);
+            DG.Tweening.Core.DOSetter<double> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_double(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<double>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_double(IntPtr L, DG.Tweening.Core.DOSetter<double> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.Int32>
+    class DG_Tweening_Core_DOGetter_int_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_int_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public int Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public int CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            int ret = func.CheckValue<int>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<int> DG_Tweening_Core_DOGetter_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(int);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_int_Event target = new DG_Tweening_Core_DOGetter_int_Event(func, self);
+            DG.Tweening.Core.DOGetter<int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_int_Event target = new DG_Tweening_Core_DOGetter_int_Event(func);
+            DG.Tweening.Core.DOGetter<int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<int>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_int(IntPtr L, DG.Tweening.Core.DOGetter<int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.Int32>
+    class DG_Tweening_Core_DOSetter_int_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_int_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<int> DG_Tweening_Core_DOSetter_int(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_int_Event target = new DG_Tweening_Core_DOSetter_int_Event(func, self);
+            DG.Tweening.Core.DOSetter<int> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_int_Event target = new DG_Tweening_Core_DOSetter_int_Event(func);
+            DG.Tweening.Core.DOSetter<int> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_int(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<int>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_int(IntPtr L, DG.Tweening.Core.DOSetter<int> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.UInt32>
+    class DG_Tweening_Core_DOGetter_uint_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_uint_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_uint_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public uint Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            uint ret = func.CheckValue<uint>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public uint CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            uint ret = func.CheckValue<uint>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<uint> DG_Tweening_Core_DOGetter_uint(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(uint);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_uint_Event target = new DG_Tweening_Core_DOGetter_uint_Event(func, self);
+            DG.Tweening.Core.DOGetter<uint> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_uint_Event target = new DG_Tweening_Core_DOGetter_uint_Event(func);
+            DG.Tweening.Core.DOGetter<uint> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_uint(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<uint>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_uint(IntPtr L, DG.Tweening.Core.DOGetter<uint> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.UInt32>
+    class DG_Tweening_Core_DOSetter_uint_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_uint_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_uint_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(uint param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(uint param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<uint> DG_Tweening_Core_DOSetter_uint(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(uint param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_uint_Event target = new DG_Tweening_Core_DOSetter_uint_Event(func, self);
+            DG.Tweening.Core.DOSetter<uint> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_uint_Event target = new DG_Tweening_Core_DOSetter_uint_Event(func);
+            DG.Tweening.Core.DOSetter<uint> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_uint(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<uint>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_uint(IntPtr L, DG.Tweening.Core.DOSetter<uint> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.Int64>
+    class DG_Tweening_Core_DOGetter_long_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_long_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_long_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public long Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            long ret = func.CheckValue<long>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public long CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            long ret = func.CheckValue<long>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<long> DG_Tweening_Core_DOGetter_long(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(long);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_long_Event target = new DG_Tweening_Core_DOGetter_long_Event(func, self);
+            DG.Tweening.Core.DOGetter<long> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_long_Event target = new DG_Tweening_Core_DOGetter_long_Event(func);
+            DG.Tweening.Core.DOGetter<long> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_long(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<long>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_long(IntPtr L, DG.Tweening.Core.DOGetter<long> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.Int64>
+    class DG_Tweening_Core_DOSetter_long_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_long_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_long_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(long param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(long param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<long> DG_Tweening_Core_DOSetter_long(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(long param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_long_Event target = new DG_Tweening_Core_DOSetter_long_Event(func, self);
+            DG.Tweening.Core.DOSetter<long> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_long_Event target = new DG_Tweening_Core_DOSetter_long_Event(func);
+            DG.Tweening.Core.DOSetter<long> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_long(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<long>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_long(IntPtr L, DG.Tweening.Core.DOSetter<long> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.UInt64>
+    class DG_Tweening_Core_DOGetter_ulong_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_ulong_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_ulong_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public ulong Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            ulong ret = func.CheckValue<ulong>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public ulong CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            ulong ret = func.CheckValue<ulong>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public DG.Tweening.Core.DOGetter<ulong> DG_Tweening_Core_DOGetter_ulong(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return default(ulong);
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOGetter_ulong_Event target = new DG_Tweening_Core_DOGetter_ulong_Event(func, self);
+            DG.Tweening.Core.DOGetter<ulong> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOGetter_ulong_Event target = new DG_Tweening_Core_DOGetter_ulong_Event(func);
+            DG.Tweening.Core.DOGetter<ulong> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_ulong(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<ulong>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_ulong(IntPtr L, DG.Tweening.Core.DOGetter<ulong> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.UInt64>
+    class DG_Tweening_Core_DOSetter_ulong_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_ulong_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_ulong_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(ulong param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(ulong param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public DG.Tweening.Core.DOSetter<ulong> DG_Tweening_Core_DOSetter_ulong(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(ulong param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            DG_Tweening_Core_DOSetter_ulong_Event target = new DG_Tweening_Core_DOSetter_ulong_Event(func, self);
+            DG.Tweening.Core.DOSetter<ulong> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            DG_Tweening_Core_DOSetter_ulong_Event target = new DG_Tweening_Core_DOSetter_ulong_Event(func);
+            DG.Tweening.Core.DOSetter<ulong> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_ulong(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<ulong>), L, pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_ulong(IntPtr L, DG.Tweening.Core.DOSetter<ulong> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<System.String>
+    class DG_Tweening_Core_DOGetter_string_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_string_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public string Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            string ret = func.CheckValue<string>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public string CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            string ret = func.CheckValue<string>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<System.String>
+    class DG_Tweening_Core_DOSetter_string_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_string_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(string param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(string param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Vector2>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Vector2 Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Vector2 ret = func.CheckValue<UnityEngine.Vector2>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Vector2 CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Vector2 ret = func.CheckValue<UnityEngine.Vector2>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Vector2>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Vector2 param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Vector2 param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Vector3>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Vector3 Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Vector3 ret = func.CheckValue<UnityEngine.Vector3>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Vector3 CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Vector3 ret = func.CheckValue<UnityEngine.Vector3>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Vector3>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Vector3 param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Vector3 param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Vector4>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Vector4 Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Vector4 ret = func.CheckValue<UnityEngine.Vector4>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Vector4 CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Vector4 ret = func.CheckValue<UnityEngine.Vector4>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Vector4>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Vector4 param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Vector4 param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Quaternion>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Quaternion Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Quaternion ret = func.CheckValue<UnityEngine.Quaternion>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Quaternion CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Quaternion ret = func.CheckValue<UnityEngine.Quaternion>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Quaternion>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Quaternion param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Quaternion param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Color>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Color_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Color Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Color ret = func.CheckValue<UnityEngine.Color>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Color CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Color ret = func.CheckValue<UnityEngine.Color>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Color>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Color_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Color param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Color param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.Rect>
+    class DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.Rect Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.Rect ret = func.CheckValue<UnityEngine.Rect>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.Rect CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.Rect ret = func.CheckValue<UnityEngine.Rect>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.Rect>
+    class DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Rect param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Rect param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.Core.DOGetter`1<UnityEngine.RectOffset>
+    class DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public UnityEngine.RectOffset Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            UnityEngine.RectOffset ret = func.CheckValue<UnityEngine.RectOffset>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public UnityEngine.RectOffset CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            UnityEngine.RectOffset ret = func.CheckValue<UnityEngine.RectOffset>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.Core.DOSetter`1<UnityEngine.RectOffset>
+    class DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event : LuaDelegate
+    {
+        public DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.RectOffset param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.RectOffset param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.TweenCallback`1<System.Single>
+    class DG_Tweening_TweenCallback_float_Event : LuaDelegate
+    {
+        public DG_Tweening_TweenCallback_float_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_TweenCallback_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(float param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(float param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.TweenCallback
+    class DG_Tweening_TweenCallback_Event : LuaDelegate
+    {
+        public DG_Tweening_TweenCallback_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_TweenCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--DG.Tweening.EaseFunction
+    class DG_Tweening_EaseFunction_Event : LuaDelegate
+    {
+        public DG_Tweening_EaseFunction_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_EaseFunction_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public float Call(float param0, float param1, float param2, float param3)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PushGeneric(param3);
+            func.PCall();
+            float ret = func.CheckValue<float>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public float CallWithSelf(float param0, float param1, float param2, float param3)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PushGeneric(param3);
+            func.PCall();
+            float ret = func.CheckValue<float>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--DG.Tweening.TweenCallback`1<System.Int32>
+    class DG_Tweening_TweenCallback_int_Event : LuaDelegate
+    {
+        public DG_Tweening_TweenCallback_int_Event(LuaFunction func) : base(func) { }
+        public DG_Tweening_TweenCallback_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.Events.UnityAction`1<System.Boolean>
+    class UnityEngine_Events_UnityAction_bool_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(bool param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(bool param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.Application.AdvertisingIdentifierCallback
+    class UnityEngine_Application_AdvertisingIdentifierCallback_Event : LuaDelegate
+    {
+        public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(string param0, bool param1, string param2)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(string param0, bool param1, string param2)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.Application.LowMemoryCallback
+    class UnityEngine_Application_LowMemoryCallback_Event : LuaDelegate
+    {
+        public UnityEngine_Application_LowMemoryCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Application_LowMemoryCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.Application.LogCallback
+    class UnityEngine_Application_LogCallback_Event : LuaDelegate
+    {
+        public UnityEngine_Application_LogCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Application_LogCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(string param0, string param1, UnityEngine.LogType param2)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(string param0, string param1, UnityEngine.LogType param2)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Action`1<System.Boolean>
+    class System_Action_bool_Event : LuaDelegate
+    {
+        public System_Action_bool_Event(LuaFunction func) : base(func) { }
+        public System_Action_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(bool param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(bool param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Func`1<System.Boolean>
+    class System_Func_bool_Event : LuaDelegate
+    {
+        public System_Func_bool_Event(LuaFunction func) : base(func) { }
+        public System_Func_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public bool Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public bool CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    //--UnityEngine.AudioClip.PCMReaderCallback
+    class UnityEngine_AudioClip_PCMReaderCallback_Event : LuaDelegate
+    {
+        public UnityEngine_AudioClip_PCMReaderCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_AudioClip_PCMReaderCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(float[] param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(float[] param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.AudioClip.PCMSetPositionCallback
+    class UnityEngine_AudioClip_PCMSetPositionCallback_Event : LuaDelegate
+    {
+        public UnityEngine_AudioClip_PCMSetPositionCallback_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_AudioClip_PCMSetPositionCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(int param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(int param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Action`1<UnityEngine.AsyncOperation>
+    class System_Action_UnityEngine_AsyncOperation_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_AsyncOperation_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_AsyncOperation_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.AsyncOperation param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.AsyncOperation param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.RectTransform.ReapplyDrivenProperties
+    class UnityEngine_RectTransform_ReapplyDrivenProperties_Event : LuaDelegate
+    {
+        public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.RectTransform param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.RectTransform param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--ICSharpCode.SharpZipLib.ZipHandler.ProcessChange
+    class ICSharpCode_SharpZipLib_ZipHandler_ProcessChange_Event : LuaDelegate
+    {
+        public ICSharpCode_SharpZipLib_ZipHandler_ProcessChange_Event(LuaFunction func) : base(func) { }
+        public ICSharpCode_SharpZipLib_ZipHandler_ProcessChange_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(float param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(float param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--ICSharpCode.SharpZipLib.ZipHandler.ProcessComplete
+    class ICSharpCode_SharpZipLib_ZipHandler_ProcessComplete_Event : LuaDelegate
+    {
+        public ICSharpCode_SharpZipLib_ZipHandler_ProcessComplete_Event(LuaFunction func) : base(func) { }
+        public ICSharpCode_SharpZipLib_ZipHandler_ProcessComplete_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(bool param0, string param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(bool param0, string param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Action`1<NotiData>
+    class System_Action_NotiData_Event : LuaDelegate
+    {
+        public System_Action_NotiData_Event(LuaFunction func) : base(func) { }
+        public System_Action_NotiData_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(NotiData param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(NotiData param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Action`1<UnityEngine.Object[]>
+    class System_Action_UnityEngine_Objects_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_Objects_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_Objects_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Object[] param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Object[] param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--System.Action`1<System.String>
+    class System_Action_string_Event : LuaDelegate
+    {
+        public System_Action_string_Event(LuaFunction func) : base(func) { }
+        public System_Action_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(string param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(string param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--EcEventListener.EcEventListenerDelegate
+    class EcEventListener_EcEventListenerDelegate_Event : LuaDelegate
+    {
+        public EcEventListener_EcEventListenerDelegate_Event(LuaFunction func) : base(func) { }
+        public EcEventListener_EcEventListenerDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.GameObject param0, UnityEngine.EventSystems.BaseEventData param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.GameObject param0, UnityEngine.EventSystems.BaseEventData param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--EcEventListener.EcDragEventListenerDelegate
+    class EcEventListener_EcDragEventListenerDelegate_Event : LuaDelegate
+    {
+        public EcEventListener_EcDragEventListenerDelegate_Event(LuaFunction func) : base(func) { }
+        public EcEventListener_EcDragEventListenerDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.GameObject param0, UnityEngine.EventSystems.PointerEventData param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.GameObject param0, UnityEngine.EventSystems.PointerEventData param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    //--UnityEngine.Canvas.WillRenderCanvases
+    class UnityEngine_Canvas_WillRenderCanvases_Event : LuaDelegate
+    {
+        public UnityEngine_Canvas_WillRenderCanvases_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Canvas_WillRenderCanvases_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call()
+        {
+            func.BeginPCall();
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf()
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Canvas.WillRenderCanvases UnityEngine_Canvas_WillRenderCanvases(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate()
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Canvas_WillRenderCanvases_Event target = new UnityEngine_Canvas_WillRenderCanvases_Event(func, self);
+            UnityEngine.Canvas.WillRenderCanvases result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Canvas_WillRenderCanvases_Event target = new UnityEngine_Canvas_WillRenderCanvases_Event(func);
+            UnityEngine.Canvas.WillRenderCanvases result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Canvas_WillRenderCanvases(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Canvas.WillRenderCanvases), L, pos);
+    }
+
+    void Push_UnityEngine_Canvas_WillRenderCanvases(IntPtr L, UnityEngine.Canvas.WillRenderCanvases o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.UI.InputField.OnValidateInput
+    class UnityEngine_UI_InputField_OnValidateInput_Event : LuaDelegate
+    {
+        public UnityEngine_UI_InputField_OnValidateInput_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_UI_InputField_OnValidateInput_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public char Call(string param0, int param1, char param2)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            char ret = func.CheckValue<char>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public char CallWithSelf(string param0, int param1, char param2)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PushGeneric(param2);
+            func.PCall();
+            char ret = func.CheckValue<char>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public UnityEngine.UI.InputField.OnValidateInput UnityEngine_UI_InputField_OnValidateInput(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(string param0, int param1, char param2)
+            {
+                return default(char);
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_UI_InputField_OnValidateInput_Event target = new UnityEngine_UI_InputField_OnValidateInput_Event(func, self);
+            UnityEngine.UI.InputField.OnValidateInput result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_UI_InputField_OnValidateInput_Event target = new UnityEngine_UI_InputField_OnValidateInput_Event(func);
+            UnityEngine.UI.InputField.OnValidateInput result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_UI_InputField_OnValidateInput(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.UI.InputField.OnValidateInput), L, pos);
+    }
+
+    void Push_UnityEngine_UI_InputField_OnValidateInput(IntPtr L, UnityEngine.UI.InputField.OnValidateInput o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.Events.UnityAction`1<System.String>
+    class UnityEngine_Events_UnityAction_string_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_string_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(string param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(string param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Events.UnityAction<string> UnityEngine_Events_UnityAction_string(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(string param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Events_UnityAction_string_Event target = new UnityEngine_Events_UnityAction_string_Event(func, self);
+            UnityEngine.Events.UnityAction<string> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Events_UnityAction_string_Event target = new UnityEngine_Events_UnityAction_string_Event(func);
+            UnityEngine.Events.UnityAction<string> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Events_UnityAction_string(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction<string>), L, pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction_string(IntPtr L, UnityEngine.Events.UnityAction<string> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.Events.UnityAction`1<UnityEngine.Vector2>
+    class UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Vector2 param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Vector2 param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Events.UnityAction<UnityEngine.Vector2> UnityEngine_Events_UnityAction_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.Vector2 param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event target = new UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(func, self);
+            UnityEngine.Events.UnityAction<UnityEngine.Vector2> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event target = new UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(func);
+            UnityEngine.Events.UnityAction<UnityEngine.Vector2> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Events_UnityAction_UnityEngine_Vector2(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction<UnityEngine.Vector2>), L, pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction_UnityEngine_Vector2(IntPtr L, UnityEngine.Events.UnityAction<UnityEngine.Vector2> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`2<UnityEngine.EventSystems.PointerEventData, System.String>
+    class System_Action_UnityEngine_EventSystems_PointerEventData_string_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_EventSystems_PointerEventData_string_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_EventSystems_PointerEventData_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.EventSystems.PointerEventData param0, string param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.EventSystems.PointerEventData param0, string param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<UnityEngine.EventSystems.PointerEventData, string> System_Action_UnityEngine_EventSystems_PointerEventData_string(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.EventSystems.PointerEventData param0, string param1)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_UnityEngine_EventSystems_PointerEventData_string_Event target = new System_Action_UnityEngine_EventSystems_PointerEventData_string_Event(func, self);
+            System.Action<UnityEngine.EventSystems.PointerEventData, string> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_UnityEngine_EventSystems_PointerEventData_string_Event target = new System_Action_UnityEngine_EventSystems_PointerEventData_string_Event(func);
+            System.Action<UnityEngine.EventSystems.PointerEventData, string> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_UnityEngine_EventSystems_PointerEventData_string(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<UnityEngine.EventSystems.PointerEventData, string>), L, pos);
+    }
+
+    void Push_System_Action_UnityEngine_EventSystems_PointerEventData_string(IntPtr L, System.Action<UnityEngine.EventSystems.PointerEventData, string> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`2<UnityEngine.Transform, System.Object>
+    class System_Action_UnityEngine_Transform_object_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_Transform_object_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_Transform_object_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Transform param0, object param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Transform param0, object param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<UnityEngine.Transform, object> System_Action_UnityEngine_Transform_object(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.Transform param0, object param1)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_UnityEngine_Transform_object_Event target = new System_Action_UnityEngine_Transform_object_Event(func, self);
+            System.Action<UnityEngine.Transform, object> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_UnityEngine_Transform_object_Event target = new System_Action_UnityEngine_Transform_object_Event(func);
+            System.Action<UnityEngine.Transform, object> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_UnityEngine_Transform_object(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<UnityEngine.Transform, object>), L, pos);
+    }
+
+    void Push_System_Action_UnityEngine_Transform_object(IntPtr L, System.Action<UnityEngine.Transform, object> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`1<UnityEngine.Transform>
+    class System_Action_UnityEngine_Transform_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_Transform_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_Transform_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.Transform param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.Transform param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<UnityEngine.Transform> System_Action_UnityEngine_Transform(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.Transform param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_UnityEngine_Transform_Event target = new System_Action_UnityEngine_Transform_Event(func, self);
+            System.Action<UnityEngine.Transform> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_UnityEngine_Transform_Event target = new System_Action_UnityEngine_Transform_Event(func);
+            System.Action<UnityEngine.Transform> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_UnityEngine_Transform(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<UnityEngine.Transform>), L, pos);
+    }
+
+    void Push_System_Action_UnityEngine_Transform(IntPtr L, System.Action<UnityEngine.Transform> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`2<System.Int32, UnityEngine.GameObject>
+    class System_Action_int_UnityEngine_GameObject_Event : LuaDelegate
+    {
+        public System_Action_int_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
+        public System_Action_int_UnityEngine_GameObject_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(int param0, UnityEngine.GameObject param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(int param0, UnityEngine.GameObject param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<int, UnityEngine.GameObject> System_Action_int_UnityEngine_GameObject(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(int param0, UnityEngine.GameObject param1)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_int_UnityEngine_GameObject_Event target = new System_Action_int_UnityEngine_GameObject_Event(func, self);
+            System.Action<int, UnityEngine.GameObject> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_int_UnityEngine_GameObject_Event target = new System_Action_int_UnityEngine_GameObject_Event(func);
+            System.Action<int, UnityEngine.GameObject> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_int_UnityEngine_GameObject(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<int, UnityEngine.GameObject>), L, pos);
+    }
+
+    void Push_System_Action_int_UnityEngine_GameObject(IntPtr L, System.Action<int, UnityEngine.GameObject> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Action`1<UnityEngine.GameObject>
+    class System_Action_UnityEngine_GameObject_Event : LuaDelegate
+    {
+        public System_Action_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
+        public System_Action_UnityEngine_GameObject_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(UnityEngine.GameObject param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(UnityEngine.GameObject param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public System.Action<UnityEngine.GameObject> System_Action_UnityEngine_GameObject(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(UnityEngine.GameObject param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            System_Action_UnityEngine_GameObject_Event target = new System_Action_UnityEngine_GameObject_Event(func, self);
+            System.Action<UnityEngine.GameObject> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Action_UnityEngine_GameObject_Event target = new System_Action_UnityEngine_GameObject_Event(func);
+            System.Action<UnityEngine.GameObject> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Action_UnityEngine_GameObject(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Action<UnityEngine.GameObject>), L, pos);
+    }
+
+    void Push_System_Action_UnityEngine_GameObject(IntPtr L, System.Action<UnityEngine.GameObject> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.AnimationState.TrackEntryDelegate
+    class Spine_AnimationState_TrackEntryDelegate_Event : LuaDelegate
+    {
+        public Spine_AnimationState_TrackEntryDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_AnimationState_TrackEntryDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.TrackEntry param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.TrackEntry param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.AnimationState.TrackEntryDelegate Spine_AnimationState_TrackEntryDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.TrackEntry param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_AnimationState_TrackEntryDelegate_Event target = new Spine_AnimationState_TrackEntryDelegate_Event(func, self);
+            Spine.AnimationState.TrackEntryDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_AnimationState_TrackEntryDelegate_Event target = new Spine_AnimationState_TrackEntryDelegate_Event(func);
+            Spine.AnimationState.TrackEntryDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_AnimationState_TrackEntryDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.AnimationState.TrackEntryDelegate), L, pos);
+    }
+
+    void Push_Spine_AnimationState_TrackEntryDelegate(IntPtr L, Spine.AnimationState.TrackEntryDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.AnimationState.TrackEntryEventDelegate
+    class Spine_AnimationState_TrackEntryEventDelegate_Event : LuaDelegate
+    {
+        public Spine_AnimationState_TrackEntryEventDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_AnimationState_TrackEntryEventDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.TrackEntry param0, Spine.Event param1)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.TrackEntry param0, Spine.Event param1)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PushGeneric(param1);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.AnimationState.TrackEntryEventDelegate Spine_AnimationState_TrackEntryEventDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.TrackEntry param0, Spine.Event param1)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_AnimationState_TrackEntryEventDelegate_Event target = new Spine_AnimationState_TrackEntryEventDelegate_Event(func, self);
+            Spine.AnimationState.TrackEntryEventDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_AnimationState_TrackEntryEventDelegate_Event target = new Spine_AnimationState_TrackEntryEventDelegate_Event(func);
+            Spine.AnimationState.TrackEntryEventDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_AnimationState_TrackEntryEventDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.AnimationState.TrackEntryEventDelegate), L, pos);
+    }
+
+    void Push_Spine_AnimationState_TrackEntryEventDelegate(IntPtr L, Spine.AnimationState.TrackEntryEventDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate
+    class Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event : LuaDelegate
+    {
+        public Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.Unity.SkeletonGraphic param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.Unity.SkeletonGraphic param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.Unity.SkeletonGraphic param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event target = new Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event(func, self);
+            Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event target = new Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate_Event(func);
+            Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate), L, pos);
+    }
+
+    void Push_Spine_Unity_SkeletonGraphic_SkeletonRendererDelegate(IntPtr L, Spine.Unity.SkeletonGraphic.SkeletonRendererDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.Unity.UpdateBonesDelegate
+    class Spine_Unity_UpdateBonesDelegate_Event : LuaDelegate
+    {
+        public Spine_Unity_UpdateBonesDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_Unity_UpdateBonesDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.Unity.ISkeletonAnimation param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.Unity.ISkeletonAnimation param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.Unity.UpdateBonesDelegate Spine_Unity_UpdateBonesDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.Unity.ISkeletonAnimation param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_Unity_UpdateBonesDelegate_Event target = new Spine_Unity_UpdateBonesDelegate_Event(func, self);
+            Spine.Unity.UpdateBonesDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_Unity_UpdateBonesDelegate_Event target = new Spine_Unity_UpdateBonesDelegate_Event(func);
+            Spine.Unity.UpdateBonesDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_Unity_UpdateBonesDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.Unity.UpdateBonesDelegate), L, pos);
+    }
+
+    void Push_Spine_Unity_UpdateBonesDelegate(IntPtr L, Spine.Unity.UpdateBonesDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.Unity.MeshGeneratorDelegate
+    class Spine_Unity_MeshGeneratorDelegate_Event : LuaDelegate
+    {
+        public Spine_Unity_MeshGeneratorDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_Unity_MeshGeneratorDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.Unity.MeshGeneratorBuffers param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.Unity.MeshGeneratorBuffers param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.Unity.MeshGeneratorDelegate Spine_Unity_MeshGeneratorDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.Unity.MeshGeneratorBuffers param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_Unity_MeshGeneratorDelegate_Event target = new Spine_Unity_MeshGeneratorDelegate_Event(func, self);
+            Spine.Unity.MeshGeneratorDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_Unity_MeshGeneratorDelegate_Event target = new Spine_Unity_MeshGeneratorDelegate_Event(func);
+            Spine.Unity.MeshGeneratorDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_Unity_MeshGeneratorDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.Unity.MeshGeneratorDelegate), L, pos);
+    }
+
+    void Push_Spine_Unity_MeshGeneratorDelegate(IntPtr L, Spine.Unity.MeshGeneratorDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.Unity.SkeletonRenderer.InstructionDelegate
+    class Spine_Unity_SkeletonRenderer_InstructionDelegate_Event : LuaDelegate
+    {
+        public Spine_Unity_SkeletonRenderer_InstructionDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_Unity_SkeletonRenderer_InstructionDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.Unity.SkeletonRendererInstruction param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.Unity.SkeletonRendererInstruction param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.Unity.SkeletonRenderer.InstructionDelegate Spine_Unity_SkeletonRenderer_InstructionDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.Unity.SkeletonRendererInstruction param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_Unity_SkeletonRenderer_InstructionDelegate_Event target = new Spine_Unity_SkeletonRenderer_InstructionDelegate_Event(func, self);
+            Spine.Unity.SkeletonRenderer.InstructionDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_Unity_SkeletonRenderer_InstructionDelegate_Event target = new Spine_Unity_SkeletonRenderer_InstructionDelegate_Event(func);
+            Spine.Unity.SkeletonRenderer.InstructionDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_Unity_SkeletonRenderer_InstructionDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.Unity.SkeletonRenderer.InstructionDelegate), L, pos);
+    }
+
+    void Push_Spine_Unity_SkeletonRenderer_InstructionDelegate(IntPtr L, Spine.Unity.SkeletonRenderer.InstructionDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate
+    class Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event : LuaDelegate
+    {
+        public Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event(LuaFunction func) : base(func) { }
+        public Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(Spine.Unity.SkeletonRenderer param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(Spine.Unity.SkeletonRenderer param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(Spine.Unity.SkeletonRenderer param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event target = new Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event(func, self);
+            Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event target = new Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate_Event(func);
+            Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate), L, pos);
+    }
+
+    void Push_Spine_Unity_SkeletonRenderer_SkeletonRendererDelegate(IntPtr L, Spine.Unity.SkeletonRenderer.SkeletonRendererDelegate o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--System.Func`2<System.String, System.Boolean>
+    class System_Func_string_bool_Event : LuaDelegate
+    {
+        public System_Func_string_bool_Event(LuaFunction func) : base(func) { }
+        public System_Func_string_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public bool Call(string param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+
+        public bool CallWithSelf(string param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            bool ret = func.CheckValue<bool>();
+            func.EndPCall();
+            return ret;
+        }
+    }
+
+    public System.Func<string, bool> System_Func_string_bool(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(string param0)
+            {
+                return default(bool);
+            };
+
+        }
+        else if (flag)
+        {
+            System_Func_string_bool_Event target = new System_Func_string_bool_Event(func, self);
+            System.Func<string, bool> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            System_Func_string_bool_Event target = new System_Func_string_bool_Event(func);
+            System.Func<string, bool> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_System_Func_string_bool(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(System.Func<string, bool>), L, pos);
+    }
+
+    void Push_System_Func_string_bool(IntPtr L, System.Func<string, bool> o)
+    {
+        ToLua.Push(L, o);
+    }
+
+    //--UnityEngine.Events.UnityAction`1<System.Single>
+    class UnityEngine_Events_UnityAction_float_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_float_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(float param0)
+        {
+            func.BeginPCall();
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(float param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.PushGeneric(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Events.UnityAction<float> UnityEngine_Events_UnityAction_float(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            return delegate(float param0)
+            {
+                return;
+            };
+
+        }
+        else if (flag)
+        {
+            UnityEngine_Events_UnityAction_float_Event target = new UnityEngine_Events_UnityAction_float_Event(func, self);
+            UnityEngine.Events.UnityAction<float> result = target.CallWithSelf;
+            target.method = result.Method;
+            return result;
+        }
+        else
+        {
+            UnityEngine_Events_UnityAction_float_Event target = new UnityEngine_Events_UnityAction_float_Event(func);
+            UnityEngine.Events.UnityAction<float> result = target.Call;
+            target.method = result.Method;
+            return result;
+
+        }
+    }
+
+    bool Check_UnityEngine_Events_UnityAction_float(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction<float>), L, pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction_float(IntPtr L, UnityEngine.Events.UnityAction<float> o)
+    {
+        ToLua.Push(L, o);
+    }
 }

@@ -22,4 +22,11 @@ public class GameManager : MonoBehaviour
         _instance = this;
         DontDestroyOnLoad(gameObject);
     }
+
+    void Start()
+    {
+        LuaManager luaMgr = LuaManager.GetInstance();
+        luaMgr.InitManager();
+        luaMgr.InitStart();
+    }
 }

@@ -1,0 +1,22 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap with the Lua state, inside the modules its class's namespace names.
+/// </summary>
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        LuaManagerWrap.Register(L);
+        L.BeginModule("DG");
+        L.BeginModule("Tweening");
+        DG_Tweening_TweenTypeWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("System");
+        System_NullObjectWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+    }
+}

@@ -1,1 +1,0 @@
-namespace LuaInterface { class __Placeholder { } }

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.Events;
+using Xunit;
+
+public class LuaTests : EngineTest
+{
+    /// <summary>Writes Lua/Main.lua (and other files) into the game folder and starts the host.</summary>
+    private LuaManager Start(string main, int frames = 1)
+    {
+        Directory.CreateDirectory(dir + "/Lua");
+        File.WriteAllText(dir + "/Lua/Main.lua", main);
+        LuaConst.luaDir = dir + "/Lua";
+        Assert.Equal(0, Program.Main(new[] { dir, frames.ToString() }));
+        return LuaManager.GetInstance();
+    }
+
+    [Fact]
+    public void StartRunsMainAndCallFunctionReturnsLuaResults()
+    {
+        LuaManager lua = Start(@"
+            function Twice(x) return x * 2, 'two' end
+            function Main() fromMain = LuaManager.GetInstance():CallFunction('Twice', 21)[1] end
+            function FromMain() return fromMain end");
+
+        Assert.Equal(42.0, Convert.ToDouble(lua.CallFunction("FromMain")[0]));
+        object[] r = lua.CallFunction("Twice", 4);
+        Assert.Equal(8.0, Convert.ToDouble(r[0]));
+        Assert.Equal("two", r[1]);
+        Assert.Null(lua.CallFunction("NoSuchFunction"));
+    }
+
+    [Fact]
+    public void MissingMainLuaIsLoggedAndTheGameGoesOn()
+    {
+        LuaConst.luaDir = dir + "/Lua";
+        Assert.Equal(0, Program.Main(new[] { dir, "3" }));
+        Assert.Contains(Debug.errors, e => e.Contains("Main.lua"));
+        Assert.Equal(3, Time.frameCount);
+    }
+
+    [Fact]
+    public void LuaManagerFromLuaDoesFileCollectsAndCloses()
+    {
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(dir + "/Lua").FullName, "Other.lua"), "other = 7");
+        LuaManager lua = Start("function Main() local m = LuaManager.GetInstance(); m:DoFile('Other.lua'); m:LuaGC() end\n"
+            + "function Other() return other end");
+        Assert.Equal(7.0, Convert.ToDouble(lua.CallFunction("Other")[0]));
+
+        lua.Close();
+        lua.InitManager();
+        Assert.Null(lua.CallFunction("Other"));
+    }
+
+    [Fact]
+    public void UtilCallMethodCallsAGlobalOrAModuleFunction()
+    {
+        Start(@"function Main() end
+            function GetLang(key) return 'lang:' .. key end
+            Network = {}
+            function Network.OnSocket(key, buffer) return key + 1, buffer end");
+
+        Assert.Equal("lang:hi", Util.CallMethod("GetLang", "hi")[0]);
+        object[] r = Util.CallMethod("Network", "OnSocket", 5, "data");
+        Assert.Equal(6.0, Convert.ToDouble(r[0]));
+        Assert.Equal("data", r[1]);
+    }
+
+    [Fact]
+    public void LuaFunctionsBecomeRegisteredDelegates()
+    {
+        LuaManager lua = Start(@"function Main() end
+            got = {}
+            function Add(x) got[#got + 1] = x end
+            function Inc(x) return x + 1 end
+            obj = { n = 10 }
+            function obj.Plus(self, x) return self.n + x end
+            function Funcs() return Add, Inc, obj.Plus, obj end
+            function Got() return table.concat(got, ',') end");
+        object[] f = lua.CallFunction("Funcs");
+
+        var add = (Action<int>)DelegateFactory.dict[typeof(Action<int>)]((LuaFunction)f[0], null, false);
+        var say = (UnityAction<string>)DelegateFactory.dict[typeof(UnityAction<string>)]((LuaFunction)f[0], null, false);
+        var inc = (Func<int, int>)DelegateFactory.dict[typeof(Func<int, int>)]((LuaFunction)f[1], null, false);
+        var plus = (Func<int, int>)DelegateFactory.dict[typeof(Func<int, int>)]((LuaFunction)f[2], (LuaTable)f[3], true);
+        add(3);
+        say("s");
+        Assert.Equal(8, inc(7));
+        Assert.Equal(15, plus(5));
+        Assert.Equal("3,s", lua.CallFunction("Got")[0]);
+
+        var none = (Func<int, int>)DelegateFactory.dict[typeof(Func<int, int>)](null, null, false);
+        Assert.Equal(0, none(1));
+    }
+
+    [Fact]
+    public void WrapErrorsBecomeLuaErrorsAndLuaErrorsBecomeExceptions()
+    {
+        LuaManager lua = Start(@"function Main() end
+            function Bad()
+                local m = LuaManager.GetInstance()
+                local ok1, e1 = pcall(m.DoFile, m)
+                local ok2, e2 = pcall(LuaManager.InitManager, 5)
+                return ok1, e1, ok2, e2
+            end
+            function Boom() error('boom') end");
+        object[] r = lua.CallFunction("Bad");
+        Assert.Equal(false, r[0]);
+        Assert.Contains("arguments", (string)r[1]);
+        Assert.Equal(false, r[2]);
+        Assert.Contains("LuaManager", (string)r[3]);
+
+        LuaException ex = Assert.Throws<LuaException>(() => lua.CallFunction("Boom"));
+        Assert.Contains("boom", ex.Message);
+    }
+
+    [Fact]
+    public void EnumAndNullBindings()
+    {
+        LuaManager lua = Start(@"function Main() end
+            function Check()
+                local T = DG.Tweening.TweenType
+                return tostring(T.Sequence), T.IntToEnum(2) == T.Callback, T.IntToEnum(0) == T.Callback, System.null ~= nil
+            end");
+        object[] r = lua.CallFunction("Check");
+        Assert.Equal(new object[] { "Sequence", true, false, true }, r);
+    }
+}
