@@ -9,6 +9,7 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         LuaManagerWrap.Register(L);
+        ByteBufferWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

@@ -128,3 +128,35 @@ public class LuaTests : EngineTest
         Assert.Equal(new object[] { "Sequence", true, false, true }, r);
     }
 }
+
+public class ByteBufferTests : EngineTest
+{
+    [Fact]
+    public void LuaWritesAndReadsABigEndianMessage()
+    {
+        Directory.CreateDirectory(dir + "/Lua");
+        File.WriteAllText(dir + "/Lua/Main.lua", @"function Main() end
+            function Write()
+                local b = ByteBuffer.New()
+                b:WriteShort(513); b:WriteInt(-2); b:WriteLong(1099511627776); b:WriteFloat(1.5)
+                b:WriteDouble(-0.25); b:WriteString('héllo'); b:WriteBytes('ab'); b:WriteByte(7)
+                return b
+            end
+            function Read(b)
+                b = ByteBuffer.New(b:ToBytes())
+                return b:ReadShort(), b:ReadInt(), b:ReadLong(), b:ReadFloat(), b:ReadDouble(),
+                    b:ReadString(), b:ReadBytes(), b:ReadByte()
+            end");
+        LuaConst.luaDir = dir + "/Lua";
+        Program.Main(new[] { dir, "1" });
+        LuaManager lua = LuaManager.GetInstance();
+
+        ByteBuffer written = (ByteBuffer)lua.CallFunction("Write")[0];
+        byte[] bytes = written.ToBytes();
+        Assert.Equal(new byte[] { 2, 1, 0xFF, 0xFF, 0xFF, 0xFE, 0, 0, 1, 0, 0, 0, 0, 0 }, bytes[..14]);
+
+        object[] r = lua.CallFunction("Read", written);
+        Assert.Equal(new object[] { 513.0, -2.0, 1099511627776.0, 1.5, -0.25, "héllo", "ab", 7.0 },
+            Array.ConvertAll(r, v => v is string ? v : (object)Convert.ToDouble(v)));
+    }
+}
