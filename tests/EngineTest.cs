@@ -26,6 +26,16 @@ public abstract class EngineTest : IDisposable
         return new GameObject("GameManager").AddComponent<GameManager>();
     }
 
+    /// <summary>Writes the game's Lua/Main.lua and starts the host for some frames.</summary>
+    protected LuaManager StartLua(string main, int frames = 1)
+    {
+        Directory.CreateDirectory(dir + "/Lua");
+        File.WriteAllText(dir + "/Lua/Main.lua", main);
+        LuaConst.luaDir = dir + "/Lua";
+        Assert.Equal(0, Program.Main(new[] { dir, frames.ToString() }));
+        return LuaManager.GetInstance();
+    }
+
     protected static void Frames(int n)
     {
         for (int i = 0; i < n; i++)

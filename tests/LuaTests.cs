@@ -7,20 +7,10 @@ using Xunit;
 
 public class LuaTests : EngineTest
 {
-    /// <summary>Writes Lua/Main.lua (and other files) into the game folder and starts the host.</summary>
-    private LuaManager Start(string main, int frames = 1)
-    {
-        Directory.CreateDirectory(dir + "/Lua");
-        File.WriteAllText(dir + "/Lua/Main.lua", main);
-        LuaConst.luaDir = dir + "/Lua";
-        Assert.Equal(0, Program.Main(new[] { dir, frames.ToString() }));
-        return LuaManager.GetInstance();
-    }
-
     [Fact]
     public void StartRunsMainAndCallFunctionReturnsLuaResults()
     {
-        LuaManager lua = Start(@"
+        LuaManager lua = StartLua(@"
             function Twice(x) return x * 2, 'two' end
             function Main() fromMain = LuaManager.GetInstance():CallFunction('Twice', 21)[1] end
             function FromMain() return fromMain end");
@@ -45,7 +35,7 @@ public class LuaTests : EngineTest
     public void LuaManagerFromLuaDoesFileCollectsAndCloses()
     {
         File.WriteAllText(Path.Combine(Directory.CreateDirectory(dir + "/Lua").FullName, "Other.lua"), "other = 7");
-        LuaManager lua = Start("function Main() local m = LuaManager.GetInstance(); m:DoFile('Other.lua'); m:LuaGC() end\n"
+        LuaManager lua = StartLua("function Main() local m = LuaManager.GetInstance(); m:DoFile('Other.lua'); m:LuaGC() end\n"
             + "function Other() return other end");
         Assert.Equal(7.0, Convert.ToDouble(lua.CallFunction("Other")[0]));
 
@@ -57,7 +47,7 @@ public class LuaTests : EngineTest
     [Fact]
     public void UtilCallMethodCallsAGlobalOrAModuleFunction()
     {
-        Start(@"function Main() end
+        StartLua(@"function Main() end
             function GetLang(key) return 'lang:' .. key end
             Network = {}
             function Network.OnSocket(key, buffer) return key + 1, buffer end");
@@ -71,7 +61,7 @@ public class LuaTests : EngineTest
     [Fact]
     public void LuaFunctionsBecomeRegisteredDelegates()
     {
-        LuaManager lua = Start(@"function Main() end
+        LuaManager lua = StartLua(@"function Main() end
             got = {}
             function Add(x) got[#got + 1] = x end
             function Inc(x) return x + 1 end
@@ -98,7 +88,7 @@ public class LuaTests : EngineTest
     [Fact]
     public void WrapErrorsBecomeLuaErrorsAndLuaErrorsBecomeExceptions()
     {
-        LuaManager lua = Start(@"function Main() end
+        LuaManager lua = StartLua(@"function Main() end
             function Bad()
                 local m = LuaManager.GetInstance()
                 local ok1, e1 = pcall(m.DoFile, m)
@@ -119,7 +109,7 @@ public class LuaTests : EngineTest
     [Fact]
     public void EnumAndNullBindings()
     {
-        LuaManager lua = Start(@"function Main() end
+        LuaManager lua = StartLua(@"function Main() end
             function Check()
                 local T = DG.Tweening.TweenType
                 return tostring(T.Sequence), T.IntToEnum(2) == T.Callback, T.IntToEnum(0) == T.Callback, System.null ~= nil
@@ -134,8 +124,7 @@ public class ByteBufferTests : EngineTest
     [Fact]
     public void LuaWritesAndReadsABigEndianMessage()
     {
-        Directory.CreateDirectory(dir + "/Lua");
-        File.WriteAllText(dir + "/Lua/Main.lua", @"function Main() end
+        LuaManager lua = StartLua(@"function Main() end
             function Write()
                 local b = ByteBuffer.New()
                 b:WriteShort(513); b:WriteInt(-2); b:WriteLong(1099511627776); b:WriteFloat(1.5)
@@ -147,9 +136,6 @@ public class ByteBufferTests : EngineTest
                 return b:ReadShort(), b:ReadInt(), b:ReadLong(), b:ReadFloat(), b:ReadDouble(),
                     b:ReadString(), b:ReadBytes(), b:ReadByte()
             end");
-        LuaConst.luaDir = dir + "/Lua";
-        Program.Main(new[] { dir, "1" });
-        LuaManager lua = LuaManager.GetInstance();
 
         ByteBuffer written = (ByteBuffer)lua.CallFunction("Write")[0];
         byte[] bytes = written.ToBytes();
