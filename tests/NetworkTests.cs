@@ -1,0 +1,81 @@
+using System;
+using System.Diagnostics;
+using System.Net;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class NetworkTests : EngineTest
+{
+    private const string Script = @"
+        got = {}
+        Network = {}
+        function Network.OnSocket(key, buffer)
+            got[#got + 1] = key
+            local net = NetworkManager.GetInstance()
+            if key == 1 then
+                local b = ByteBuffer.New()
+                b:WriteInt(1001)
+                b:WriteString('hello')
+                net:SendMessage(b)
+            elseif key == 1001 then
+                got[#got + 1] = buffer:ReadString()
+                net:Disconnect()
+            end
+        end
+        function Main()
+            local net = NetworkManager.GetInstance()
+            net:InitManager()
+            net:SendConnect()
+        end
+        function Got() return table.concat(got, ',') end";
+
+    /// <summary>Runs frames until Lua's record of socket events ends with the given text.</summary>
+    private static string FramesUntil(LuaManager lua, string end)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        string got = "";
+        while (watch.Elapsed.TotalSeconds < 5)
+        {
+            Engine.Frame();
+            got = (string)lua.CallFunction("Got")[0];
+            if (got.EndsWith(end)) break;
+            Thread.Sleep(5);
+        }
+        return got;
+    }
+
+    [Fact]
+    public void LuaConnectsSendsGetsTheAnswerAndDisconnects()
+    {
+        using (var server = new GameServer.GameServer(0))
+        {
+            NetworkManager.SocketPort = server.Port;
+            LuaManager lua = StartLua(Script);
+            Assert.Equal("1,1001,hello,3", FramesUntil(lua, ",3"));
+        }
+    }
+
+    [Fact]
+    public void ALostOrRefusedConnectionIsAnException()
+    {
+        var server = new GameServer.GameServer(0);
+        NetworkManager.SocketPort = server.Port;
+        LuaManager lua = StartLua(Script.Replace("net:SendMessage(b)", ""));
+        Assert.Equal("1", FramesUntil(lua, "1"));
+        server.Dispose();
+        Assert.Equal("1,2", FramesUntil(lua, ",2"));
+
+        NetworkManager.GetInstance().SendConnect();
+        Assert.Equal("1,2,2", FramesUntil(lua, ",2,2"));
+    }
+
+    [Fact]
+    public void PingAndAddress()
+    {
+        NetworkManager net = StartLua("function Main() end") == null ? null : NetworkManager.GetInstance();
+        Assert.True(net.CheckIPIsPing(IPAddress.Loopback.ToString()));
+        Assert.False(net.CheckIPIsPing("no.such.host.invalid"));
+        Assert.Equal(System.Net.Sockets.AddressFamily.InterNetwork, IPAddress.Parse(net.GetIpAddress()).AddressFamily);
+    }
+}
