@@ -73,7 +73,8 @@ public class NetworkTests : EngineTest
     [Fact]
     public void PingAndAddress()
     {
-        NetworkManager net = StartLua("function Main() end") == null ? null : NetworkManager.GetInstance();
+        StartLua("function Main() end");
+        NetworkManager net = NetworkManager.GetInstance();
         Assert.True(net.CheckIPIsPing(IPAddress.Loopback.ToString()));
         Assert.False(net.CheckIPIsPing("no.such.host.invalid"));
         Assert.Equal(System.Net.Sockets.AddressFamily.InterNetwork, IPAddress.Parse(net.GetIpAddress()).AddressFamily);

@@ -151,6 +151,25 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>Calls the method of that name on every behaviour of this object that has one.</summary>
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            bool received = false;
+            foreach (var c in m_components.ToArray())
+            {
+                if (!(c is MonoBehaviour)) continue;
+                foreach (var m in c.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                {
+                    if (m.Name != methodName || m.GetParameters().Length > 1) continue;
+                    m.Invoke(c, m.GetParameters().Length == 1 ? new[] { value } : null);
+                    received = true;
+                    break;
+                }
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+
         public T GetComponent<T>() { foreach (var c in m_components) if (c is T t) return t; return default; }
         public Component GetComponent(Type type) { foreach (var c in m_components) if (type.IsInstanceOfType(c)) return c; return null; }
         public Component GetComponent(string type)
@@ -226,4 +245,6 @@ namespace UnityEngine
     {
         public MissingReferenceException(string message) : base(message) { }
     }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }
