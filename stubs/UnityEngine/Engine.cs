@@ -70,7 +70,7 @@ namespace UnityEngine
             foreach (var b in all)
                 if (!b.m_destroyed && b.m_on && b.m_started && Has(b, Msg.LateUpdate)) Send(b, Msg.LateUpdate);
             foreach (var b in all)
-                if (!b.m_destroyed && b.m_on && b.m_started && Has(b, Msg.OnGUI)) Send(b, Msg.OnGUI);
+                if (!b.m_destroyed && b.m_on && b.m_started && Has(b, Msg.OnGUI)) { GUILayout.Begin(); Send(b, Msg.OnGUI); }
             ResumeCoroutines(true);
             RunPendingDestroys();
             Input.EndFrame();
