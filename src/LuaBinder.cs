@@ -15,6 +15,10 @@ public static class LuaBinder
         DG_Tweening_TweenTypeWrap.Register(L);
         L.EndModule();
         L.EndModule();
+        L.BeginModule("Spine");
+        Spine_SkeletonWrap.Register(L);
+        Spine_AnimationStateDataWrap.Register(L);
+        L.EndModule();
         L.BeginModule("System");
         System_NullObjectWrap.Register(L);
         L.EndModule();
