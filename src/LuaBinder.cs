@@ -10,6 +10,12 @@ public static class LuaBinder
         L.BeginModule(null);
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
+        UIButtonExtensionWrap.Register(L);
+        MaskImageWrap.Register(L);
+        MaskCanvasWrap.Register(L);
+        ShadowImageW.Register(L);
+        FoldExWrap.Register(L);
+        SimplePageViewWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

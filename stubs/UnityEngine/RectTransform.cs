@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine: UnityEngine.RectTransform, the Transform of UI objects: a rect
-// placed by anchors, pivot and size inside the parent's rect. No layout or drawing.
+// placed by anchors, pivot and size inside the parent's rect, and its corners in world space (a
+// screen-space-overlay canvas puts world space at screen pixels). No layout or drawing.
 
 namespace UnityEngine
 {
@@ -33,6 +34,22 @@ namespace UnityEngine
         {
             get { Vector2 r = AnchorReference(); return new Vector2(m_localPosition.x - r.x, m_localPosition.y - r.y); }
             set { Vector2 r = AnchorReference(); m_localPosition = new Vector3(value.x + r.x, value.y + r.y, m_localPosition.z); }
+        }
+
+        public Vector3 anchoredPosition3D
+        {
+            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, m_localPosition.z); }
+            set { anchoredPosition = value; m_localPosition.z = value.z; }
+        }
+
+        // Bottom left, top left, top right, bottom right.
+        public void GetWorldCorners(Vector3[] fourCornersArray)
+        {
+            Rect r = rect;
+            fourCornersArray[0] = TransformPoint(new Vector3(r.xMin, r.yMin));
+            fourCornersArray[1] = TransformPoint(new Vector3(r.xMin, r.yMax));
+            fourCornersArray[2] = TransformPoint(new Vector3(r.xMax, r.yMax));
+            fourCornersArray[3] = TransformPoint(new Vector3(r.xMax, r.yMin));
         }
 
         Vector2 AnchorReference()

@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// (Camera, Canvas, AudioClip, UI.InputField, Random) and Resources.UnloadUnusedAssets. Later
-// stand-ins fill them in; no rendering, audio or UI happens here.
+// (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
+// canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
+// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering, audio.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -8,9 +9,52 @@ namespace UnityEngine
         public delegate void CameraCallback(Camera cam);
     }
 
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+
+    [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
         public delegate void WillRenderCanvases();
+
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+        public bool overrideSorting { get; set; }
+        public float scaleFactor { get; set; } = 1f;
+        int m_sortingOrder;
+        public int sortingOrder { get => isRootCanvas || overrideSorting ? m_sortingOrder : rootCanvas.sortingOrder; set => m_sortingOrder = value; }
+
+        public bool isRootCanvas => ParentCanvas(transform.parent) == null;
+        public Canvas rootCanvas { get { Canvas c = this; for (Canvas p; (p = ParentCanvas(c.transform.parent)) != null;) c = p; return c; } }
+
+        // The nearest enabled canvas at or above t.
+        internal static Canvas ParentCanvas(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                foreach (var c in t.m_gameObject.m_components)
+                    if (c is Canvas cv && cv.m_on) return cv;
+            return null;
+        }
+
+        // An overlay root canvas is driven to cover the screen, its pixels the screen's.
+        internal void Layout()
+        {
+            if (!isRootCanvas || renderMode == RenderMode.WorldSpace) return;
+            var rt = (RectTransform)transform;
+            rt.anchorMin = rt.anchorMax = rt.pivot = new Vector2(0.5f, 0.5f);
+            rt.sizeDelta = new Vector2(Screen.width / scaleFactor, Screen.height / scaleFactor);
+            rt.localScale = new Vector3(scaleFactor, scaleFactor, scaleFactor);
+            rt.rotation = Quaternion.identity;
+            rt.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        }
+
+        void OnEnable() => Layout();
+
+        void LateUpdate()
+        {
+            if (!isRootCanvas) return;
+            Layout();
+            foreach (var g in GetComponentsInChildren<UI.Graphic>()) g.Rebuild();
+        }
     }
 
     public sealed class AudioClip : Object

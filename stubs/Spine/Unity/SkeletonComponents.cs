@@ -18,7 +18,7 @@ namespace Spine.Unity
     {
     }
 
-    public class SkeletonGraphic : UnityEngine.MonoBehaviour
+    public class SkeletonGraphic : UnityEngine.UI.MaskableGraphic
     {
         public delegate void SkeletonRendererDelegate(SkeletonGraphic skeletonGraphic);
     }
