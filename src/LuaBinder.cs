@@ -13,7 +13,7 @@ public static class LuaBinder
         UIButtonExtensionWrap.Register(L);
         MaskImageWrap.Register(L);
         MaskCanvasWrap.Register(L);
-        ShadowImageW.Register(L);
+        ShadowImageWrap.Register(L);
         FoldExWrap.Register(L);
         SimplePageViewWrap.Register(L);
         L.BeginModule("DG");
