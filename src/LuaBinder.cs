@@ -11,6 +11,12 @@ public static class LuaBinder
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
         NetworkManagerWrap.Register(L);
+        UIButtonExtensionWrap.Register(L);
+        MaskImageWrap.Register(L);
+        MaskCanvasWrap.Register(L);
+        ShadowImageWrap.Register(L);
+        FoldExWrap.Register(L);
+        SimplePageViewWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
