@@ -10,6 +10,7 @@ public static class LuaBinder
         L.BeginModule(null);
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
+        ZipToolWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
