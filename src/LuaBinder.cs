@@ -10,6 +10,9 @@ public static class LuaBinder
         L.BeginModule(null);
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
+        OhayooSDKWrap.Register(L);
+        UtilSDKWrap.Register(L);
+        SDKManagerWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
