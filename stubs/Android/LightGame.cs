@@ -11,12 +11,12 @@ namespace Android
 {
     public static class LGSDK
     {
-        public static LGConfig config;
+        static LGConfig s_config;
         static readonly List<AndroidJavaProxy> s_initCallbacks = new List<AndroidJavaProxy>();
 
         internal static void Reset()
         {
-            config = null;
+            s_config = null;
             s_initCallbacks.Clear();
         }
 
@@ -26,7 +26,7 @@ namespace Android
             {
                 throw new System.ArgumentException("java.lang.IllegalArgumentException: LGConfig.appID is required");
             }
-            config = cfg;
+            s_config = cfg;
             foreach (AndroidJavaProxy cb in s_initCallbacks.ToArray()) Java.Invoke(cb, "onInitSuccess");
             s_initCallbacks.Clear();
         }
@@ -34,7 +34,7 @@ namespace Android
         // A callback added after a successful init hears of it at once.
         public static void addSdkInitCallback(AndroidJavaProxy callback)
         {
-            if (config != null) Java.Invoke(callback, "onInitSuccess"); else s_initCallbacks.Add(callback);
+            if (s_config != null) Java.Invoke(callback, "onInitSuccess"); else s_initCallbacks.Add(callback);
         }
 
         // The user agrees: the permissions the game asks for are granted.
