@@ -11,6 +11,9 @@ public static class LuaBinder
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
         ZipToolWrap.Register(L);
+        OhayooSDKWrap.Register(L);
+        UtilSDKWrap.Register(L);
+        SDKManagerWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
