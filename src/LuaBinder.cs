@@ -11,12 +11,17 @@ public static class LuaBinder
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
         NetworkManagerWrap.Register(L);
+        RecordManagerWrap.Register(L);
         UIButtonExtensionWrap.Register(L);
         MaskImageWrap.Register(L);
         MaskCanvasWrap.Register(L);
         ShadowImageWrap.Register(L);
         FoldExWrap.Register(L);
         SimplePageViewWrap.Register(L);
+        ZipToolWrap.Register(L);
+        OhayooSDKWrap.Register(L);
+        UtilSDKWrap.Register(L);
+        SDKManagerWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
