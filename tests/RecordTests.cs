@@ -1,0 +1,80 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class RecordTests : EngineTest
+{
+    private static void Press(KeyCode key)
+    {
+        Input.SetKey(KeyCode.LeftControl, true);
+        Input.SetKey(key, true);
+        Engine.Frame();
+        Input.SetKey(key, false);
+        Input.SetKey(KeyCode.LeftControl, false);
+        Engine.Frame();
+    }
+
+    private static void Click(float x, float y)
+    {
+        Input.mousePosition = new Vector3(x, y, 0f);
+        Engine.Frame();
+        Input.SetMouseButton(0, true);
+        Engine.Frame();
+        Input.SetMouseButton(0, false);
+        Engine.Frame();
+    }
+
+    [Fact]
+    public void RecordsClicksAndAServerReplyThenReplaysThemFromTheChosenFile()
+    {
+        LuaManager lua = StartLua(@"function Main() end
+            got = {}
+            Network = {}
+            function Network.OnSocket(key, buffer) if key > 100 then got[#got + 1] = key .. ':' .. buffer:ReadString() end end
+            function Got() return table.concat(got, ',') end
+            function Seed(s) RecordManager.instance:WriteSeed(s, function(v) math.randomseed(tonumber(v)) end) end
+            function Roll() return math.random(1000000), RecordManager.instance.isReplaying end");
+        Application.dataPath = Directory.CreateDirectory(dir + "/Assets").FullName;
+        NetworkManager.GetInstance();
+        new GameObject("EventSystem").AddComponent<SuperInputModule>();
+        Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
+        canvas.gameObject.AddComponent<GraphicRaycaster>();
+        GameObject go = new GameObject("Button");
+        go.AddComponent<RectTransform>().SetParent(canvas.transform, false);
+        ((RectTransform)go.transform).sizeDelta = new Vector2(100, 100);
+        go.transform.position = new Vector3(200, 200, 0);
+        go.AddComponent<Image>();
+        int clicks = 0;
+        go.AddComponent<Button>().onClick.AddListener(() => clicks++);
+
+        // The file's first two input records only set the replay cursor, so the first click is not
+        // replayed; the second is.
+        Press(KeyCode.F1);
+        Click(200, 200);
+        Click(210, 190);
+        Assert.Equal(2, clicks);
+        ByteBuffer reply = new ByteBuffer();
+        reply.WriteShort(0);
+        reply.WriteString("live");
+        NetworkManager.AddEvent(101, new ByteBuffer(reply.ToBytes()));
+        Engine.Frame();
+        Assert.Equal("101:live", lua.CallFunction("Got")[0]);
+
+        lua.CallFunction("Seed", "7");
+        object[] seeded = lua.CallFunction("Roll");
+
+        Press(KeyCode.F5);
+        Assert.False(RecordManager.instance.isReplaying);
+        string[] files = Directory.GetFiles(dir + "/Replay");
+        Assert.Single(files);
+        Click(300, Screen.height - 110);
+        Assert.Equal(new[] { seeded[0], true }, lua.CallFunction("Roll"));
+
+        NetworkManager.AddEvent(102, new ByteBuffer(reply.ToBytes()));
+        for (int i = 0; i < 30; i++) Engine.Frame();
+        Assert.Equal(3, clicks);
+        Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
+    }
+}
