@@ -10,6 +10,8 @@ public static class LuaBinder
         L.BeginModule(null);
         LuaManagerWrap.Register(L);
         ByteBufferWrap.Register(L);
+        ResourceManagerWrap.Register(L);
+        SpriteDataWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

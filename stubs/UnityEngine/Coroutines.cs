@@ -128,6 +128,21 @@ namespace UnityEngine
             }
         }
 
+        // For the stand-ins whose operations work in the background (AssetBundle's async loads): the
+        // work runs in the next frame, when coroutines resume, and then the operation completes.
+        internal static void CompleteInNextFrame(AsyncOperation op, Action work)
+        {
+            var c = new Coroutine { m_routine = RunLater(op, work) };
+            s_coroutines.Add(c);
+            Step(c);
+        }
+
+        static IEnumerator RunLater(AsyncOperation op, Action work)
+        {
+            yield return null;
+            try { work(); } finally { op.Complete(); }
+        }
+
         // A coroutine that ends resumes those waiting on it at once; a stopped one does not.
         static void Finish(Coroutine c)
         {
