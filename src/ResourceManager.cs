@@ -248,7 +248,14 @@ public class ResourceManager : MonoBehaviour
         m_LoadCount += by;
         if (m_AssetLoadCallback != null)
         {
-            m_AssetLoadCallback.Call(m_LoadCount);
+            try
+            {
+                m_AssetLoadCallback.Call(m_LoadCount);
+            }
+            catch (LuaException e)
+            {
+                Debug.LogException(e);
+            }
         }
     }
 

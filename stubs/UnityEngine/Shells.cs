@@ -13,6 +13,7 @@ namespace UnityEngine
         public delegate void WillRenderCanvases();
     }
 
+    // Loaded from asset bundles by name; nothing is played.
     public sealed class AudioClip : Object
     {
         public delegate void PCMReaderCallback(float[] data);
