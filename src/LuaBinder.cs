@@ -12,6 +12,10 @@ public static class LuaBinder
         ByteBufferWrap.Register(L);
         ResourceManagerWrap.Register(L);
         SpriteDataWrap.Register(L);
+        ZipToolWrap.Register(L);
+        OhayooSDKWrap.Register(L);
+        UtilSDKWrap.Register(L);
+        SDKManagerWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
