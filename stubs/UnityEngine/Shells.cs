@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// (Camera, Canvas, AudioClip, Shader, UI.InputField, Random) and Resources.UnloadUnusedAssets. Later
+// (Camera, Canvas, AudioClip, UI.InputField, Random) and Resources.UnloadUnusedAssets. Later
 // stand-ins fill them in; no rendering, audio or UI happens here.
 namespace UnityEngine
 {
@@ -13,15 +13,11 @@ namespace UnityEngine
         public delegate void WillRenderCanvases();
     }
 
-    // Loaded from asset bundles by name; nothing is played.
     public sealed class AudioClip : Object
     {
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
     }
-
-    // Loaded from asset bundles by name; nothing is drawn.
-    public sealed class Shader : Object { }
 
     // Named by `using Random = UnityEngine.Random;`; nothing calls it yet.
     public static class Random { }
