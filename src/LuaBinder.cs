@@ -18,6 +18,8 @@ public static class LuaBinder
         ShadowImageWrap.Register(L);
         FoldExWrap.Register(L);
         SimplePageViewWrap.Register(L);
+        ResourceManagerWrap.Register(L);
+        SpriteDataWrap.Register(L);
         ZipToolWrap.Register(L);
         OhayooSDKWrap.Register(L);
         UtilSDKWrap.Register(L);
