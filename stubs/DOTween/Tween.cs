@@ -12,19 +12,12 @@ namespace DG.Tweening
     public abstract class Tween
     {
         internal float duration, elapsed;
-        internal bool started, killed;
+        internal bool started;
         internal object target;
         internal TweenCallback onComplete;
 
         internal abstract void Begin();
         internal abstract void Apply(float t);
-
-        public void Kill(bool complete = false)
-        {
-            if (killed) return;
-            if (complete) { Apply(1f); onComplete?.Invoke(); }
-            killed = true;
-        }
 
         // One frame of play; true when the tween has ended.
         internal bool Step(float dt)
@@ -35,7 +28,6 @@ namespace DG.Tweening
             float t = duration <= 0f ? 1f : Math.Min(1f, elapsed / duration);
             Apply(1f - (1f - t) * (1f - t));
             if (t < 1f) return false;
-            killed = true;
             onComplete?.Invoke();
             return true;
         }
@@ -89,7 +81,7 @@ namespace DG.Tweening
                 foreach (var t in s_tweens.ToArray())
                 {
                     bool done;
-                    try { done = t.killed || t.Step(Time.deltaTime); }
+                    try { done = t.Step(Time.deltaTime); }
                     catch (Exception e) { Debug.LogException(e); done = true; }
                     if (done) s_tweens.Remove(t);
                 }

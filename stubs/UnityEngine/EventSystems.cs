@@ -105,9 +105,7 @@ namespace UnityEngine.EventSystems
     {
         protected virtual void Awake() { }
         protected virtual void OnEnable() { }
-        protected virtual void Start() { }
         protected virtual void OnDisable() { }
-        protected virtual void OnDestroy() { }
         public virtual bool IsActive() => m_on;
     }
 
@@ -203,10 +201,8 @@ namespace UnityEngine.EventSystems
         public bool sendNavigationEvents { get; set; } = true;
         public int pixelDragThreshold { get; set; } = 10;
         public bool isFocused => true;
-        public GameObject firstSelectedGameObject { get; set; }
         public GameObject currentSelectedGameObject => m_selected;
         public BaseInputModule currentInputModule => m_current;
-        public bool alreadySelecting => m_selectionGuard;
 
         protected override void OnEnable() { base.OnEnable(); s_systems.Add(this); }
         protected override void OnDisable()

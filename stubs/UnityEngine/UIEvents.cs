@@ -14,7 +14,6 @@ namespace UnityEngine.EventSystems
         public virtual bool mousePresent => true;
         public virtual bool GetMouseButtonDown(int button) => Input.GetMouseButtonDown(button);
         public virtual bool GetMouseButtonUp(int button) => Input.GetMouseButtonUp(button);
-        public virtual bool GetMouseButton(int button) => Input.GetMouseButton(button);
         public virtual Vector2 mousePosition => Input.mousePosition;
         public virtual Vector2 mouseScrollDelta => Input.mouseScrollDelta;
         public virtual int touchCount => Input.touchCount;
@@ -131,7 +130,7 @@ namespace UnityEngine.EventSystems
 
     public abstract class PointerInputModule : BaseInputModule
     {
-        public const int kMouseLeftId = -1, kMouseRightId = -2, kMouseMiddleId = -3, kFakeTouchesId = -4;
+        public const int kMouseLeftId = -1, kMouseRightId = -2, kMouseMiddleId = -3;
         protected Dictionary<int, PointerEventData> m_PointerData = new Dictionary<int, PointerEventData>();
         readonly MouseState m_MouseState = new MouseState();
 
@@ -216,8 +215,6 @@ namespace UnityEngine.EventSystems
             return PointerEventData.FramePressState.NotChanged;
         }
 
-        protected virtual MouseState GetMousePointerEventData() => GetMousePointerEventData(0);
-
         // One raycast for the mouse; the right and middle buttons share its result.
         protected virtual MouseState GetMousePointerEventData(int id)
         {
@@ -242,8 +239,6 @@ namespace UnityEngine.EventSystems
             m_MouseState.SetButtonState(PointerEventData.InputButton.Middle, StateForMouseButton(2), middle);
             return m_MouseState;
         }
-
-        protected PointerEventData GetLastPointerEventData(int id) { GetPointerData(id, out PointerEventData data, false); return data; }
 
         static bool ShouldStartDrag(Vector2 pressPos, Vector2 currentPos, float threshold, bool useDragThreshold) =>
             !useDragThreshold || (pressPos - currentPos).sqrMagnitude >= threshold * threshold;

@@ -54,7 +54,6 @@ namespace UnityEngine.UI
         public CanvasRenderer canvasRenderer => GetComponent<CanvasRenderer>();
         public virtual Material defaultMaterial => defaultGraphicMaterial;
         public virtual Material material { get => m_Material != null ? m_Material : defaultMaterial; set { m_Material = value; SetMaterialDirty(); } }
-        public virtual Texture mainTexture => null;
 
         // The material after every modifier on this object (masking among them).
         public virtual Material materialForRendering
@@ -188,7 +187,6 @@ namespace UnityEngine.UI
         public Sprite sprite { get => m_Sprite; set { if (m_Sprite == value) return; m_Sprite = value; SetAllDirty(); } }
         // Points whose sprite pixel has a lower alpha do not hit; 0 lets every point in the rect hit.
         public float alphaHitTestMinimumThreshold { get; set; }
-        public override Texture mainTexture => m_Sprite != null ? m_Sprite.texture : null;
 
         // The sprite stretched over the rect.
         protected override void OnPopulateMesh(VertexHelper vh)
@@ -219,7 +217,6 @@ namespace UnityEngine.UI
         [SerializeField] Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
         public Texture texture { get => m_Texture; set { if (m_Texture == value) return; m_Texture = value; SetAllDirty(); } }
         public Rect uvRect { get => m_UVRect; set { m_UVRect = value; SetVerticesDirty(); } }
-        public override Texture mainTexture => m_Texture;
 
         protected override void OnPopulateMesh(VertexHelper vh)
         {
@@ -233,7 +230,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] string m_Text = "";
         public virtual string text { get => m_Text; set { if (m_Text == value) return; m_Text = value ?? ""; SetVerticesDirty(); } }
-        public int fontSize { get; set; } = 14;
 
         // There are no fonts here, so no glyphs are laid out.
         protected override void OnPopulateMesh(VertexHelper vh) => vh.Clear();

@@ -45,7 +45,6 @@ namespace UnityEngine
         public Color32[] colors32 { get; set; } = new Color32[0];
         public Vector2[] uv { get; set; } = new Vector2[0];
         public int[] triangles { get; set; } = new int[0];
-        public void Clear() { vertices = new Vector3[0]; colors32 = new Color32[0]; uv = new Vector2[0]; triangles = new int[0]; }
     }
 
     // What a graphic hands to the renderer: nothing draws it here, it is kept for whoever looks.
@@ -59,7 +58,6 @@ namespace UnityEngine
         public void SetMesh(Mesh mesh) => m_mesh = mesh;
         public Mesh GetMesh() => m_mesh;
         public void SetMaterial(Material material, int index) => m_material = material;
-        public Material GetMaterial() => m_material;
     }
 
     // A shader's named values; a copy starts with the source's values.
@@ -81,7 +79,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
         public TouchType type { get; set; }
     }

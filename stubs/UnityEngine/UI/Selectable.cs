@@ -49,8 +49,7 @@ namespace UnityEngine.UI
             }
         }
         public Graphic targetGraphic { get => m_TargetGraphic; set => m_TargetGraphic = value; }
-        public ColorBlock colors { get => m_Colors; set { m_Colors = value; EvaluateAndTransitionToSelectionState(); } }
-        public Image image { get => m_TargetGraphic as Image; set => m_TargetGraphic = value; }
+        public ColorBlock colors => m_Colors;
 
         public virtual bool IsInteractable() => m_Interactable;
 
