@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -14,6 +13,7 @@ public class UIButtonExtensionTests : UITest
     public UIButtonExtensionTests()
     {
         // The app starts with no click yet: the throttle shared by all buttons starts open.
+        UIButtonExtension.onPressGlobalWaitTime = 0.3f;
         typeof(UIButtonExtension).GetField("onPressGlobalTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -1f);
         button = Ui("Button", canvas, 200, 200, 100, 100, typeof(Image), typeof(UIButtonExtension)).GetComponent<UIButtonExtension>();
         button.onClick.AddListener(() => clicks++);
@@ -30,7 +30,8 @@ public class UIButtonExtensionTests : UITest
                 btn.onLongWaitTime = 0.5
                 btn:SetLuaEventCallback(function(ev, pos) log[#log + 1] = pos and ev .. ':' .. math.floor(pos.x) or ev end)
             end
-            function Log() return table.concat(log, ','), log.n end");
+            function Waits(btn, global, own) UIButtonExtension.onPressGlobalWaitTime = global; btn.onPressWaitTime = own end
+            function Log() return table.concat(log, ',') end");
         lua.CallFunction("Hook", button);
 
         MouseAt(200, 200);
@@ -45,9 +46,10 @@ public class UIButtonExtensionTests : UITest
         Assert.Equal(Vector3.one, button.transform.localScale);
         Assert.Equal(1f, button.targetGraphic.material.GetFloat("_PressBrightness"));
 
+        lua.CallFunction("Waits", button, 10, 0.1);
         Click(200, 200);
         Assert.Equal(1, clicks);
-        Thread.Sleep(320);
+        lua.CallFunction("Waits", button, 0, 0);
         Click(210, 190);
         Assert.Equal(2, clicks);
         MouseAt(500, 500);
@@ -94,12 +96,14 @@ public class UIButtonExtensionTests : UITest
     [Fact]
     public void SubmitOnTheSelectedButtonClicksAndShowsPressed()
     {
-        Click(200, 200);
+        MouseAt(200, 200);
+        Mouse(true);
         Assert.Equal(button.gameObject, EventSystem.current.currentSelectedGameObject);
-        Thread.Sleep(320);
+        MouseAt(400, 400);
+        Mouse(false);
         Input.SetButton("Submit", true);
         Engine.Frame();
-        Assert.Equal(2, clicks);
+        Assert.Equal(1, clicks);
         Assert.Equal(button.colors.pressedColor, button.targetGraphic.canvasRenderer.GetColor());
         Frames(10);
         Assert.Equal(button.colors.selectedColor, button.targetGraphic.canvasRenderer.GetColor());
