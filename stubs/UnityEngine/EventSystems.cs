@@ -38,7 +38,6 @@ namespace UnityEngine.EventSystems
     {
         readonly EventSystem m_EventSystem;
         public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
-        public BaseInputModule currentInputModule => m_EventSystem.currentInputModule;
         public GameObject selectedObject
         {
             get => m_EventSystem.currentSelectedGameObject;
