@@ -20,6 +20,8 @@ public static class LuaBinder
         ShadowImageWrap.Register(L);
         FoldExWrap.Register(L);
         SimplePageViewWrap.Register(L);
+        ResourceManagerWrap.Register(L);
+        SpriteDataWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
+// Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
+// (Camera, AudioClip, Shader, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
 // canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
 // before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering, audio.
 namespace UnityEngine
@@ -62,6 +63,9 @@ namespace UnityEngine
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
     }
+
+    // Loaded from asset bundles by name; nothing is drawn.
+    public sealed class Shader : Object { }
 
     // Named by `using Random = UnityEngine.Random;`; nothing calls it yet.
     public static class Random { }
