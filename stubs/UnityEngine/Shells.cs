@@ -1,5 +1,4 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (Camera, AudioClip, Shader, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
 // canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
 // before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering, audio.
