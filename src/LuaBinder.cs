@@ -22,6 +22,10 @@ public static class LuaBinder
         SimplePageViewWrap.Register(L);
         ResourceManagerWrap.Register(L);
         SpriteDataWrap.Register(L);
+        FrameAnimationWrap.Register(L);
+        OutLineExWrap.Register(L);
+        RadarPropertyWrap.Register(L);
+        RapidBlurEffectWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

@@ -7,6 +7,25 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
+        // What the camera would draw into (the screen when null); nothing is drawn here.
+        public RenderTexture targetTexture { get; set; }
+
+        // Renders now. Nothing is drawn, so the picture is what the target already holds; the
+        // image effects on the camera's object (OnRenderImage) then make the target's pixels.
+        public void Render()
+        {
+            if (targetTexture == null) return;
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            foreach (var b in GetComponents<MonoBehaviour>())
+            {
+                var m = b.m_on ? b.GetType().GetMethod("OnRenderImage", flags, null, new[] { typeof(RenderTexture), typeof(RenderTexture) }, null) : null;
+                if (m == null) continue;
+                var source = RenderTexture.GetTemporary(targetTexture.width, targetTexture.height);
+                Graphics.Blit(targetTexture, source);
+                m.Invoke(b, new object[] { source, targetTexture });
+                RenderTexture.ReleaseTemporary(source);
+            }
+        }
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }

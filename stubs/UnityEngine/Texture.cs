@@ -107,6 +107,9 @@ namespace UnityEngine
                 for (int x = 0; x < dest.width; x++)
                     dest.pixels[y * dest.width + x] = source.pixels[(y * source.height / dest.height) * source.width + x * source.width / dest.width];
         }
+
+        /// <summary>No shader runs here: a pass through a material copies as Blit does.</summary>
+        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) => Blit(source, dest);
     }
 
     public class Sprite : Object

@@ -14,7 +14,7 @@ namespace UnityEngine.UI
         Material GetModifiedMaterial(Material baseMaterial);
     }
 
-    public class VertexHelper
+    public partial class VertexHelper
     {
         readonly List<Vector3> m_positions = new List<Vector3>();
         readonly List<Color32> m_colors = new List<Color32>();
@@ -102,6 +102,7 @@ namespace UnityEngine.UI
             {
                 var vh = new VertexHelper();
                 OnPopulateMesh(vh);
+                foreach (var mod in GetComponents<IMeshModifier>()) mod.ModifyMesh(vh);
                 var mesh = canvasRenderer.GetMesh() ?? new Mesh();
                 vh.FillMesh(mesh);
                 canvasRenderer.SetMesh(mesh);
@@ -189,6 +190,8 @@ namespace UnityEngine.UI
         // Points whose sprite pixel has a lower alpha do not hit; 0 lets every point in the rect hit.
         public float alphaHitTestMinimumThreshold { get; set; }
         public override Texture mainTexture => m_Sprite != null ? m_Sprite.texture : null;
+        // The rect takes the sprite's size in pixels.
+        public void SetNativeSize() { if (m_Sprite != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
 
         // The sprite stretched over the rect.
         protected override void OnPopulateMesh(VertexHelper vh)
@@ -234,6 +237,7 @@ namespace UnityEngine.UI
         [SerializeField] string m_Text = "";
         public virtual string text { get => m_Text; set { if (m_Text == value) return; m_Text = value ?? ""; SetVerticesDirty(); } }
         public int fontSize { get; set; } = 14;
+        public TextAnchor alignment { get; set; }
 
         // There are no fonts here, so no glyphs are laid out.
         protected override void OnPopulateMesh(VertexHelper vh) => vh.Clear();

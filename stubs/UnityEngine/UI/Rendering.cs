@@ -63,11 +63,11 @@ namespace UnityEngine
     }
 
     // A shader's named values; a copy starts with the source's values.
-    public class Material : Object
+    public partial class Material : Object
     {
         readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
         internal Material(string name) { m_name = name; }
-        public Material(Material source) { m_name = source.name; foreach (var kv in source.m_floats) m_floats[kv.Key] = kv.Value; }
+        public Material(Material source) { m_name = source.name; foreach (var kv in source.m_floats) m_floats[kv.Key] = kv.Value; shader = source.shader; m_keywords.UnionWith(source.m_keywords); }
         public void SetFloat(string name, float value) => m_floats[name] = value;
         public float GetFloat(string name) => m_floats.TryGetValue(name, out float v) ? v : 0f;
         public void SetInt(string name, int value) => SetFloat(name, value);
