@@ -1,7 +1,8 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
 // canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
-// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering, audio.
+// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. A camera keeps its
+// target texture and, when told to Render, runs its image effects on it. No rendering, audio.
 namespace UnityEngine
 {
     public class Camera : Behaviour
