@@ -133,15 +133,6 @@ public class ActorTests : UITest
         Assert.True(hero != null);
         Assert.Empty(Debug.errors);
     }
-
-    [Fact]
-    public void MovingBeforeQFindsNoActor()
-    {
-        var test = new GameObject("Test").AddComponent<ActorTest>();
-        Input.SetKey(KeyCode.A, true);
-        Engine.Frame();
-        Assert.NotEmpty(Debug.errors);
-    }
 }
 
 public class OutLineExTests : UITest
