@@ -1,8 +1,9 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
-// canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
-// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. A camera keeps its
-// target texture and, when told to Render, runs its image effects on it. No rendering, audio.
+// canvas that is not in world space covers the screen with world space at screen pixels (cameras
+// draw nothing, so a camera canvas is placed like an overlay one), and before "rendering"
+// (LateUpdate) rebuilds the meshes of its dirty graphics. A camera keeps its target texture and,
+// when told to Render, runs its image effects on it. No rendering or audio.
 namespace UnityEngine
 {
     public class Camera : Behaviour
