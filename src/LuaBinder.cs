@@ -12,6 +12,10 @@ public static class LuaBinder
         ByteBufferWrap.Register(L);
         NetworkManagerWrap.Register(L);
         RecordManagerWrap.Register(L);
+        ZipToolWrap.Register(L);
+        OhayooSDKWrap.Register(L);
+        UtilSDKWrap.Register(L);
+        SDKManagerWrap.Register(L);
         UIButtonExtensionWrap.Register(L);
         MaskImageWrap.Register(L);
         MaskCanvasWrap.Register(L);
@@ -20,10 +24,10 @@ public static class LuaBinder
         SimplePageViewWrap.Register(L);
         ResourceManagerWrap.Register(L);
         SpriteDataWrap.Register(L);
-        ZipToolWrap.Register(L);
-        OhayooSDKWrap.Register(L);
-        UtilSDKWrap.Register(L);
-        SDKManagerWrap.Register(L);
+        FrameAnimationWrap.Register(L);
+        OutLineExWrap.Register(L);
+        RadarPropertyWrap.Register(L);
+        RapidBlurEffectWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);

@@ -14,7 +14,7 @@ namespace UnityEngine.UI
         Material GetModifiedMaterial(Material baseMaterial);
     }
 
-    public class VertexHelper
+    public partial class VertexHelper
     {
         readonly List<Vector3> m_positions = new List<Vector3>();
         readonly List<Color32> m_colors = new List<Color32>();
@@ -101,6 +101,7 @@ namespace UnityEngine.UI
             {
                 var vh = new VertexHelper();
                 OnPopulateMesh(vh);
+                foreach (var mod in GetComponents<IMeshModifier>()) mod.ModifyMesh(vh);
                 var mesh = canvasRenderer.GetMesh() ?? new Mesh();
                 vh.FillMesh(mesh);
                 canvasRenderer.SetMesh(mesh);
@@ -187,6 +188,8 @@ namespace UnityEngine.UI
         public Sprite sprite { get => m_Sprite; set { if (m_Sprite == value) return; m_Sprite = value; SetAllDirty(); } }
         // Points whose sprite pixel has a lower alpha do not hit; 0 lets every point in the rect hit.
         public float alphaHitTestMinimumThreshold { get; set; }
+        // The rect takes the sprite's size in pixels.
+        public void SetNativeSize() { if (m_Sprite != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
 
         // The sprite stretched over the rect.
         protected override void OnPopulateMesh(VertexHelper vh)
@@ -230,6 +233,7 @@ namespace UnityEngine.UI
     {
         [SerializeField] string m_Text = "";
         public virtual string text { get => m_Text; set { if (m_Text == value) return; m_Text = value ?? ""; SetVerticesDirty(); } }
+        public TextAnchor alignment { get; set; }
 
         // There are no fonts here, so no glyphs are laid out.
         protected override void OnPopulateMesh(VertexHelper vh) => vh.Clear();
