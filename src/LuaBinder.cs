@@ -14,6 +14,12 @@ public static class LuaBinder
         OhayooSDKWrap.Register(L);
         UtilSDKWrap.Register(L);
         SDKManagerWrap.Register(L);
+        UIButtonExtensionWrap.Register(L);
+        MaskImageWrap.Register(L);
+        MaskCanvasWrap.Register(L);
+        ShadowImageWrap.Register(L);
+        FoldExWrap.Register(L);
+        SimplePageViewWrap.Register(L);
         L.BeginModule("DG");
         L.BeginModule("Tweening");
         DG_Tweening_TweenTypeWrap.Register(L);
