@@ -14,6 +14,7 @@ public static class LuaBinder
         OhayooSDKWrap.Register(L);
         UtilSDKWrap.Register(L);
         SDKManagerWrap.Register(L);
+        NetworkManagerWrap.Register(L);
         UIButtonExtensionWrap.Register(L);
         MaskImageWrap.Register(L);
         MaskCanvasWrap.Register(L);
