@@ -50,9 +50,12 @@ public class CreateBuilding : MonoBehaviour
 		partsParent = GameObject.Find("Canvas/Game2/partScroll/Viewport/Content").transform;
 
 		string aniPath = Application.dataPath + "/Res/SpineAnimation";
-		Directory.GetDirectories(aniPath);
+		string[] aniDirs = Directory.GetDirectories(aniPath);
 
 		partDic.Clear();
+		foreach (string dir in aniDirs)
+			foreach (Spine.Animation ani in LoadAniData(Path.GetFileName(dir)).GetSkeletonData(false).Animations)
+				LoadAniSprite(partsParent, ani.Name, Path.GetFileName(dir));
 
 		searchInput = GameObject.Find("Canvas/Game2/searchStr").GetComponent<InputField>();
 
@@ -441,9 +444,42 @@ public class CreateBuilding : MonoBehaviour
 		tra.localScale = Vector3.one;
 	}
 
+	// A part is the animation aniName of the skeleton exported to Res/SpineAnimation/<abName>. Shown
+	// under tra playing in a loop; a list icon (listenDrag) is named "abName|aniName" for OnEndDrag,
+	// drags a copy that plays the animation, and is found by OnClick_Search under its lower-case name.
 	GameObject LoadAniSprite(Transform tra, string aniName, string abName,bool listenDrag = true)
 	{
-		return null;
+		GameObject go = new GameObject(abName + "|" + aniName, typeof(RectTransform));
+		go.transform.SetParent(tra, false);
+		SkeletonGraphic graphic = go.AddComponent<SkeletonGraphic>();
+		graphic.skeletonDataAsset = LoadAniData(abName);
+		graphic.Initialize(false);
+		graphic.AnimationState.SetAnimation(0, aniName, true);
+		if (listenDrag)
+		{
+			IconDragComponent drag = go.AddComponent<IconDragComponent>();
+			drag.objMode = true;
+			drag.SetDragCallBackParam(aniName);
+			drag.onStartDragCS = OnStartDrag;
+			drag.onEndDragCS = OnEndDrag;
+			drag.setParentCS = SetIconDragParent;
+			partDic[go.name.ToLower()] = go;
+		}
+		return go;
+	}
+
+	Dictionary<string, SkeletonDataAsset> aniData = new Dictionary<string, SkeletonDataAsset>();
+
+	SkeletonDataAsset LoadAniData(string abName)
+	{
+		SkeletonDataAsset asset;
+		if (!aniData.TryGetValue(abName, out asset))
+		{
+			string json = Directory.GetFiles(Application.dataPath + "/Res/SpineAnimation/" + abName, "*.json")[0];
+			asset = SkeletonDataAsset.CreateRuntimeInstance(new TextAsset(File.ReadAllBytes(json)), null, true);
+			aniData.Add(abName, asset);
+		}
+		return asset;
 	}
 
 	void DelAniSprite()

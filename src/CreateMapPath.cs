@@ -443,7 +443,7 @@ public class CreateMapPath : MonoBehaviour
         // A CreateBuilding component must be on this object. The panel shows only while its
         // proType is CanNotMove.
         CreateBuilding cb = this.gameObject.GetComponent<CreateBuilding>();
-        if (cb.proType != MapPropType.CanNotMove)
+        if (cb.proType != ProType.CanNotMove)
         {
             return;
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Spine runtime (namespace Spine): AnimationState with its track entry delegates,
-// TrackEntry and Event, as the delegate signatures that DelegateFactory registers need them; and
+// TrackEntry and Event, as the delegate signatures that DelegateFactory registers need them, and
+// the animation set on each track (no posing over time); and
 // AnimationStateData, the mix (crossfade) durations between a skeleton's animations.
 using System;
 using System.Collections.Generic;
@@ -11,10 +12,42 @@ namespace Spine
         public delegate void TrackEntryDelegate(TrackEntry trackEntry);
 
         public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
+
+        public readonly AnimationStateData Data;
+        readonly List<TrackEntry> tracks = new List<TrackEntry>();
+
+        public AnimationState(AnimationStateData data)
+        {
+            Data = data ?? throw new ArgumentNullException("data");
+        }
+
+        /// <summary>Plays the data's animation of that name on the track; an unknown name is an error.</summary>
+        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
+        {
+            Animation a = Data.SkeletonData.FindAnimation(animationName);
+            if (a == null)
+            {
+                throw new ArgumentException("Animation not found: " + animationName);
+            }
+            while (tracks.Count <= trackIndex)
+            {
+                tracks.Add(null);
+            }
+            return tracks[trackIndex] = new TrackEntry { Animation = a, Loop = loop, TrackIndex = trackIndex };
+        }
+
+        /// <summary>The entry playing on the track, or null.</summary>
+        public TrackEntry GetCurrent(int trackIndex)
+        {
+            return trackIndex < tracks.Count ? tracks[trackIndex] : null;
+        }
     }
 
     public class TrackEntry
     {
+        public Animation Animation;
+        public bool Loop;
+        public int TrackIndex;
     }
 
     public class Event

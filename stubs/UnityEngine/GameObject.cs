@@ -26,6 +26,7 @@ namespace UnityEngine
         }
 
         public Transform transform => m_transform;
+        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool CompareTag(string tag) => this.tag == tag;

@@ -1,12 +1,41 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
-// canvas in screen-space-overlay mode covers the screen with world space at screen pixels, and
-// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering, audio.
+// (AudioClip, Random), Resources.UnloadUnusedAssets, Camera (orthographic: screen/world points,
+// Camera.main), and Canvas: a root canvas in screen-space-overlay mode covers the screen with
+// world space at screen pixels, and before "rendering" (LateUpdate) rebuilds the meshes of its
+// dirty graphics. No rendering, audio.
 namespace UnityEngine
 {
+    // An orthographic camera looking down -z, unrotated: orthographicSize world units from the
+    // screen's centre to its top edge. main is the first enabled camera tagged "MainCamera".
     public class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
+
+        public float orthographicSize { get; set; } = 5f;
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (var b in Engine.behaviours)
+                    if (b is Camera c && c.m_on && c.gameObject.CompareTag("MainCamera")) return c;
+                return null;
+            }
+        }
+
+        float UnitsPerPixel => 2f * orthographicSize / Screen.height;
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3(p.x + (position.x - Screen.width / 2f) * UnitsPerPixel, p.y + (position.y - Screen.height / 2f) * UnitsPerPixel, p.z + position.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3((position.x - p.x) / UnitsPerPixel + Screen.width / 2f, (position.y - p.y) / UnitsPerPixel + Screen.height / 2f, position.z - p.z);
+        }
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -75,13 +104,5 @@ namespace UnityEngine
             op.Complete();
             return op;
         }
-    }
-}
-
-namespace UnityEngine.UI
-{
-    public class InputField : MonoBehaviour
-    {
-        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
     }
 }

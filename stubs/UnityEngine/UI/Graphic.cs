@@ -190,6 +190,14 @@ namespace UnityEngine.UI
         public float alphaHitTestMinimumThreshold { get; set; }
         public override Texture mainTexture => m_Sprite != null ? m_Sprite.texture : null;
 
+        // Sizes the rect to the sprite's pixels.
+        public void SetNativeSize()
+        {
+            if (m_Sprite == null) return;
+            rectTransform.sizeDelta = new Vector2(m_Sprite.rect.width, m_Sprite.rect.height);
+            SetAllDirty();
+        }
+
         // The sprite stretched over the rect.
         protected override void OnPopulateMesh(VertexHelper vh)
         {
