@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// The map editor scene as its components find it: Canvas/Game1/Scroll View/Viewport/Content holds
@@ -159,5 +160,139 @@ public class CreateMapPathTests : EditorSceneTest
         building.proType = ProType.地标;
         GuiClick(10, 10);
         Assert.Equal(Green, ColorOf(1, 0));
+    }
+}
+
+public class CreateBuildingTests : EditorSceneTest
+{
+    void Start(ProType mode)
+    {
+        BuildEditorScene(mode);
+        building.dictBuildingIcons = new Dictionary<string, string[]> { ["101"] = new[] { "a.png", "b.png" }, ["102"] = new[] { "c.png", "" } };
+        building.dictSpecBuildingIcons = new Dictionary<string, string[]> { ["900"] = new[] { "s.png", "s.png" } };
+        building.SetEraData(new[] { "1", "2" });
+        building.partBuildIDs = new string[0]; // as the scene stores the serialized array
+        Engine.Frame();
+    }
+
+    Vector3 Screen(string id) => actorParent.Find(id).position;
+
+    [Fact]
+    public void PlacesEraBuildingsDragsExportsAndImportsThem()
+    {
+        Start(ProType.地标);
+        scroll.transform.Find("Viewport").gameObject.AddComponent<Image>(); // the map picture
+        building.SetBuildingData(new[] { "101", "102", "103" });
+        SceneButton(1200, 100, building.InitBuildings);
+        SceneButton(1200, 130, building.ExportBuilding);
+        SceneButton(1200, 160, building.ImportBuilding);
+        SceneButton(1200, 190, building.ChangeMode);
+
+        Click(1200, 100);
+        Assert.Equal(new Vector3(150, -50, 0), actorParent.Find("102").localPosition);
+        Assert.Contains("buildingID=103 is not find", Debug.errors);
+
+        // A building follows the pointer over the map while the map does not scroll.
+        MouseAt(690, 310);
+        Mouse(true);
+        MouseAt(700, 350);
+        Assert.False(scroll.enabled);
+        MouseAt(700, 400);
+        Mouse(false);
+        Engine.Frame();
+        Assert.True(scroll.enabled);
+        Assert.Equal(new Vector2(60, 40), (Vector2)actorParent.Find("101").localPosition);
+
+        Click(1200, 130);
+        Assert.Equal("local BuildingPoint_1 = {\n\t[\"101\"]=\"60,40\",\n\t[\"102\"]=\"150,-50\",\n}\nreturn BuildingPoint_1", File.ReadAllText(dir + "/BuildingPoint_1.lua"));
+
+        // Import moves the buildings on the map back to the table's places.
+        Drag(new Vector3(700, 400), new Vector3(400, 200));
+        Click(1200, 160);
+        Assert.Equal(2, actorParent.childCount);
+        Assert.Equal(new Vector2(60, 40), (Vector2)actorParent.Find("101").localPosition);
+
+        // The second era shows only buildings with an icon for it, and has no table yet.
+        building.eraIndex = 1;
+        Click(1200, 100);
+        Assert.Equal(new[] { "101" }, actorParent.Cast<Transform>().Select(t => t.name));
+        Click(1200, 160);
+        Assert.Contains("未创建表格 - BuildingPoint_2", Debug.errors);
+
+        Click(1200, 190);
+        Assert.Equal(new Vector3(5000, 0, 0), Camera.main.transform.localPosition);
+        Assert.False(GameObject.Find("Canvas/Game2/partScroll"));
+    }
+
+    [Fact]
+    public void SearchesPartsDropsOneOnTheBuildingEditsSavesExportsAndReadsItBack()
+    {
+        Directory.CreateDirectory(dir + "/Res/SpineAnimation/smoke");
+        Directory.CreateDirectory(dir + "/Res/SpineAnimation/flag");
+        File.WriteAllText(dir + "/Res/SpineAnimation/smoke/smoke.json", "{\"bones\":[{\"name\":\"root\"}],\"animations\":{\"idle\":{},\"blow\":{\"bones\":{\"root\":{\"rotate\":[{\"time\":0},{\"time\":1.5}]}}}}}");
+        File.WriteAllText(dir + "/Res/SpineAnimation/flag/flag.json", "{\"bones\":[{\"name\":\"root\"}],\"animations\":{\"wave\":{}}}");
+        Start(ProType.调整配件);
+        Transform list = GameObject.Find("Canvas/Game2/partScroll/Viewport/Content").transform;
+        list.position = new Vector3(100, 360, 0);
+        building.SetBuildIDsData(new[] { "101" });
+        SceneButton(1200, 100, building.OnClick_Search);
+        SceneButton(1200, 130, building.CreateBuildPartShow);
+        SceneButton(1200, 160, building.SaveToLocal);
+        SceneButton(1200, 190, building.ExportPartsLua);
+
+        // Each animation of each exported skeleton is a part in the list; search keeps the matches.
+        Assert.Equal(new[] { "flag|wave", "smoke|blow", "smoke|idle" }, list.Cast<Transform>().Select(t => t.name).OrderBy(n => n));
+        GameObject.Find("Canvas/Game2/searchStr").GetComponent<InputField>().text = "Smoke|B";
+        Click(1200, 100);
+        Assert.Equal(new[] { "smoke|blow" }, list.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+
+        // The building shows at 720 wide; a part dragged from the list onto it plays its animation.
+        Click(1200, 130);
+        Transform node = GameObject.Find("Canvas/Game2/node").transform, fore = GameObject.Find("Canvas/Game2/onForeground").transform;
+        Assert.Equal("101", node.GetChild(0).name);
+        Assert.Equal(new Vector3(2, 2, 2), fore.localScale);
+        Drag(new Vector3(100, 360), new Vector3(640, 360));
+        var part = fore.GetChild(0).GetComponent<Spine.Unity.SkeletonGraphic>();
+        Assert.Equal("blow", part.AnimationState.GetCurrent(0).Animation.Name);
+        Assert.Equal(1.5f, part.AnimationState.GetCurrent(0).Animation.Duration);
+        var loop = GameObject.Find("Canvas/Game2/Loop").GetComponent<Toggle>();
+        Assert.True(loop.isOn);
+        Assert.Null(GameObject.Find("Canvas/Game2/timeMin"));
+
+        // A second one dragged off the building to nothing is removed.
+        Drag(new Vector3(100, 360), new Vector3(640, 360));
+        Assert.Equal(2, fore.childCount);
+        Drag(new Vector3(640, 360), new Vector3(640, 700));
+        Assert.Equal(1, fore.childCount);
+
+        // Arrow keys and dragging place it; the toggles and times edit the selected part.
+        Drag(new Vector3(640, 360), new Vector3(700, 380));
+        Input.SetKey(KeyCode.LeftArrow, true);
+        Engine.Frame();
+        Input.SetKey(KeyCode.LeftArrow, false);
+        Click(1200, 650);
+        Assert.False(loop.isOn);
+        GameObject.Find("Canvas/Game2/timeMin").GetComponent<InputField>().text = "2";
+        GameObject.Find("Canvas/Game2/timeMax").GetComponent<InputField>().text = "5";
+        Click(1200, 600);
+        Assert.Equal("onBack", part.transform.parent.name);
+        Click(1200, 160);
+        Click(1200, 190);
+        Assert.Equal("local BuildingParts = {\n\t{\"101\", 1, \"blow\", \"smoke\", 29.5, 10, 0, 0, 2, 5},\n}\nreturn BuildingParts", File.ReadAllText(dir + "/Lua/MoveConfig/BuildingParts.lua"));
+
+        // A new editor reads the table back: the part returns behind the building.
+        Object.DestroyImmediate(building);
+        building = content.AddComponent<CreateBuilding>();
+        building.proType = ProType.调整配件;
+        building.dictBuildingIcons = new Dictionary<string, string[]> { ["101"] = new[] { "a.png", "b.png" } };
+        building.SetEraData(new[] { "1", "2" });
+        building.partBuildIDs = new string[0];
+        building.SetBuildIDsData(new[] { "101" });
+        Engine.Frame();
+        Click(1200, 130);
+        Transform back = GameObject.Find("Canvas/Game2/onBack").transform;
+        Assert.Equal(0, fore.childCount);
+        Assert.Equal(new Vector2(29.5f, 10), (Vector2)back.GetChild(0).localPosition);
+
     }
 }
