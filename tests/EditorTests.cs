@@ -296,3 +296,120 @@ public class CreateBuildingTests : EditorSceneTest
 
     }
 }
+
+public class IslandPlaceEditTests : UITest
+{
+    readonly Transform islands, frame;
+    readonly InputField input;
+    readonly ScrollRect view;
+
+    public IslandPlaceEditTests()
+    {
+        var cam = new GameObject("GuiCamera").AddComponent<Camera>();
+        cam.orthographicSize = Screen.height / 2f;
+        cam.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, -10f);
+        view = Ui("Map", canvas, 640, 360, 1280, 720, typeof(ScrollRect)).GetComponent<ScrollRect>();
+        islands = Ui("Content", view, 640, 360, 1280, 720).transform;
+        var temp = Ui("Island", islands, 0, 0, 10, 10, typeof(Image));
+        temp.tag = "Player";
+        Ui("text", Ui("name", temp, 0, 0, 10, 10), 0, 0, 40, 10, typeof(Text));
+        temp.SetActive(false);
+        var menu = Ui("Menu", canvas, 0, 0, 0, 0);
+        for (int i = 0; i < 4; i++)
+            Ui("Button" + i, menu, 50, -30 * i, 60, 20, typeof(Image), typeof(Button));
+        input = Ui("Input", canvas, 640, 100, 100, 20, typeof(Image), typeof(InputField)).GetComponent<InputField>();
+        input.gameObject.SetActive(false);
+        var sprites = new GameObject("Sprites").AddComponent<SpriteData>();
+        sprites.sprites = new[] { "12", "13" }.Select(n => { var s = Sprite.Create(new Texture2D(40, 30), new Rect(0, 0, 40, 30), Vector2.zero); s.name = n; return s; }).ToArray();
+        frame = Ui("Frame", canvas, 0, 0, 0, 0).transform;
+
+        var edit = new GameObject("IslandPlaceEdit").AddComponent<IslandPlaceEdit>();
+        edit.goMenu = menu;
+        edit.goIslandTemp = temp;
+        edit.guiCamera = cam;
+        edit.scrollView = view;
+        edit.inputField = input;
+        edit.spriteData = sprites;
+        edit.goSelectFrame = frame.gameObject;
+        Engine.Frame();
+    }
+
+    /// <summary>Right-clicks at (x, y) and picks the menu's button: 0 delete, 1 add, 2 import, 3 export.</summary>
+    static void Menu(float x, float y, int button)
+    {
+        MouseAt(x, y);
+        Input.SetMouseButton(1, true);
+        Engine.Frame();
+        Input.SetMouseButton(1, false);
+        Click(x + 50, y - 30 * button);
+    }
+
+    void Add(string id)
+    {
+        Menu(300, 600, 1);
+        Assert.True(input.isFocused);
+        input.text = id;
+        Input.SetKey(KeyCode.Return, true);
+        Engine.Frame();
+        Input.SetKey(KeyCode.Return, false);
+    }
+
+    [Fact]
+    public void AddsMovesExportsImportsAndDeletesIslands()
+    {
+        Add("12");
+        Transform island = islands.Find("12");
+        Assert.False(input.gameObject.activeSelf);
+        Assert.Equal(new Vector3(640, 100, 0), island.position);
+        Assert.Equal(new Vector2(40, 30), ((RectTransform)island).sizeDelta);
+        Assert.Equal("12", island.Find("name/text").GetComponent<Text>().text);
+
+        // Select, drag with the map held still, then nudge with an arrow key.
+        Click(640, 100);
+        Assert.Equal(island, frame.parent);
+        MouseAt(640, 100);
+        Mouse(true);
+        MouseAt(700, 200);
+        Assert.False(view.enabled);
+        MouseAt(740, 300);
+        Mouse(false);
+        Assert.True(view.enabled);
+        Input.SetKey(KeyCode.RightArrow, true);
+        Frames(2);
+        Input.SetKey(KeyCode.RightArrow, false);
+        Assert.Equal(new Vector3(101, -60, 0), island.localPosition);
+
+        Add("13");
+        Menu(300, 600, 3);
+        Assert.Equal("local IslandPoint = {\n\t[\"12\"]=\"101,-60\",\n\t[\"13\"]=\"0,-260\",\n}\nreturn IslandPoint", File.ReadAllText(dir + "/IslandPoint.lua"));
+
+        // Import replaces the islands by the table's.
+        island.localPosition = Vector3.zero;
+        Menu(300, 600, 2);
+        Engine.Frame();
+        Assert.Equal(2, islands.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        Assert.Equal(new Vector3(101, -60, 0), islands.Find("12").localPosition);
+
+        // The menu over an island offers delete; the selection frame outlives the island.
+        Menu(640, 100, 0);
+        Engine.Frame();
+        Assert.Null(islands.Find("13"));
+        Assert.True(frame);
+        Menu(300, 600, 3);
+        Assert.DoesNotContain("13", File.ReadAllText(dir + "/IslandPoint.lua"));
+    }
+
+    [Fact]
+    public void RejectsTakenAndUnknownIdsAlsoOnImport()
+    {
+        Menu(300, 600, 2);
+        Assert.Contains("未创建表格 - IslandPoint", Debug.errors);
+        File.WriteAllText(dir + "/IslandPoint.lua", "local IslandPoint = {\n\t[\"99\"]=\"1,2\",\n\t[\"13\"]=\"-5.5,20\",\n}\nreturn IslandPoint");
+        Menu(300, 600, 2);
+        Assert.Contains("不存在这个岛屿:99", Debug.errors);
+        Assert.Equal(new Vector3(-5.5f, 20, 0), islands.Find("13").localPosition);
+        Add("13");
+        Assert.Contains("已经存在岛屿:13", Debug.errors);
+        Assert.Equal(2, islands.childCount);
+    }
+}
