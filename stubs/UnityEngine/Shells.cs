@@ -1,8 +1,9 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (AudioClip, Random), Resources.UnloadUnusedAssets, Camera (orthographic: screen/world points,
-// Camera.main), and Canvas: a root canvas in screen-space-overlay mode covers the screen with
-// world space at screen pixels, and before "rendering" (LateUpdate) rebuilds the meshes of its
-// dirty graphics. No rendering, audio.
+// Camera.main), and Canvas: a root canvas that is not in world space covers the screen with world
+// space at screen pixels (cameras draw nothing, so a camera canvas is placed like an overlay one),
+// and before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering or
+// audio.
 namespace UnityEngine
 {
     // An orthographic camera looking down -z, unrotated: orthographicSize world units from the
