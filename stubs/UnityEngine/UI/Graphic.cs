@@ -238,6 +238,7 @@ namespace UnityEngine.UI
     {
         [SerializeField] string m_Text = "";
         public virtual string text { get => m_Text; set { if (m_Text == value) return; m_Text = value ?? ""; SetVerticesDirty(); } }
+        public int fontSize { get; set; } = 14;
 
         // There are no fonts here, so no glyphs are laid out.
         protected override void OnPopulateMesh(VertexHelper vh) => vh.Clear();
