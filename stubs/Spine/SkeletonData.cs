@@ -1,6 +1,7 @@
 // Stand-in for the Spine runtime (namespace Spine): the setup data of a skeleton (SkeletonData with
 // BoneData, SlotData, skins, animations and constraint data) and ExposedList, as Spine.Skeleton and
-// Spine.AnimationStateData need them. There is no file loader: callers build the data in code.
+// Spine.AnimationStateData need them. No file loader here: callers build the data in code, or
+// Spine.Unity's SkeletonDataAsset reads it from a JSON export.
 using System;
 using System.Collections.Generic;
 

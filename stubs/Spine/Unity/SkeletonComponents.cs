@@ -125,12 +125,11 @@ namespace Spine.Unity
         public SkeletonDataAsset skeletonDataAsset;
         public Skeleton Skeleton { get; private set; }
         public AnimationState AnimationState { get; private set; }
-        public bool IsValid => Skeleton != null;
 
         /// <summary>Builds the skeleton and its animation state from skeletonDataAsset.</summary>
         public void Initialize(bool overwrite)
         {
-            if (IsValid && !overwrite || skeletonDataAsset == null)
+            if (Skeleton != null && !overwrite || skeletonDataAsset == null)
             {
                 return;
             }
