@@ -1,11 +1,14 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
-// (Camera, AudioClip, UI.InputField, Random), Resources.UnloadUnusedAssets, and Canvas: a root
-// canvas that is not in world space covers the screen with world space at screen pixels (cameras
-// draw nothing, so a camera canvas is placed like an overlay one), and before "rendering"
-// (LateUpdate) rebuilds the meshes of its dirty graphics. A camera keeps its target texture and,
-// when told to Render, runs its image effects on it. No rendering or audio.
+// (AudioClip, Random), Resources.UnloadUnusedAssets, Camera (orthographic: screen/world points,
+// Camera.main; it keeps its target texture and, when told to Render, runs its image effects on
+// it), and Canvas: a root canvas that is not in world space covers the screen with world space at
+// screen pixels (cameras draw nothing, so a camera canvas is placed like an overlay one), and
+// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering or
+// audio.
 namespace UnityEngine
 {
+    // An orthographic camera looking down -z, unrotated: orthographicSize world units from the
+    // screen's centre to its top edge. main is the first enabled camera tagged "MainCamera".
     public class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
@@ -27,6 +30,32 @@ namespace UnityEngine
                 m.Invoke(b, new object[] { source, targetTexture });
                 RenderTexture.ReleaseTemporary(source);
             }
+        }
+
+        public float orthographicSize { get; set; } = 5f;
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (var b in Engine.behaviours)
+                    if (b is Camera c && c.m_on && c.gameObject.CompareTag("MainCamera")) return c;
+                return null;
+            }
+        }
+
+        float UnitsPerPixel => 2f * orthographicSize / Screen.height;
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3(p.x + (position.x - Screen.width / 2f) * UnitsPerPixel, p.y + (position.y - Screen.height / 2f) * UnitsPerPixel, p.z + position.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3((position.x - p.x) / UnitsPerPixel + Screen.width / 2f, (position.y - p.y) / UnitsPerPixel + Screen.height / 2f, position.z - p.z);
         }
     }
 
@@ -96,13 +125,5 @@ namespace UnityEngine
             op.Complete();
             return op;
         }
-    }
-}
-
-namespace UnityEngine.UI
-{
-    public class InputField : MonoBehaviour
-    {
-        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
     }
 }
