@@ -48,7 +48,6 @@ namespace LuaInterface
         public string LuaStack { get; private set; }
         public LuaException(string message) : base(message) { }
         public LuaException(string message, string luaStack) : base(message) { LuaStack = luaStack; }
-        public LuaException(string message, Exception inner) : base(message, inner) { }
         public override string StackTrace
         {
             get { return string.IsNullOrEmpty(LuaStack) ? base.StackTrace : LuaStack + "\n" + base.StackTrace; }

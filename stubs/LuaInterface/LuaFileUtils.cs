@@ -55,12 +55,6 @@ namespace LuaInterface
             return true;
         }
 
-        public bool RemoveSearchPath(string path)
-        {
-            path = path.Replace('\\', '/');
-            return searchPaths.Remove(path.IndexOf('?') < 0 ? path.TrimEnd('/') + "/?.lua" : path);
-        }
-
         public void AddSearchBundle(string name, AssetBundle bundle)
         {
             zipMap[name] = bundle;
@@ -121,16 +115,6 @@ namespace LuaInterface
             }
             TextAsset text = bundle.LoadAsset<TextAsset>(assetName);
             return text != null ? text.bytes : null;
-        }
-
-        public virtual void Dispose()
-        {
-            searchPaths.Clear();
-            zipMap.Clear();
-            if (instance == this)
-            {
-                instance = null;
-            }
         }
     }
 }

@@ -30,8 +30,6 @@ namespace LuaInterface
 
         public bool IsAlive { get { return reference > 0 && luaState != null && !luaState.IsClosed; } }
 
-        public LuaState GetLuaState() { return luaState; }
-
         public virtual void Dispose()
         {
             if (reference > 0 && luaState != null)
@@ -59,37 +57,6 @@ namespace LuaInterface
     public class LuaTable : LuaBaseRef
     {
         public LuaTable(int reference, LuaState state) : base(reference, state) { }
-
-        /// <summary>t[key] (metamethods apply), converted as ToLua.ToVarObject does.</summary>
-        public object this[string key]
-        {
-            get
-            {
-                using (LuaFunction get = Helper("local t, k = ... return t[k]"))
-                {
-                    object[] r = get.Call(new object[] { this, key });
-                    return r.Length > 0 ? r[0] : null;
-                }
-            }
-            set
-            {
-                using (LuaFunction set = Helper("local t, k, v = ... t[k] = v"))
-                {
-                    set.Call(new object[] { this, key, value });
-                }
-            }
-        }
-
-        LuaFunction Helper(string code)
-        {
-            Lua l = luaState.lua;
-            luaState.CheckAlive();
-            if (l.LoadString(code, "=LuaTable") != LuaStatus.OK)
-            {
-                throw new LuaException(ToLua.PopMessage(l));
-            }
-            return new LuaFunction(l.Ref(LuaRegistry.Index), luaState);
-        }
     }
 
     /// <summary>A Lua function called from C#. Either Call(...), or the sequence BeginPCall, the
@@ -123,9 +90,6 @@ namespace LuaInterface
         }
 
         public void Push(LuaTable table) { PushGeneric(table); }
-
-        /// <summary>Pushes any value by its runtime type.</summary>
-        public void Push(object value) { Pushing(); ToLua.Push(L, value); }
 
         /// <summary>Pushes a T through StackTraits&lt;T&gt;.Push (by runtime type unless a wrap set it).</summary>
         public void PushGeneric<T>(T value)
@@ -188,12 +152,6 @@ namespace LuaInterface
                 throw;
             }
         }
-
-        public double CheckNumber() { return CheckValue<double>(); }
-
-        public bool CheckBoolean() { return CheckValue<bool>(); }
-
-        public string CheckString() { return CheckValue<string>(); }
 
         public void EndPCall()
         {
@@ -266,29 +224,6 @@ namespace LuaInterface
             PCall();
             EndPCall();
         }
-
-        public void Call<T1, T2, T3, T4>(T1 arg1, T2 arg2, T3 arg3, T4 arg4)
-        {
-            BeginPCall();
-            PushGeneric(arg1);
-            PushGeneric(arg2);
-            PushGeneric(arg3);
-            PushGeneric(arg4);
-            PCall();
-            EndPCall();
-        }
-
-        public void Call<T1, T2, T3, T4, T5>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5)
-        {
-            BeginPCall();
-            PushGeneric(arg1);
-            PushGeneric(arg2);
-            PushGeneric(arg3);
-            PushGeneric(arg4);
-            PushGeneric(arg5);
-            PCall();
-            EndPCall();
-        }
     }
 
     /// <summary>Base of the delegate events DelegateFactory generates: the Lua function to call,
@@ -305,20 +240,6 @@ namespace LuaInterface
         {
             this.func = func;
             this.self = self;
-        }
-
-        public virtual void Dispose()
-        {
-            if (func != null)
-            {
-                func.Dispose();
-                func = null;
-            }
-            if (self != null)
-            {
-                self.Dispose();
-                self = null;
-            }
         }
     }
 }

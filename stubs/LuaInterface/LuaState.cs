@@ -34,7 +34,7 @@ namespace LuaInterface
         internal Lua lua;
         internal IntPtr L;
         internal readonly ConcurrentQueue<int> pendingUnref = new ConcurrentQueue<int>();
-        int wrapRef, newClassRef, getPathRef, setPathRef, tracebackRef, cacheRef, startRef, eqRef, toStringRef;
+        int wrapRef, newClassRef, getPathRef, tracebackRef, cacheRef, startRef, eqRef, toStringRef;
         int depth;               // C# -> Lua calls in progress
         bool closePending;
 
@@ -83,7 +83,6 @@ namespace LuaInterface
             wrapRef = FieldRef("wrap");
             newClassRef = FieldRef("newclass");
             getPathRef = FieldRef("getpath");
-            setPathRef = FieldRef("setpath");
             tracebackRef = FieldRef("traceback");
             cacheRef = FieldRef("cache");
             startRef = FieldRef("start");
@@ -193,11 +192,6 @@ namespace LuaInterface
             Run(buffer, "@" + fileName.Replace('\\', '/'));
         }
 
-        public void DoString(string chunk, string chunkName = "LuaState.DoString")
-        {
-            Run(Encoding.UTF8.GetBytes(chunk ?? ""), chunkName);
-        }
-
         void Run(byte[] buffer, string chunkName)
         {
             Enter();
@@ -272,35 +266,6 @@ namespace LuaInterface
             return GetPath(name, LuaType.Function) as LuaFunction;
         }
 
-        public LuaTable GetTable(string name)
-        {
-            return GetPath(name, LuaType.Table) as LuaTable;
-        }
-
-        /// <summary>Reads or writes a value at a dotted path (reads convert as ToVarObject does).</summary>
-        public object this[string fullPath]
-        {
-            get { return GetPath(fullPath, LuaType.None); }
-            set
-            {
-                Enter();
-                int top = lua.GetTop();
-                try
-                {
-                    PushTraceback(lua);
-                    lua.RawGetInteger(LuaRegistry.Index, setPathRef);
-                    ToLua.PushString(lua, fullPath);
-                    ToLua.Push(L, value);
-                    PCall(2, top + 1);
-                }
-                finally
-                {
-                    lua.SetTop(top);
-                    Leave();
-                }
-            }
-        }
-
         object GetPath(string name, LuaType want)
         {
             Enter();
@@ -333,26 +298,6 @@ namespace LuaInterface
         {
             CheckAlive();
             return lua.GarbageCollector((LuaGC)what, data);
-        }
-
-        /// <summary>Releases the references dropped by C# and runs a full collection.</summary>
-        public void Collect()
-        {
-            Enter();
-            LuaGC(LuaGCOptions.LUA_GCCOLLECT);
-            Leave();
-        }
-
-        /// <summary>Warns about (and clears) values left on the stack between calls.</summary>
-        public void CheckTop()
-        {
-            CheckAlive();
-            int top = lua.GetTop();
-            if (top != 0)
-            {
-                Console.Error.WriteLine("LuaState: stack top is " + top + " between calls; clearing it");
-                lua.SetTop(0);
-            }
         }
 
         /// <summary>Closes the VM; when called from inside Lua (a wrap), closes on the way out.</summary>
@@ -867,19 +812,6 @@ local function getpath(name)
   return v
 end
 
-local function setpath(name, value)
-  local t, last = _G, nil
-  for part in string.gmatch(name, '[^%.]+') do
-    if last then
-      local n = t[last]
-      if n == nil then n = {}; t[last] = n end
-      t = n
-    end
-    last = part
-  end
-  t[last] = value
-end
-
 local function traceback(msg)
   if type(msg) ~= 'string' then
     local ok, s = pcall(tostring, msg)
@@ -902,7 +834,7 @@ local function start()
   table.insert(searchers, 2, loader)
 end
 
-return { wrap = wrap, newclass = newclass, getpath = getpath, setpath = setpath, traceback = traceback,
+return { wrap = wrap, newclass = newclass, getpath = getpath, traceback = traceback,
          cache = setmetatable({}, { __mode = 'v' }), start = start }
 ";
     }

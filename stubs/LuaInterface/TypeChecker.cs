@@ -46,8 +46,6 @@ namespace LuaInterface
 
         public static void Init(Create create) { factory = create; }
 
-        public static bool IsInit { get { return factory != null; } }
-
         /// <summary>The delegate around func (with self when self is not null).</summary>
         public static T CreateDelegate(LuaFunction func, LuaTable self = null)
         {
@@ -112,12 +110,6 @@ namespace LuaInterface
         {
             return Pass(L, pos, TypeTraits<T1>.Check(L, pos) && TypeTraits<T2>.Check(L, pos + 1) && TypeTraits<T3>.Check(L, pos + 2)
                 && TypeTraits<T4>.Check(L, pos + 3), typeof(T1), typeof(T2), typeof(T3), typeof(T4));
-        }
-
-        public static bool CheckTypes<T1, T2, T3, T4, T5>(IntPtr L, int pos)
-        {
-            return Pass(L, pos, TypeTraits<T1>.Check(L, pos) && TypeTraits<T2>.Check(L, pos + 1) && TypeTraits<T3>.Check(L, pos + 2)
-                && TypeTraits<T4>.Check(L, pos + 3) && TypeTraits<T5>.Check(L, pos + 4), typeof(T1), typeof(T2), typeof(T3), typeof(T4), typeof(T5));
         }
 
         static bool Pass(IntPtr L, int pos, bool ok, params Type[] types)

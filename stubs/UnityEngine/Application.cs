@@ -26,8 +26,6 @@ namespace UnityEngine
             set => s_persistentDataPath = value;
         }
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
-        public static bool isEditor => false;
         public static int targetFrameRate { get; set; } = -1;
 
         // Sets Engine.quitRequested and sends OnApplicationQuit; the host stops running frames.

@@ -1,5 +1,5 @@
-// Stand-in for Unity's engine: coroutines (Coroutine, YieldInstruction, WaitForSeconds,
-// WaitForEndOfFrame, CustomYieldInstruction, AsyncOperation) and their scheduling in the frame.
+// Stand-in for Unity's engine: coroutines (Coroutine, YieldInstruction, WaitForEndOfFrame,
+// AsyncOperation) and their scheduling in the frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,40 +10,16 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float m_seconds;
-        public WaitForSeconds(float seconds) { m_seconds = seconds; }
-    }
-
-    // Yielded, it runs as a nested coroutine that waits while keepWaiting is true.
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
-        Action<AsyncOperation> m_completed;
         public bool isDone { get; private set; }
         public float progress { get; set; }
-        // A handler added after the operation has finished is called at once.
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value?.Invoke(this); else m_completed += value; }
-            remove { m_completed -= value; }
-        }
-        // For the stand-ins that run an operation: marks it finished and calls the handlers.
+        // For the stand-ins that run an operation: marks it finished.
         internal protected void Complete()
         {
             if (isDone) return;
             isDone = true;
             progress = 1f;
-            var c = m_completed; m_completed = null;
-            c?.Invoke(this);
         }
     }
 
@@ -55,7 +31,6 @@ namespace UnityEngine
         internal bool m_done;
         internal Wait m_wait;
         internal int m_tick;
-        internal float m_until;
         internal object m_on;
         internal List<Coroutine> m_waiters;
         internal Coroutine() { }
@@ -83,8 +58,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutine(Coroutine c) => c.m_done = true;
-
         // Stops the owner's coroutines started with this very enumerator, or all of them for null.
         internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
         {
@@ -109,7 +82,6 @@ namespace UnityEngine
                 switch (y)
                 {
                     case WaitForEndOfFrame _: c.m_wait = Coroutine.Wait.EndOfFrame; return;
-                    case WaitForSeconds w: c.m_wait = Coroutine.Wait.Seconds; c.m_until = Time.time + w.m_seconds; return;
                     case AsyncOperation op: c.m_wait = Coroutine.Wait.Operation; return;
                     case Coroutine child:
                         if (child.m_done) continue;
@@ -161,7 +133,6 @@ namespace UnityEngine
                 bool go = endOfFrame ? c.m_wait == Coroutine.Wait.EndOfFrame : c.m_wait switch
                 {
                     Coroutine.Wait.NextFrame => c.m_tick < s_frameTick,
-                    Coroutine.Wait.Seconds => c.m_tick < s_frameTick && Time.time >= c.m_until,
                     Coroutine.Wait.Operation => ((AsyncOperation)c.m_on).isDone,
                     _ => false
                 };

@@ -34,8 +34,6 @@ namespace UnityEngine
         public static void Log(object message) => Write(LogType.Log, Text(message));
         public static void LogWarning(object message) => Write(LogType.Warning, Text(message));
         public static void LogError(object message) => Write(LogType.Error, Text(message));
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
         public static void LogException(Exception exception) => Write(LogType.Exception, exception.ToString());
 
         internal static void Reset()

@@ -119,7 +119,6 @@ namespace UnityEngine
             Input.Reset();
             Application.Reset();
             Screen.Reset();
-            SceneManagement.SceneManager.Reset();
             Debug.Reset();
             onReset?.Invoke();
         }

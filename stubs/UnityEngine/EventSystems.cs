@@ -30,7 +30,6 @@ namespace UnityEngine.EventSystems
     public abstract class AbstractEventData
     {
         public bool used { get; private set; }
-        public void Use() => used = true;
         public virtual void Reset() => used = false;
     }
 
@@ -38,11 +37,6 @@ namespace UnityEngine.EventSystems
     {
         readonly EventSystem m_EventSystem;
         public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
-        public GameObject selectedObject
-        {
-            get => m_EventSystem.currentSelectedGameObject;
-            set => m_EventSystem.SetSelectedGameObject(value, this);
-        }
     }
 
     public enum MoveDirection { Left, Up, Right, Down, None }
@@ -64,8 +58,6 @@ namespace UnityEngine.EventSystems
         public int depth;
         public Vector3 worldPosition;
         public Vector2 screenPosition;
-        public bool isValid => gameObject != null;
-        public void Clear() => this = default;
     }
 
     public class PointerEventData : BaseEventData
@@ -77,7 +69,6 @@ namespace UnityEngine.EventSystems
 
         public List<GameObject> hovered = new List<GameObject>();
         public GameObject lastPress { get; internal set; }
-        public Camera enterEventCamera => pointerCurrentRaycast.module?.eventCamera;
         public Camera pressEventCamera => pointerPressRaycast.module?.eventCamera;
         public bool IsPointerMoving() => delta.sqrMagnitude > 0f;
 
@@ -201,7 +192,6 @@ namespace UnityEngine.EventSystems
         public int pixelDragThreshold { get; set; } = 10;
         public bool isFocused => true;
         public GameObject currentSelectedGameObject => m_selected;
-        public BaseInputModule currentInputModule => m_current;
 
         protected override void OnEnable() { base.OnEnable(); s_systems.Add(this); }
         protected override void OnDisable()

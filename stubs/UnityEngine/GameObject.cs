@@ -169,35 +169,18 @@ namespace UnityEngine
             }
             if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
         public T GetComponent<T>() { foreach (var c in m_components) if (c is T t) return t; return default; }
         public Component GetComponent(Type type) { foreach (var c in m_components) if (type.IsInstanceOfType(c)) return c; return null; }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in m_components)
-                for (Type t = c.GetType(); t != null; t = t.BaseType)
-                    if (t.Name == type || t.FullName == type) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in m_components) if (c is T t) l.Add(t); return l.ToArray(); }
-        public Component[] GetComponents(Type type) => m_components.FindAll(type.IsInstanceOfType).ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             var l = new List<T>(); Collect(l, includeInactive, true); return l.Count > 0 ? l[0] : default;
         }
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            var l = new List<Component>(); Collect(l, includeInactive, true, type); return l.Count > 0 ? l[0] : null;
-        }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var l = new List<T>(); Collect(l, includeInactive, false); return l.ToArray();
-        }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            var l = new List<Component>(); Collect(l, includeInactive, false, type); return l.ToArray();
         }
 
         // Depth first, this object first; objects inactive in the hierarchy only when asked for.

@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         const int Buttons = 7;
         static readonly bool[] s_mouse = new bool[Buttons], s_mouseDown = new bool[Buttons], s_mouseUp = new bool[Buttons];
-        static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>(), s_keysUp = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>();
         static readonly HashSet<string> s_buttons = new HashSet<string>(), s_buttonsDown = new HashSet<string>();
         static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 
@@ -44,11 +44,10 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) => s_keys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_keysUp.Contains(key);
         public static void SetKey(KeyCode key, bool down)
         {
             if (down && s_keys.Add(key)) s_keysDown.Add(key);
-            if (!down && s_keys.Remove(key)) s_keysUp.Add(key);
+            if (!down) s_keys.Remove(key);
         }
 
         public static bool GetButton(string name) => s_buttons.Contains(name);
@@ -72,7 +71,6 @@ namespace UnityEngine
             Array.Clear(s_mouseDown, 0, Buttons);
             Array.Clear(s_mouseUp, 0, Buttons);
             s_keysDown.Clear();
-            s_keysUp.Clear();
             s_buttonsDown.Clear();
             mouseScrollDelta = Vector2.zero;
         }

@@ -8,7 +8,5 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(IEnumerator routine) { if (routine != null) Engine.StopCoroutines(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.m_owner == this) Engine.StopCoroutine(routine); }
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
     }
 }

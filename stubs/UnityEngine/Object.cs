@@ -18,7 +18,6 @@ namespace UnityEngine
         public Object() { m_instanceId = Interlocked.Increment(ref s_nextId); }
 
         public virtual string name { get => m_name; set => m_name = value; }
-        public int GetInstanceID() => m_instanceId;
 
         internal static bool IsNull(Object o) => (object)o == null || o.m_destroyed;
         public static bool operator ==(Object a, Object b)
@@ -69,13 +68,7 @@ namespace UnityEngine
         }
 
         public static Object Instantiate(Object original) => Clone(original, null, false, false);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, true);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
-            Clone(original, parent, instantiateInWorldSpace, true);
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Instantiate((Object)original, parent, worldPositionStays);
 
         // Clones a GameObject with its children and components. Fields are copied as Unity's
         // serializer would (public or [SerializeField] fields of the game's types, every field of

@@ -9,14 +9,11 @@ namespace UnityEngine
 {
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
-
     public class Texture : Object
     {
         internal Color32[] pixels;
         public int width { get; protected set; }
         public int height { get; protected set; }
-        public FilterMode filterMode { get; set; }
 
         protected Texture(int width, int height)
         {

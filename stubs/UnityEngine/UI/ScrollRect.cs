@@ -20,9 +20,6 @@ namespace UnityEngine.UI
         bool m_Dragging;
 
         public RectTransform content { get => m_Content; set => m_Content = value; }
-        public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
-        public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
-        public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         protected RectTransform viewRect => m_Viewport != null ? m_Viewport : (RectTransform)transform;
 
