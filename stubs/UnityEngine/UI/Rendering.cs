@@ -1,7 +1,7 @@
 // Stand-in for Unity's engine, the parts the UI draws and hit-tests with: RectTransformUtility
 // (screen points onto a rect's plane; cameras draw nothing, so a screen point is a world point at
-// screen pixels, as under an overlay canvas), ICanvasRaycastFilter, CanvasRenderer (keeps the mesh,
-// material and colour it is given), Mesh, Material (named float properties), the stencil enums of
+// screen pixels, as under an overlay canvas), ICanvasRaycastFilter, CanvasRenderer (keeps the mesh
+// and colour it is given), Mesh, Material (named float properties), the stencil enums of
 // UnityEngine.Rendering, UnityEngine.Sprites.DataUtility, and the Touch value.
 using System;
 using System.Collections.Generic;
@@ -52,12 +52,11 @@ namespace UnityEngine
     {
         Color m_color = Color.white;
         Mesh m_mesh;
-        Material m_material;
         public void SetColor(Color color) => m_color = color;
         public Color GetColor() => m_color;
         public void SetMesh(Mesh mesh) => m_mesh = mesh;
         public Mesh GetMesh() => m_mesh;
-        public void SetMaterial(Material material, int index) => m_material = material;
+        public void SetMaterial(Material material, int index) { }
     }
 
     // A shader's named values; a copy starts with the source's values.
