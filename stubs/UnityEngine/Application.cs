@@ -26,7 +26,6 @@ namespace UnityEngine
             set => s_persistentDataPath = value;
         }
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static int targetFrameRate { get; set; } = -1;
 
         // Sets Engine.quitRequested and sends OnApplicationQuit; the host stops running frames.
         public static void Quit() => Engine.Quit();
@@ -36,7 +35,6 @@ namespace UnityEngine
             dataPath = defaultDataPath;
             s_persistentDataPath = null;
             platform = RuntimePlatform.LinuxPlayer;
-            targetFrameRate = -1;
         }
     }
 }
