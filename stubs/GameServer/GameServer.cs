@@ -73,6 +73,7 @@ namespace GameServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
             finally { client.Close(); }
         }
 
