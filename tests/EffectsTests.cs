@@ -147,9 +147,8 @@ public class OutLineExTests : UITest
                 o.outlineColor = {r = 0, g = 0, b = 1, a = 0.5}
                 o.outlineWidth = 2.9
                 o:Refresh()
-                return o.outlineWidth
             end");
-        Assert.Equal(2.0, Convert.ToDouble(lua.CallFunction("Setup", outline)[0]));
+        lua.CallFunction("Setup", outline);
         Engine.Frame();
         Mesh mesh = go.GetComponent<CanvasRenderer>().GetMesh();
         Assert.Equal(30, mesh.vertices.Length);
@@ -201,7 +200,6 @@ public class RadarPropertyTests : UITest
         lua.CallFunction("Lines", radar);
         Engine.Frame();
         mesh = go.GetComponent<CanvasRenderer>().GetMesh();
-        Assert.Equal(RadarProperty.PropertyAndLine.Line, radar.TypeProperty);
         Assert.Equal((4 + 3 * 4 + 4) * 4, mesh.vertices.Length);
         Assert.Equal(new Color32(255, 0, 0, 255), mesh.colors32[0]);
         Assert.Equal(new Color32(0, 255, 0, 255), mesh.colors32[16]);

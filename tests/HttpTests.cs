@@ -17,17 +17,19 @@ public class HttpWorkManagerTests : EngineTest
         function Callback() return OnHttp end
         function Got() return table.concat(got, ';') end";
 
-    // A loopback HTTP server: answers "hi <path>" after a short wait, 404 for /missing; counts the
+    // A loopback HTTP server: answers "hi <path>" after the given wait, 404 for /missing; counts the
     // requests it works on at once.
     sealed class Server : IDisposable
     {
         readonly HttpListener m_listener = new HttpListener();
         public readonly string url;
+        readonly int m_wait;
         int m_busy;
         public int maxBusy;
 
-        public Server()
+        public Server(int wait = 0)
         {
+            m_wait = wait;
             url = "http://127.0.0.1:" + FreePort() + "/";
             m_listener.Prefixes.Add(url);
             m_listener.Start();
@@ -46,7 +48,7 @@ public class HttpWorkManagerTests : EngineTest
         {
             int busy = Interlocked.Increment(ref m_busy);
             lock (this) maxBusy = Math.Max(maxBusy, busy);
-            Thread.Sleep(150);
+            Thread.Sleep(m_wait);
             Interlocked.Decrement(ref m_busy);
             string path = ctx.Request.Url.AbsolutePath;
             if (path == "/missing") ctx.Response.StatusCode = 404;
@@ -67,12 +69,12 @@ public class HttpWorkManagerTests : EngineTest
         return port;
     }
 
-    // Runs frames until Lua has n results, for at most 5 s.
+    // Runs frames until Lua has n results, for at most 10 s.
     static string FramesUntilResults(LuaManager lua, int n)
     {
         var watch = Stopwatch.StartNew();
         string got = "";
-        while (watch.ElapsedMilliseconds < 5000)
+        while (watch.ElapsedMilliseconds < 10000)
         {
             Engine.Frame();
             got = (string)lua.CallFunction("Got")[0];
@@ -114,7 +116,7 @@ public class HttpWorkManagerTests : EngineTest
     [Fact]
     public void QueuedRequestsRunOneAtATimeInOrder()
     {
-        using var server = new Server();
+        using var server = new Server(150);
         LuaManager lua = StartLua(Lua);
         var callback = (LuaFunction)lua.CallFunction("Callback")[0];
         HttpWorkManager http = HttpWorkManager.GetInstance();

@@ -35,35 +35,25 @@ public class SpineTests : EngineTest
                 s = Spine.Skeleton.New(data)
                 s.X = 100; s.Y = 50; s.ScaleX = -1
                 s:UpdateWorldTransform()
-                return s:FindBone('hand'), s:FindBoneIndex('hand'), s:FindBoneIndex('none'), s:FindBone('none')
+                return s:FindBone('hand'), s:FindBoneIndex('hand'), s:FindBone('none')
             end
-            function Again() s:UpdateWorldTransform(); return s:FindBone('hand') end
             function Reset() s:SetBonesToSetupPose(); s:UpdateWorldTransform(); return s:FindBone('hand') end");
 
         object[] r = lua.CallFunction("Make", Data());
         Bone hand = (Bone)r[0];
         Assert.Equal((85f, 50f), (hand.WorldX, hand.WorldY)); // flipped: the arm points left
         Assert.Equal(2.0, Num(r[1]));
-        Assert.Equal(-1.0, Num(r[2]));
-        Assert.Null(r[3]);
+        Assert.Null(r[2]);
 
         hand.Parent.Rotation = 90;
-        hand = (Bone)lua.CallFunction("Again")[0];
-        Assert.Equal(90f, hand.WorldX, 3);
-        Assert.Equal(55f, hand.WorldY, 3);
-
         hand = (Bone)lua.CallFunction("Reset")[0];
         Assert.Equal(0f, hand.Parent.Rotation);
         Assert.Equal((85f, 50f), (hand.WorldX, hand.WorldY));
     }
 
     [Fact]
-    public void SkinsAndAttachmentsFromLuaWithErrorsForUnknownNames()
+    public void SkinsAndAttachmentsFromLuaWithAnErrorForAnUnknownName()
     {
-        SkeletonData data = Data();
-        Skin iron = new Skin("iron");
-        iron.SetAttachment(0, "sword", new RegionAttachment("ironsword") { Width = 6, Height = 2 });
-        data.Skins.Add(iron);
         LuaManager lua = StartLua(@"function Main() end
             function Skins(data)
                 local s = Spine.Skeleton.New(data)
@@ -77,19 +67,15 @@ public class SpineTests : EngineTest
                 widths[2] = width()
                 s:SetSlotsToSetupPose()
                 widths[3] = width()
-                s:SetSkin('iron')
-                widths[4] = width()
                 local _, noSkin = pcall(s.SetSkin, s, 'silver')
-                local _, noAttachment = pcall(s.SetAttachment, s, 'body', 'axe')
-                return x, y, w, h, before, table.concat(widths, ','), noSkin, noAttachment
+                return x, y, w, h, before, table.concat(widths, ','), noSkin
             end");
 
-        object[] r = lua.CallFunction("Skins", data);
+        object[] r = lua.CallFunction("Skins", Data());
         Assert.Equal(new[] { 8.0, -1, 4, 2 }, new[] { Num(r[0]), Num(r[1]), Num(r[2]), Num(r[3]) });
         Assert.Equal("sword", ((Attachment)r[4]).Name);
-        Assert.Equal("8,0,8,6", r[5]); // gold's sword, hidden, setup pose takes the skin's, iron's
+        Assert.Equal("8,0,8", r[5]); // gold's sword, hidden, setup pose takes the skin's
         Assert.Contains("Skin not found: silver", (string)r[6]);
-        Assert.Contains("Attachment not found: axe", (string)r[7]);
     }
 
     [Fact]

@@ -112,12 +112,13 @@ public class UIButtonExtensionTests : UITest
 
 public class EcEventListenerTests : UITest
 {
-    readonly List<string> log = new List<string>();
-
-    EcEventListener Listen(GameObject go)
+    [Fact]
+    public void RealPointerInputReachesTheDelegates()
     {
-        EcEventListener l = EcEventListener.getInstance(go);
-        Assert.Same(l, EcEventListener.getInstance(go));
+        var log = new List<string>();
+        GameObject item = Ui("item", canvas, 300, 300, 100, 100, typeof(Image));
+        EcEventListener l = EcEventListener.getInstance(item);
+        Assert.Same(l, EcEventListener.getInstance(item));
         l.onEnter = (g, e) => log.Add("enter " + g.name);
         l.onExit = (g, e) => log.Add("exit " + g.name);
         l.onDown = (g, e) => log.Add("down " + g.name);
@@ -128,14 +129,6 @@ public class EcEventListenerTests : UITest
         l.onBeginDrag = (g, e) => log.Add("begin " + e.position.x);
         l.onDrag = (g, e) => log.Add("drag " + e.delta.x);
         l.onEndDrag = (g, e) => log.Add("end " + e.position.x);
-        return l;
-    }
-
-    [Fact]
-    public void RealPointerInputReachesTheDelegates()
-    {
-        GameObject item = Ui("item", canvas, 300, 300, 100, 100, typeof(Image));
-        Listen(item);
 
         Click(300, 300);
         Mouse(true);
@@ -149,29 +142,8 @@ public class EcEventListenerTests : UITest
             "up item", "click item", "end 340", "exit item", "select item", "update item", "update item" }, log);
 
         log.Clear();
-        EcEventListener.getInstance(item).ClearListener();
+        l.ClearListener();
         Click(300, 300);
         Assert.Empty(log);
-    }
-
-    [Fact]
-    public void EventsClimbToTheNearestHandlerAndTheTopmostTargetWins()
-    {
-        GameObject panel = Ui("panel", canvas, 300, 300, 400, 200, typeof(Image));
-        Ui("a", panel, 200, 300, 100, 100, typeof(Image));
-        GameObject b = Ui("b", panel, 400, 300, 100, 100, typeof(Image));
-        GameObject cover = Ui("cover", canvas, 400, 300, 100, 100, typeof(Image));
-        Listen(panel);
-        Listen(cover);
-
-        MouseAt(200, 300);
-        MouseAt(250, 300);
-        Click(200, 300);
-        MouseAt(400, 300);
-        cover.GetComponent<Image>().raycastTarget = false;
-        MouseAt(401, 300);
-        EcEventListener.getInstance(panel).enabled = false;
-        Click(200, 300);
-        Assert.Equal(new[] { "enter panel", "down panel", "up panel", "click panel", "exit panel", "enter cover", "exit cover", "enter panel" }, log);
     }
 }

@@ -47,8 +47,12 @@ public class ImageComponentTests : UITest
         Engine.Frame();
         Color first = image.color;
         Assert.Equal(1f, first.r + first.b, 4);
-        Thread.Sleep(250);
-        Engine.Frame();
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (image.color == first && watch.Elapsed.TotalSeconds < 5)
+        {
+            Thread.Sleep(10);
+            Engine.Frame();
+        }
         Assert.NotEqual(first, image.color);
         Assert.Equal(1f, image.color.r + image.color.b, 4);
 

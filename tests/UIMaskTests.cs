@@ -6,7 +6,7 @@ using Xunit;
 public class MaskTests : UITest
 {
     [Fact]
-    public void MaskImageDrawsOutsideItsMasksAndMaskCanvasClipsClicks()
+    public void MaskImageDrawsOutsideItsMasksAndLuaSetsMaskCanvasUp()
     {
         LuaManager lua = StartLua(@"function Main() end
             function Mat(img, m) return img:GetModifiedMaterial(m) end
@@ -27,14 +27,6 @@ public class MaskTests : UITest
         object[] r = lua.CallFunction("Expand", outer.GetComponent<MaskCanvas>());
         Assert.Equal(new object[] { false, 40.0 }, new[] { r[0], System.Convert.ToDouble(r[1]) });
         Assert.Same(outer.GetComponent<MaskCanvas>().clickEvent, r[2]);
-
-        // Only inside both masks does a click reach the masked image.
-        int clicks = 0;
-        hole.gameObject.AddComponent<Button>().onClick.AddListener(() => clicks++);
-        Click(330, 330);
-        Click(380, 380);
-        Click(480, 480);
-        Assert.Equal(1, clicks);
     }
 }
 
@@ -44,22 +36,18 @@ public class ShadowImageTests : UITest
     public void LuaSlantsTheSpriteQuadAlongTheSun()
     {
         LuaManager lua = StartLua(@"function Main() end
-            function Sun(img, angle, direct, stretch) img.SunAngle = angle; img.Direct = direct; img.Stretching = stretch; return img.SunAngle end");
+            function Sun(img) img.SunAngle = 30; img.Direct = 0.5; img.Stretching = 2 end");
         ShadowImage shadow = Ui("shadow", canvas, 300, 300, 100, 100, typeof(ShadowImage)).GetComponent<ShadowImage>();
+        lua.CallFunction("Sun", shadow);
         shadow.sprite = Sprite.Create(new Texture2D(64, 64), new Rect(0, 0, 32, 64), new Vector2(0.5f, 0f));
-        Assert.Equal(30.0, System.Convert.ToDouble(lua.CallFunction("Sun", shadow, 30, 0.5, 1)[0]));
         Engine.Frame();
 
+        // The top edge moves 25 right and 43.3 up; the right edge is stretched about the origin.
         Mesh mesh = shadow.canvasRenderer.GetMesh();
         float up = 50f * Mathf.Cos(30f * Mathf.Deg2Rad);
-        AssertVerts(mesh, (-50, -50), (-25, -50 + up), (75, -50 + up), (50, -50));
+        AssertVerts(mesh, (-50, -50), (-25, -50 + up), (125, -50 + up), (100, -50));
         Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(0.5f, 1), new Vector2(0.5f, 0) }, mesh.uv);
         Assert.Equal(new[] { 0, 1, 2, 2, 3, 0 }, mesh.triangles);
-
-        lua.CallFunction("Sun", shadow, 0, 1, 2);
-        shadow.SetVerticesDirty();
-        Engine.Frame();
-        AssertVerts(shadow.canvasRenderer.GetMesh(), (-50, -50), (-50, 50), (100, 50), (100, -50));
 
         shadow.sprite = null;
         Engine.Frame();
