@@ -21,7 +21,7 @@ public class HttpWorkManagerTests : EngineTest
     // requests it works on at once.
     sealed class Server : IDisposable
     {
-        readonly HttpListener m_listener = new HttpListener();
+        readonly HttpListener m_listener;
         public readonly string url;
         readonly int m_wait;
         int m_busy;
@@ -30,9 +30,15 @@ public class HttpWorkManagerTests : EngineTest
         public Server(int wait = 0)
         {
             m_wait = wait;
-            url = "http://127.0.0.1:" + FreePort() + "/";
-            m_listener.Prefixes.Add(url);
-            m_listener.Start();
+            // Another process may take the free port before the listener does: then try another.
+            for (int tries = 1; ; tries++)
+            {
+                url = "http://127.0.0.1:" + FreePort() + "/";
+                m_listener = new HttpListener();
+                m_listener.Prefixes.Add(url);
+                try { m_listener.Start(); break; }
+                catch (HttpListenerException) when (tries < 5) { }
+            }
             Task.Run(async () =>
             {
                 while (m_listener.IsListening)

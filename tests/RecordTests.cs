@@ -72,8 +72,10 @@ public class RecordTests : EngineTest
         Click(300, Screen.height - 110);
         Assert.Equal(new[] { seeded[0], true }, lua.CallFunction("Roll"));
 
+        // Records are stamped with real time but replayed on frame time: run frames until both are
+        // due, however long the recording took (at most 20 s).
         NetworkManager.AddEvent(102, new ByteBuffer(reply.ToBytes()));
-        for (int i = 0; i < 30; i++) Engine.Frame();
+        for (int i = 0; i < 1200 && (clicks < 3 || ((string)lua.CallFunction("Got")[0]).Split(',').Length < 2); i++) Engine.Frame();
         Assert.Equal(3, clicks);
         Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
     }

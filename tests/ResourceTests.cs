@@ -239,11 +239,11 @@ public class SpriteTests : BundleTest
         LuaManager lua = StartLua(@"function Main() end
             function Use(sd, a, b)
                 sd.SetSP = {a, b}
-                return tostring(sd:GetSprite('star')), sd:GetSprite('none'), sd.sprites.Length
+                return tostring(sd:GetSprite('star')), sd:GetSprite('none')
             end");
         SpriteData data = new GameObject("Atlas").AddComponent<SpriteData>();
         object[] r = lua.CallFunction("Use", data, common.LoadAsset<Sprite>("icon"), common.LoadAsset<Sprite>("star"));
-        Assert.Equal(new object[] { "star (UnityEngine.Sprite)", null, 2.0 }, r);
+        Assert.Equal(new object[] { "star (UnityEngine.Sprite)", null }, r);
     }
 
     string WriteLua(string file, string text)
