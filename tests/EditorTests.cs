@@ -147,8 +147,7 @@ public class CreateMapPathTests : EditorSceneTest
 
         // The right button drags the map; the wheel zooms it.
         MouseAt(300, 300);
-        Input.SetMouseButton(1, true);
-        Engine.Frame();
+        Mouse(true, 1);
         MouseAt(320, 290);
         Input.SetMouseButton(1, false);
         Assert.Equal(new Vector3(20, -10, 0), scroll.transform.localPosition);
@@ -267,9 +266,7 @@ public class CreateBuildingTests : EditorSceneTest
 
         // Arrow keys and dragging place it; the toggles and times edit the selected part.
         Drag(new Vector3(640, 360), new Vector3(700, 380));
-        Input.SetKey(KeyCode.LeftArrow, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.LeftArrow, false);
+        Key(KeyCode.LeftArrow);
         Click(1200, 650);
         Assert.False(loop.isOn);
         GameObject.Find("Canvas/Game2/timeMin").GetComponent<InputField>().text = "2";
@@ -338,8 +335,7 @@ public class IslandPlaceEditTests : UITest
     static void Menu(float x, float y, int button)
     {
         MouseAt(x, y);
-        Input.SetMouseButton(1, true);
-        Engine.Frame();
+        Mouse(true, 1);
         Input.SetMouseButton(1, false);
         Click(x + 50, y - 30 * button);
     }
@@ -349,9 +345,7 @@ public class IslandPlaceEditTests : UITest
         Menu(300, 600, 1);
         Assert.True(input.isFocused);
         input.text = id;
-        Input.SetKey(KeyCode.Return, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.Return, false);
+        Key(KeyCode.Return);
     }
 
     [Fact]
@@ -374,9 +368,7 @@ public class IslandPlaceEditTests : UITest
         MouseAt(740, 300);
         Mouse(false);
         Assert.True(view.enabled);
-        Input.SetKey(KeyCode.RightArrow, true);
-        Frames(2);
-        Input.SetKey(KeyCode.RightArrow, false);
+        Key(KeyCode.RightArrow, 2);
         Assert.Equal(new Vector3(101, -60, 0), island.localPosition);
 
         Add("13");

@@ -107,21 +107,15 @@ public class ActorTests : UITest
         test.actor = actor;
         test.obj = raw;
 
-        Input.SetKey(KeyCode.Q, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.Q, false);
+        Key(KeyCode.Q);
         Assert.Same(hero, test.act);
         Assert.Equal(new Vector3(1000, 1000, 0), cam.transform.position);
         RenderTexture rt = cam.targetTexture;
         Assert.Same(rt, raw.GetComponent<RawImage>().texture);
         Assert.Equal((256, 256), (rt.width, rt.height));
 
-        Input.SetKey(KeyCode.A, true);
-        Frames(3);
-        Input.SetKey(KeyCode.A, false);
-        Input.SetKey(KeyCode.D, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.D, false);
+        Key(KeyCode.A, 3);
+        Key(KeyCode.D);
         Assert.Equal(2f, hero.transform.position.x);
 
         actor.SetCameraEnable(false);

@@ -2,11 +2,13 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Base of every test: a clean engine stand-in, and a scratch folder as Application.dataPath.
+/// Base of every test: a clean engine stand-in, and a scratch folder as Application.dataPath; UI
+/// objects placed by screen pixels, and the mouse.
 /// </summary>
 public abstract class EngineTest : IDisposable
 {
@@ -42,6 +44,58 @@ public abstract class EngineTest : IDisposable
         {
             Engine.Frame();
         }
+    }
+
+    /// <summary>A UI object of size w x h centred at screen point (x, y), then its components.</summary>
+    protected static GameObject Ui(string name, Object parent, float x, float y, float w, float h, params Type[] components)
+    {
+        var go = new GameObject(name);
+        var rt = go.AddComponent<RectTransform>();
+        rt.SetParent(parent is GameObject g ? g.transform : ((Component)parent).transform, false);
+        rt.sizeDelta = new Vector2(w, h);
+        rt.position = new Vector3(x, y, 0f);
+        foreach (var t in components) go.AddComponent(t);
+        return go;
+    }
+
+    protected static void MouseAt(float x, float y)
+    {
+        Input.mousePosition = new Vector3(x, y, 0f);
+        Engine.Frame();
+    }
+
+    protected static void Mouse(bool down, int button = 0)
+    {
+        Input.SetMouseButton(button, down);
+        Engine.Frame();
+    }
+
+    protected static void Click(float x, float y)
+    {
+        MouseAt(x, y);
+        Mouse(true);
+        Mouse(false);
+    }
+
+    /// <summary>Runs frames a few milliseconds apart until done holds, for at most 10 s: for work
+    /// that other threads or the wall clock finish.</summary>
+    protected static void FramesUntil(Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        Engine.Frame();
+        while (!done() && watch.Elapsed.TotalSeconds < 10)
+        {
+            System.Threading.Thread.Sleep(5);
+            Engine.Frame();
+        }
+    }
+
+    /// <summary>Holds the key down for the given frames, then lets it go.</summary>
+    protected static void Key(KeyCode key, int frames = 1)
+    {
+        Input.SetKey(key, true);
+        Frames(frames);
+        Input.SetKey(key, false);
     }
 
     public virtual void Dispose()

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -75,19 +74,11 @@ public class HttpWorkManagerTests : EngineTest
         return port;
     }
 
-    // Runs frames until Lua has n results, for at most 10 s.
+    // Runs frames until Lua has n results.
     static string FramesUntilResults(LuaManager lua, int n)
     {
-        var watch = Stopwatch.StartNew();
-        string got = "";
-        while (watch.ElapsedMilliseconds < 10000)
-        {
-            Engine.Frame();
-            got = (string)lua.CallFunction("Got")[0];
-            if (got.Split(';', StringSplitOptions.RemoveEmptyEntries).Length >= n) break;
-            Thread.Sleep(5);
-        }
-        return got;
+        FramesUntil(() => ((string)lua.CallFunction("Got")[0]).Split(';', StringSplitOptions.RemoveEmptyEntries).Length >= n);
+        return (string)lua.CallFunction("Got")[0];
     }
 
     [Fact]

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -36,16 +34,8 @@ public class NetworkTests : EngineTest
     /// <summary>Runs frames until Lua's record of socket events ends with the given text.</summary>
     private static string FramesUntil(LuaManager lua, string end)
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        string got = "";
-        while (watch.Elapsed.TotalSeconds < 10)
-        {
-            Engine.Frame();
-            got = (string)lua.CallFunction("Got")[0];
-            if (got.EndsWith(end)) break;
-            Thread.Sleep(5);
-        }
-        return got;
+        FramesUntil(() => ((string)lua.CallFunction("Got")[0]).EndsWith(end));
+        return (string)lua.CallFunction("Got")[0];
     }
 
     /// <summary>Closes the server's socket and its connections. GameServer.Dispose stops the listener

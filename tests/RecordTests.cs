@@ -16,16 +16,6 @@ public class RecordTests : EngineTest
         Engine.Frame();
     }
 
-    private static void Click(float x, float y)
-    {
-        Input.mousePosition = new Vector3(x, y, 0f);
-        Engine.Frame();
-        Input.SetMouseButton(0, true);
-        Engine.Frame();
-        Input.SetMouseButton(0, false);
-        Engine.Frame();
-    }
-
     [Fact]
     public void RecordsClicksAndAServerReplyThenReplaysThemFromTheChosenFile()
     {
@@ -41,13 +31,8 @@ public class RecordTests : EngineTest
         new GameObject("EventSystem").AddComponent<SuperInputModule>();
         Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
         canvas.gameObject.AddComponent<GraphicRaycaster>();
-        GameObject go = new GameObject("Button");
-        go.AddComponent<RectTransform>().SetParent(canvas.transform, false);
-        ((RectTransform)go.transform).sizeDelta = new Vector2(100, 100);
-        go.transform.position = new Vector3(200, 200, 0);
-        go.AddComponent<Image>();
         int clicks = 0;
-        go.AddComponent<Button>().onClick.AddListener(() => clicks++);
+        Ui("Button", canvas, 200, 200, 100, 100, typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(() => clicks++);
 
         // The file's first two input records only set the replay cursor, so the first click is not
         // replayed; the second is.
@@ -73,9 +58,9 @@ public class RecordTests : EngineTest
         Assert.Equal(new[] { seeded[0], true }, lua.CallFunction("Roll"));
 
         // Records are stamped with real time but replayed on frame time: run frames until both are
-        // due, however long the recording took (at most 20 s).
+        // due, however long the recording took.
         NetworkManager.AddEvent(102, new ByteBuffer(reply.ToBytes()));
-        for (int i = 0; i < 1200 && (clicks < 3 || ((string)lua.CallFunction("Got")[0]).Split(',').Length < 2); i++) Engine.Frame();
+        FramesUntil(() => clicks == 3 && ((string)lua.CallFunction("Got")[0]).Contains(','));
         Assert.Equal(3, clicks);
         Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
     }

@@ -66,8 +66,7 @@ public class UIButtonExtensionTests : UITest
         Assert.Equal(Vector3.one, button.transform.localScale);
 
         button.interactable = true;
-        Input.SetMouseButton(1, true);
-        Engine.Frame();
+        Mouse(true, 1);
         Assert.False(button.isDown);
         Input.SetMouseButton(1, false);
 

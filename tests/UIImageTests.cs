@@ -1,4 +1,3 @@
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -47,12 +46,7 @@ public class ImageComponentTests : UITest
         Engine.Frame();
         Color first = image.color;
         Assert.Equal(1f, first.r + first.b, 4);
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (image.color == first && watch.Elapsed.TotalSeconds < 5)
-        {
-            Thread.Sleep(10);
-            Engine.Frame();
-        }
+        FramesUntil(() => image.color != first);
         Assert.NotEqual(first, image.color);
         Assert.Equal(1f, image.color.r + image.color.b, 4);
 
