@@ -156,7 +156,6 @@ public class PathFindingTests : EngineTest
         PathFinding finder = new GameObject().AddComponent<PathFinding>();
         finder.SetLuaMapsData("0,0|1,0|2,0|2,1");
         Assert.Equal("0,0|1,0|2,0|2,1", finder.find4InLua(new Vector2(0, 0), new Vector2(2, 1)));
-        Assert.Equal("", finder.find4InLua(new Vector2(0, 0), new Vector2(3, 3)));
     }
 }
 

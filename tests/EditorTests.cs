@@ -290,7 +290,6 @@ public class CreateBuildingTests : EditorSceneTest
         Transform back = GameObject.Find("Canvas/Game2/onBack").transform;
         Assert.Equal(0, fore.childCount);
         Assert.Equal(new Vector2(29.5f, 10), (Vector2)back.GetChild(0).localPosition);
-
     }
 }
 
