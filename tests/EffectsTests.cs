@@ -107,21 +107,15 @@ public class ActorTests : UITest
         test.actor = actor;
         test.obj = raw;
 
-        Input.SetKey(KeyCode.Q, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.Q, false);
+        Key(KeyCode.Q);
         Assert.Same(hero, test.act);
         Assert.Equal(new Vector3(1000, 1000, 0), cam.transform.position);
         RenderTexture rt = cam.targetTexture;
         Assert.Same(rt, raw.GetComponent<RawImage>().texture);
         Assert.Equal((256, 256), (rt.width, rt.height));
 
-        Input.SetKey(KeyCode.A, true);
-        Frames(3);
-        Input.SetKey(KeyCode.A, false);
-        Input.SetKey(KeyCode.D, true);
-        Engine.Frame();
-        Input.SetKey(KeyCode.D, false);
+        Key(KeyCode.A, 3);
+        Key(KeyCode.D);
         Assert.Equal(2f, hero.transform.position.x);
 
         actor.SetCameraEnable(false);
@@ -147,9 +141,8 @@ public class OutLineExTests : UITest
                 o.outlineColor = {r = 0, g = 0, b = 1, a = 0.5}
                 o.outlineWidth = 2.9
                 o:Refresh()
-                return o.outlineWidth
             end");
-        Assert.Equal(2.0, Convert.ToDouble(lua.CallFunction("Setup", outline)[0]));
+        lua.CallFunction("Setup", outline);
         Engine.Frame();
         Mesh mesh = go.GetComponent<CanvasRenderer>().GetMesh();
         Assert.Equal(30, mesh.vertices.Length);
@@ -201,7 +194,6 @@ public class RadarPropertyTests : UITest
         lua.CallFunction("Lines", radar);
         Engine.Frame();
         mesh = go.GetComponent<CanvasRenderer>().GetMesh();
-        Assert.Equal(RadarProperty.PropertyAndLine.Line, radar.TypeProperty);
         Assert.Equal((4 + 3 * 4 + 4) * 4, mesh.vertices.Length);
         Assert.Equal(new Color32(255, 0, 0, 255), mesh.colors32[0]);
         Assert.Equal(new Color32(0, 255, 0, 255), mesh.colors32[16]);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -17,20 +16,28 @@ public class HttpWorkManagerTests : EngineTest
         function Callback() return OnHttp end
         function Got() return table.concat(got, ';') end";
 
-    // A loopback HTTP server: answers "hi <path>" after a short wait, 404 for /missing; counts the
+    // A loopback HTTP server: answers "hi <path>" after the given wait, 404 for /missing; counts the
     // requests it works on at once.
     sealed class Server : IDisposable
     {
-        readonly HttpListener m_listener = new HttpListener();
+        readonly HttpListener m_listener;
         public readonly string url;
+        readonly int m_wait;
         int m_busy;
         public int maxBusy;
 
-        public Server()
+        public Server(int wait = 0)
         {
-            url = "http://127.0.0.1:" + FreePort() + "/";
-            m_listener.Prefixes.Add(url);
-            m_listener.Start();
+            m_wait = wait;
+            // Another process may take the free port before the listener does: then try another.
+            for (int tries = 1; ; tries++)
+            {
+                url = "http://127.0.0.1:" + FreePort() + "/";
+                m_listener = new HttpListener();
+                m_listener.Prefixes.Add(url);
+                try { m_listener.Start(); break; }
+                catch (HttpListenerException) when (tries < 5) { }
+            }
             Task.Run(async () =>
             {
                 while (m_listener.IsListening)
@@ -46,7 +53,7 @@ public class HttpWorkManagerTests : EngineTest
         {
             int busy = Interlocked.Increment(ref m_busy);
             lock (this) maxBusy = Math.Max(maxBusy, busy);
-            Thread.Sleep(150);
+            Thread.Sleep(m_wait);
             Interlocked.Decrement(ref m_busy);
             string path = ctx.Request.Url.AbsolutePath;
             if (path == "/missing") ctx.Response.StatusCode = 404;
@@ -67,19 +74,11 @@ public class HttpWorkManagerTests : EngineTest
         return port;
     }
 
-    // Runs frames until Lua has n results, for at most 5 s.
+    // Runs frames until Lua has n results.
     static string FramesUntilResults(LuaManager lua, int n)
     {
-        var watch = Stopwatch.StartNew();
-        string got = "";
-        while (watch.ElapsedMilliseconds < 5000)
-        {
-            Engine.Frame();
-            got = (string)lua.CallFunction("Got")[0];
-            if (got.Split(';', StringSplitOptions.RemoveEmptyEntries).Length >= n) break;
-            Thread.Sleep(5);
-        }
-        return got;
+        FramesUntil(() => ((string)lua.CallFunction("Got")[0]).Split(';', StringSplitOptions.RemoveEmptyEntries).Length >= n);
+        return (string)lua.CallFunction("Got")[0];
     }
 
     [Fact]
@@ -114,7 +113,7 @@ public class HttpWorkManagerTests : EngineTest
     [Fact]
     public void QueuedRequestsRunOneAtATimeInOrder()
     {
-        using var server = new Server();
+        using var server = new Server(150);
         LuaManager lua = StartLua(Lua);
         var callback = (LuaFunction)lua.CallFunction("Callback")[0];
         HttpWorkManager http = HttpWorkManager.GetInstance();
