@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -38,29 +35,15 @@ public class NetworkTests : EngineTest
         return (string)lua.CallFunction("Got")[0];
     }
 
-    /// <summary>Closes the server's socket and its connections. GameServer.Dispose stops the listener
-    /// first, and when that falls between two accepts its accept thread dies of "Not listening" (an
-    /// InvalidOperationException that stubs/GameServer/GameServer.cs:35 does not catch), which takes
-    /// the whole test run down; a closed socket ends that thread with an exception it does catch.</summary>
-    private static void Close(GameServer.GameServer server)
-    {
-        const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        ((TcpListener)typeof(GameServer.GameServer).GetField("listener", flags).GetValue(server)).Server.Close();
-        var clients = (List<TcpClient>)typeof(GameServer.GameServer).GetField("clients", flags).GetValue(server);
-        lock (clients) clients.ForEach(c => c.Close());
-    }
-
     [Fact]
     public void LuaConnectsSendsGetsTheAnswerAndDisconnects()
     {
-        var server = new GameServer.GameServer(0);
-        try
+        using (var server = new GameServer.GameServer(0))
         {
             NetworkManager.SocketPort = server.Port;
             LuaManager lua = StartLua(Script);
             Assert.Equal("1,1001,hello,3", FramesUntil(lua, ",3"));
         }
-        finally { Close(server); }
     }
 
     [Fact]
@@ -70,7 +53,7 @@ public class NetworkTests : EngineTest
         NetworkManager.SocketPort = server.Port;
         LuaManager lua = StartLua(Script.Replace("net:SendMessage(b)", ""));
         Assert.Equal("1", FramesUntil(lua, "1"));
-        Close(server);
+        server.Dispose();
         Assert.Equal("1,2", FramesUntil(lua, ",2"));
 
         NetworkManager.GetInstance().SendConnect();
