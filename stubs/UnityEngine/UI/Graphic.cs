@@ -1,5 +1,5 @@
-// Stand-in for Unity's UI package (UnityEngine.UI): Graphic and its kinds (Image, RawImage, Text),
-// VertexHelper, and GraphicRaycaster. A graphic marks itself dirty when it changes; its canvas
+// Stand-in for Unity's UI package (UnityEngine.UI): Graphic and its kinds (Image, RawImage, Text)
+// and GraphicRaycaster. A graphic marks itself dirty when it changes; its canvas
 // rebuilds it before "rendering": OnPopulateMesh fills a VertexHelper whose mesh, with the
 // material for rendering, goes to the CanvasRenderer. The raycaster hits the active graphics of
 // its canvas that are raycast targets, contain the point, and pass every ICanvasRaycastFilter on
@@ -12,26 +12,6 @@ namespace UnityEngine.UI
     public interface IMaterialModifier
     {
         Material GetModifiedMaterial(Material baseMaterial);
-    }
-
-    public partial class VertexHelper
-    {
-        readonly List<Vector3> m_positions = new List<Vector3>();
-        readonly List<Color32> m_colors = new List<Color32>();
-        readonly List<Vector2> m_uvs = new List<Vector2>();
-        readonly List<int> m_indices = new List<int>();
-
-        public int currentVertCount => m_positions.Count;
-        public void Clear() { m_positions.Clear(); m_colors.Clear(); m_uvs.Clear(); m_indices.Clear(); }
-        public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { m_positions.Add(position); m_colors.Add(color); m_uvs.Add(uv0); }
-        public void AddTriangle(int idx0, int idx1, int idx2) { m_indices.Add(idx0); m_indices.Add(idx1); m_indices.Add(idx2); }
-        public void FillMesh(Mesh mesh)
-        {
-            mesh.vertices = m_positions.ToArray();
-            mesh.colors32 = m_colors.ToArray();
-            mesh.uv = m_uvs.ToArray();
-            mesh.triangles = m_indices.ToArray();
-        }
     }
 
     [RequireComponent(typeof(RectTransform)), RequireComponent(typeof(CanvasRenderer))]

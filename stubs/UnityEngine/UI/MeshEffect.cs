@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI package: mesh effects. A graphic's rebuild hands its filled VertexHelper
+// Stand-in for Unity's UI package: VertexHelper and mesh effects. A graphic's rebuild hands its filled VertexHelper
 // to every IMeshModifier on its object (BaseMeshEffect), which may read the vertices as a triangle
 // stream of UIVertex and write them back; an effect marks its graphic dirty when it changes.
 using System.Collections.Generic;
@@ -22,8 +22,25 @@ namespace UnityEngine.UI
         void ModifyMesh(VertexHelper verts);
     }
 
-    public partial class VertexHelper
+    public class VertexHelper
     {
+        readonly List<Vector3> m_positions = new List<Vector3>();
+        readonly List<Color32> m_colors = new List<Color32>();
+        readonly List<Vector2> m_uvs = new List<Vector2>();
+        readonly List<int> m_indices = new List<int>();
+
+        public int currentVertCount => m_positions.Count;
+        public void Clear() { m_positions.Clear(); m_colors.Clear(); m_uvs.Clear(); m_indices.Clear(); }
+        public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { m_positions.Add(position); m_colors.Add(color); m_uvs.Add(uv0); }
+        public void AddTriangle(int idx0, int idx1, int idx2) { m_indices.Add(idx0); m_indices.Add(idx1); m_indices.Add(idx2); }
+        public void FillMesh(Mesh mesh)
+        {
+            mesh.vertices = m_positions.ToArray();
+            mesh.colors32 = m_colors.ToArray();
+            mesh.uv = m_uvs.ToArray();
+            mesh.triangles = m_indices.ToArray();
+        }
+
         public VertexHelper() { }
 
         // Starts from the mesh's vertices and triangles.

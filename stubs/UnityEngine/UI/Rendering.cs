@@ -1,7 +1,7 @@
 // Stand-in for Unity's engine, the parts the UI draws and hit-tests with: RectTransformUtility
 // (screen points onto a rect's plane; cameras draw nothing, so a screen point is a world point at
 // screen pixels, as under an overlay canvas), ICanvasRaycastFilter, CanvasRenderer (keeps the mesh
-// and colour it is given), Mesh, Material (named float properties), the stencil enums of
+// and colour it is given), Mesh, the stencil enums of
 // UnityEngine.Rendering, UnityEngine.Sprites.DataUtility, and the Touch value.
 using System;
 using System.Collections.Generic;
@@ -57,18 +57,6 @@ namespace UnityEngine
         public void SetMesh(Mesh mesh) => m_mesh = mesh;
         public Mesh GetMesh() => m_mesh;
         public void SetMaterial(Material material, int index) { }
-    }
-
-    // A shader's named values; a copy starts with the source's values.
-    public partial class Material : Object
-    {
-        readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
-        internal Material(string name) { m_name = name; }
-        public Material(Material source) { m_name = source.name; foreach (var kv in source.m_floats) m_floats[kv.Key] = kv.Value; shader = source.shader; m_keywords.UnionWith(source.m_keywords); }
-        public void SetFloat(string name, float value) => m_floats[name] = value;
-        public float GetFloat(string name) => m_floats.TryGetValue(name, out float v) ? v : 0f;
-        public void SetInt(string name, int value) => SetFloat(name, value);
-        public int GetInt(string name) => (int)GetFloat(name);
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
