@@ -37,6 +37,11 @@ public static class LuaBinder
         Spine_SkeletonWrap.Register(L);
         Spine_AnimationStateDataWrap.Register(L);
         L.EndModule();
+        L.BeginModule("UnityEngine");
+        L.BeginModule("Events");
+        UnityEngine_Events_UnityEventWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
         L.BeginModule("System");
         System_NullObjectWrap.Register(L);
         L.EndModule();

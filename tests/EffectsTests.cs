@@ -239,7 +239,7 @@ public class RapidBlurEffectTests : EngineTest
         object[] r = lua.CallFunction("Setup", blur, new Shader { name = "Blur" });
         Assert.Equal(new object[] { null, true, false }, r);
 
-        cam.Render();
+        Engine.Frame();
         var tex = (Texture2D)lua.CallFunction("Take", blur, image)[0];
         Assert.Equal((8, 8), (tex.width, tex.height));
         Assert.Equal(new Color32(0, 0, 0, 255), tex.GetPixels32()[0]);

@@ -36,13 +36,17 @@ public class NetworkTests : EngineTest
     }
 
     [Fact]
-    public void LuaConnectsSendsGetsTheAnswerAndDisconnects()
+    public void TheHostStartsTheServerAndLuaConnectsSendsGetsTheAnswerAndDisconnects()
     {
-        using (var server = new GameServer.GameServer(0))
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", "0");
+        try
         {
-            NetworkManager.SocketPort = server.Port;
             LuaManager lua = StartLua(Script);
             Assert.Equal("1,1001,hello,3", FramesUntil(lua, ",3"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
         }
     }
 

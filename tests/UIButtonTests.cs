@@ -26,12 +26,15 @@ public class UIButtonExtensionTests : UITest
     {
         LuaManager lua = StartLua(@"function Main() end
             log = {}
+            luaClicks = 0
             function Hook(btn)
+                btn.onClick:AddListener(function() luaClicks = luaClicks + 1 end)
+                btn.onLongClick:AddListener(function() luaClicks = luaClicks + 10 end)
                 btn.onLongWaitTime = 0.5
                 btn:SetLuaEventCallback(function(ev, pos) log[#log + 1] = pos and ev .. ':' .. math.floor(pos.x) or ev end)
             end
             function Waits(btn, global, own) UIButtonExtension.onPressGlobalWaitTime = global; btn.onPressWaitTime = own end
-            function Log() return table.concat(log, ',') end");
+            function Log() return table.concat(log, ',') .. ';' .. luaClicks end");
         lua.CallFunction("Hook", button);
 
         MouseAt(200, 200);
@@ -54,7 +57,7 @@ public class UIButtonExtensionTests : UITest
         Assert.Equal(2, clicks);
         MouseAt(500, 500);
         Assert.False(button.isEnter);
-        Assert.Equal("Enter,Down:200,Up,Down:200,Up,Down:210,Up,Exit", lua.CallFunction("Log")[0]);
+        Assert.Equal("Enter,Down:200,Up,Down:200,Up,Down:210,Up,Exit;12", lua.CallFunction("Log")[0]);
     }
 
     [Fact]

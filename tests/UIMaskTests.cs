@@ -10,7 +10,10 @@ public class MaskTests : UITest
     {
         LuaManager lua = StartLua(@"function Main() end
             function Mat(img, m) return img:GetModifiedMaterial(m) end
-            function Expand(mc) mc.isExpand = false; mc.expandSize = 40; return mc.isExpand, mc.expandSize, mc.clickEvent end");
+            function Expand(mc)
+                mc.clickEvent:AddListener(function() mc.expandSize = 60 end)
+                mc.isExpand = false; mc.expandSize = 40; return mc.isExpand, mc.expandSize
+            end");
         GameObject outer = Ui("outer", canvas, 300, 300, 200, 200, typeof(Image), typeof(MaskCanvas));
         GameObject inner = Ui("inner", outer, 300, 300, 100, 100, typeof(Image), typeof(Mask));
         MaskImage hole = Ui("hole", inner, 300, 300, 400, 400, typeof(MaskImage)).GetComponent<MaskImage>();
@@ -26,7 +29,8 @@ public class MaskTests : UITest
 
         object[] r = lua.CallFunction("Expand", outer.GetComponent<MaskCanvas>());
         Assert.Equal(new object[] { false, 40.0 }, new[] { r[0], System.Convert.ToDouble(r[1]) });
-        Assert.Same(outer.GetComponent<MaskCanvas>().clickEvent, r[2]);
+        outer.GetComponent<MaskCanvas>().clickEvent.Invoke();
+        Assert.Equal(60f, outer.GetComponent<MaskCanvas>().expandSize);
     }
 }
 

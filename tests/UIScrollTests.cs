@@ -29,9 +29,12 @@ public class FoldExTests : UITest
     public void LuaLaysOutAFoldedRowAndScrollingRelaysItOut()
     {
         LuaManager lua = StartLua(@"function Main() end
-            function Lay(fold) fold.nScrollNum = 7; fold:UpdateView(); return fold:GetTotalSize(), fold:GetMostLeftPosition().x end");
-        int changes = 0;
-        fold.onValueChanged.AddListener(() => changes++);
+            changes = 0
+            function Lay(fold)
+                fold.onValueChanged:AddListener(function() changes = changes + 1 end)
+                fold.nScrollNum = 7; fold:UpdateView(); return fold:GetTotalSize(), fold:GetMostLeftPosition().x
+            end
+            function Changes() return changes end");
 
         object[] r = lua.CallFunction("Lay", fold);
         Assert.Equal(new[] { 598.0, 293.0 }, new[] { Convert.ToDouble(r[0]), Math.Round(Convert.ToDouble(r[1]), 3) });
@@ -49,7 +52,7 @@ public class FoldExTests : UITest
         Assert.Equal(-50f, content.anchoredPosition.x);
         Assert.Equal(new[] { -297f, 219f }, new[] { X(0), X(8) });
         Assert.Equal(1f, Alpha(8));
-        Assert.Equal(2, changes);
+        Assert.Equal(2.0, Convert.ToDouble(lua.CallFunction("Changes")[0]));
         MouseAt(100, 360);
         Mouse(false);
         Assert.Equal(-70f, content.anchoredPosition.x);

@@ -1,7 +1,7 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (AudioClip, Random), Resources.UnloadUnusedAssets, Camera (orthographic: screen/world points,
-// Camera.main; it keeps its target texture and, when told to Render, runs its image effects on
-// it), and Canvas: a root canvas that is not in world space covers the screen with world space at
+// Camera.main; it keeps its target texture and, when it renders (Render, which Engine.Frame calls
+// for every enabled camera after LateUpdate), runs its image effects on it), and Canvas: a root canvas that is not in world space covers the screen with world space at
 // screen pixels (cameras draw nothing, so a camera canvas is placed like an overlay one), and
 // before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering or
 // audio.
