@@ -71,11 +71,7 @@ namespace UnityEngine
                 if (!b.m_destroyed && b.m_on && b.m_started && Has(b, Msg.LateUpdate)) Send(b, Msg.LateUpdate);
             // Every enabled camera renders after LateUpdate, as in Unity.
             foreach (var b in all)
-                if (!b.m_destroyed && b.m_on && b is Camera c)
-                {
-                    try { c.Render(); }
-                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
-                }
+                if (!b.m_destroyed && b.m_on && b is Camera c) c.Render();
             foreach (var b in all)
                 if (!b.m_destroyed && b.m_on && b.m_started && Has(b, Msg.OnGUI)) { GUILayout.Begin(); Send(b, Msg.OnGUI); }
             ResumeCoroutines(true);

@@ -1,10 +1,10 @@
 // Stand-in for Unity's engine: bare types that the game's delegate tables and usings name
 // (AudioClip, Random), Resources.UnloadUnusedAssets, Camera (orthographic: screen/world points,
 // Camera.main; it keeps its target texture and, when it renders (Render, which Engine.Frame calls
-// for every enabled camera after LateUpdate), runs its image effects on it), and Canvas: a root canvas that is not in world space covers the screen with world space at
-// screen pixels (cameras draw nothing, so a camera canvas is placed like an overlay one), and
-// before "rendering" (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering or
-// audio.
+// for every enabled camera after LateUpdate), runs its image effects on it), and Canvas: a root
+// canvas that is not in world space covers the screen with world space at screen pixels (cameras
+// draw nothing, so a camera canvas is placed like an overlay one), and before "rendering"
+// (LateUpdate) rebuilds the meshes of its dirty graphics. No rendering or audio.
 namespace UnityEngine
 {
     // An orthographic camera looking down -z, unrotated: orthographicSize world units from the
@@ -27,7 +27,9 @@ namespace UnityEngine
                 if (m == null) continue;
                 var source = RenderTexture.GetTemporary(targetTexture.width, targetTexture.height);
                 Graphics.Blit(targetTexture, source);
-                m.Invoke(b, new object[] { source, targetTexture });
+                // An exception in an image effect is logged and rendering goes on, as in Unity.
+                try { m.Invoke(b, new object[] { source, targetTexture }); }
+                catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
                 RenderTexture.ReleaseTemporary(source);
             }
         }
