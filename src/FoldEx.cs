@@ -382,7 +382,7 @@ public class FoldEx : MonoBehaviour
             {
                 // Before that card the target index rises with i; from it on the index falls, so
                 // overlapping cards stack toward the centre.
-                int index = i < dividingLine ? i : nCount - (i - dividingLine);
+                int index = i < dividingLine ? i : nCount - 1 - (i - dividingLine);
                 m_temp[i].SetSiblingIndex(index);
             }
         }

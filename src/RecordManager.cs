@@ -481,16 +481,16 @@ public class RecordManager : MonoBehaviour
             }
         }
 
-        // The first input record becomes the current cursor data. With fewer than two input
-        // records the method returns and the file list stays open.
+        // The first input record becomes the current cursor data and stays queued to be replayed.
+        // With no input record the method returns and the file list stays open.
         if (m_queueInput.Count > 0)
         {
-            m_playingData = m_queueInput.Dequeue();
+            m_playingData = m_queueInput.Peek();
         }
 
         if (m_queueInput.Count > 0)
         {
-            m_tempData = m_queueInput.Dequeue();
+            m_tempData = m_queueInput.Peek();
         }
         else
         {
@@ -547,8 +547,7 @@ public class RecordManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Coordinates decode with integer division, so 512500 becomes 512. Time keeps thousandths, so
-    /// 1234 becomes 1.234 s.
+    /// Coordinates and time keep thousandths: 512500 becomes 512.5 and 1234 becomes 1.234 s.
     /// </summary>
     private CInputData __ToObject(string json)
     {
@@ -559,7 +558,7 @@ public class RecordManager : MonoBehaviour
             fTime = st.t / 1000f,
             bMouseButtonDown = st.down == 1 ? true : false,
             bMouseButtonUp = st.up == 1 ? true : false,
-            vMousePosition = new Vector2(st.x / 1000, st.y / 1000)
+            vMousePosition = new Vector2(st.x / 1000f, st.y / 1000f)
         };       
     }
 

@@ -108,7 +108,7 @@ public class UtilSDK
     public static void SaveToAlbum(string path)
     {
         DateTime ts = System.DateTime.Now;
-        string fileName = ts.ToString("yyyyMMddHHmmssms") + ".png";
+        string fileName = ts.ToString("yyyyMMddHHmmssfff") + ".png";
         string savePath = GetAlbumPath();
         if (String.IsNullOrEmpty(savePath))
         {

@@ -32,13 +32,12 @@ public class RecordTests : EngineTest
         Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
         canvas.gameObject.AddComponent<GraphicRaycaster>();
         int clicks = 0;
-        Ui("Button", canvas, 200, 200, 100, 100, typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(() => clicks++);
+        Ui("Button", canvas, 200.5f, 200, 100, 100, typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(() => clicks++);
 
-        // The file's first two input records only set the replay cursor, so the first click is not
-        // replayed; the second is.
+        // Every recorded click replays, at its position's fraction: the button's left edge is 150.5.
         Press(KeyCode.F1);
         Click(200, 200);
-        Click(210, 190);
+        Click(150.75f, 190);
         Assert.Equal(2, clicks);
         ByteBuffer reply = new ByteBuffer();
         reply.WriteShort(0);
@@ -60,8 +59,8 @@ public class RecordTests : EngineTest
         // Records are stamped with real time but replayed on frame time: run frames until both are
         // due, however long the recording took.
         NetworkManager.AddEvent(102, new ByteBuffer(reply.ToBytes()));
-        FramesUntil(() => clicks == 3 && ((string)lua.CallFunction("Got")[0]).Contains(','));
-        Assert.Equal(3, clicks);
+        FramesUntil(() => clicks == 4 && ((string)lua.CallFunction("Got")[0]).Contains(','));
+        Assert.Equal(4, clicks);
         Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
     }
 }

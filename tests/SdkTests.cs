@@ -114,5 +114,11 @@ public class UtilSDKTests : EngineTest
         string saved = Assert.Single(Device.gallery);
         Assert.StartsWith(dir + "/sdcard/DCIM/Screenshots/", saved);
         Assert.Equal(png, File.ReadAllBytes(saved));
+
+        // A second picture a few milliseconds later gets its own album file.
+        System.Threading.Thread.Sleep(5);
+        lua.CallFunction("Main");
+        Frames(2);
+        Assert.Equal(2, Directory.GetFiles(dir + "/sdcard/DCIM/Screenshots").Length);
     }
 }

@@ -39,6 +39,8 @@ public class FoldExTests : UITest
         object[] r = lua.CallFunction("Lay", fold);
         Assert.Equal(new[] { 598.0, 293.0 }, new[] { Convert.ToDouble(r[0]), Math.Round(Convert.ToDouble(r[1]), 3) });
         Assert.Equal(new[] { -347f, -331f, -253f, -171f, -89f, -7f, 75f, 153f, 169f }, Array.ConvertAll(cards, c => c.transform.localPosition.x));
+        // Overlapping cards stack toward the centre: card6, the first right of it, is on top.
+        Assert.Equal("card6", content.GetChild(content.childCount - 1).name);
         Assert.Equal(0.064f, Alpha(0), 4);
         Assert.Equal(0.064f, Alpha(8), 4);
         Assert.Equal(1f, Alpha(4));
