@@ -54,8 +54,13 @@ public class CreateBuilding : MonoBehaviour
 
 		partDic.Clear();
 		foreach (string dir in aniDirs)
-			foreach (Spine.Animation ani in LoadAniData(Path.GetFileName(dir)).GetSkeletonData(false).Animations)
-				LoadAniSprite(partsParent, ani.Name, Path.GetFileName(dir));
+		{
+			string abName = Path.GetFileName(dir);
+			foreach (Spine.Animation ani in LoadAniData(abName).GetSkeletonData(false).Animations)
+			{
+				LoadAniSprite(partsParent, ani.Name, abName);
+			}
+		}
 
 		searchInput = GameObject.Find("Canvas/Game2/searchStr").GetComponent<InputField>();
 
@@ -476,7 +481,7 @@ public class CreateBuilding : MonoBehaviour
 		if (!aniData.TryGetValue(abName, out asset))
 		{
 			string json = Directory.GetFiles(Application.dataPath + "/Res/SpineAnimation/" + abName, "*.json")[0];
-			asset = SkeletonDataAsset.CreateRuntimeInstance(new TextAsset(File.ReadAllBytes(json)), null, true);
+			asset = SkeletonDataAsset.CreateRuntimeInstance(new TextAsset(File.ReadAllText(json)), null, true);
 			aniData.Add(abName, asset);
 		}
 		return asset;

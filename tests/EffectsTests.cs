@@ -173,13 +173,14 @@ public class RadarPropertyTests : UITest
             function Setup(r)
                 r:Init(4, false, {r = 1, g = 0, b = 0, a = 1}, {r = 0, g = 0, b = 1, a = 1}, 2, {x = 40, y = 20})
                 r:Refresh('100, 50,0,25', 100)
+                return select(2, pcall(r.Refresh, r, {80, 60, 100, 40}, 100))
             end
             function Lines(r)
                 r:SetIsShowLine(true, {r = 0, g = 1, b = 0, a = 1}, 2, 3)
                 r:Refresh(r.m_CurrValue, 50)
                 r.TypeProperty = 1
             end");
-        lua.CallFunction("Setup", radar);
+        Assert.Contains("invalid arguments to method: RadarProperty.Refresh", (string)lua.CallFunction("Setup", radar)[0]);
         Engine.Frame();
         Mesh mesh = go.GetComponent<CanvasRenderer>().GetMesh();
         Assert.Equal(5, mesh.vertices.Length);

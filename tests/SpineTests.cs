@@ -22,6 +22,9 @@ public class SpineTests : EngineTest
         data.Skins.Add(gold);
         data.Animations.Add(new Animation("walk", 1));
         data.Animations.Add(new Animation("run", 1));
+        data.IkConstraints.Add(new IkConstraintData("aim"));
+        data.TransformConstraints.Add(new TransformConstraintData("follow"));
+        data.PathConstraints.Add(new PathConstraintData("track"));
         return data;
     }
 
@@ -35,7 +38,8 @@ public class SpineTests : EngineTest
                 s = Spine.Skeleton.New(data)
                 s.X = 100; s.Y = 50; s.ScaleX = -1
                 s:UpdateWorldTransform()
-                return s:FindBone('hand'), s:FindBoneIndex('hand'), s:FindBone('none')
+                return s:FindBone('hand'), s:FindBoneIndex('hand'), s:FindBone('none'),
+                    s:FindIkConstraint('aim'), s:FindTransformConstraint('follow'), s:FindPathConstraint('track')
             end
             function Reset() s:SetBonesToSetupPose(); s:UpdateWorldTransform(); return s:FindBone('hand') end");
 
@@ -44,6 +48,7 @@ public class SpineTests : EngineTest
         Assert.Equal((85f, 50f), (hand.WorldX, hand.WorldY)); // flipped: the arm points left
         Assert.Equal(2.0, Num(r[1]));
         Assert.Null(r[2]);
+        Assert.Equal(("aim", "follow", "track"), (((IkConstraint)r[3]).Data.Name, ((TransformConstraint)r[4]).Data.Name, ((PathConstraint)r[5]).Data.Name));
 
         hand.Parent.Rotation = 90;
         hand = (Bone)lua.CallFunction("Reset")[0];

@@ -11,7 +11,8 @@
 // - byte[] and LuaByteBuffer push as Lua strings; CheckByteBuffer reads a Lua string as bytes.
 // - object[] pushes as a Lua table with 1-based indices (CallFunction's results); other arrays push
 //   as userdata of the System.Array class: arr[i] (0-based, as in tolua), arr.Length, #arr.
-//   Array / List<T> checks also accept a Lua table {..} (1..#t).
+//   Array checks and Array / List<T> CheckObject also accept a Lua table {..} (1..#t); a List<T>
+//   type check refuses one, as ToObject reads no list from it.
 // - A delegate pushes as a userdata that Lua can call (arguments checked as its parameters).
 // - LuaFunction / LuaTable push their referenced value; other objects (enums, delegates, classes,
 //   other structs) push as userdata (LuaState.PushObject).
@@ -87,8 +88,7 @@ namespace LuaInterface
                 case Kind.Bytes:
                 case Kind.ByteBuffer: if (lt == LuaType.String) return true; break;
                 case Kind.Value:
-                case Kind.Array:
-                case Kind.List: if (lt == LuaType.Table) return true; break;
+                case Kind.Array: if (lt == LuaType.Table) return true; break;
             }
             object o = UserObject(L, pos);
             return o != null && t.IsInstanceOfType(o);

@@ -56,11 +56,11 @@ namespace Spine
         }
     }
 
-    public class IkConstraintData { public readonly string Name; }
+    public class IkConstraintData { public readonly string Name; public IkConstraintData(string name) { Name = name; } }
 
-    public class TransformConstraintData { public readonly string Name; }
+    public class TransformConstraintData { public readonly string Name; public TransformConstraintData(string name) { Name = name; } }
 
-    public class PathConstraintData { public readonly string Name; }
+    public class PathConstraintData { public readonly string Name; public PathConstraintData(string name) { Name = name; } }
 
     public class SkeletonData
     {
