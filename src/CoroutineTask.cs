@@ -12,6 +12,7 @@ public class CoroutineTask
 
     //原始的携程参数
     private IEnumerator m_coroutine;
+    private IEnumerator m_wrapper;
     private Action m_cb;
     private bool m_running;
     private bool m_paused;
@@ -65,9 +66,10 @@ public class CoroutineTask
     //停止携程
     public void Stop()
     {
-        // Takes effect at the wrapper's next loop check; a yield already pending finishes first.
+        // Stops the wrapper at once, so neither the enumerator nor a waiting callback runs again.
         m_stopped = true;
         m_running = false;
+        __StopCoroutine();
     }
 
     //设置携程暂停状态
@@ -88,7 +90,7 @@ public class CoroutineTask
 
         m_running = true;
 
-        GameManager.GetInstance().StartCoroutine(__CallWrapper());
+        GameManager.GetInstance().StartCoroutine(m_wrapper = __CallWrapper());
     }
     public void Start2()
     {
@@ -99,7 +101,7 @@ public class CoroutineTask
 
         m_running = true;
 
-        GameManager.GetInstance().StartCoroutine(__CallWrapper2());
+        GameManager.GetInstance().StartCoroutine(m_wrapper = __CallWrapper2());
     }
 
     // coroutine逻辑
@@ -134,6 +136,7 @@ public class CoroutineTask
             ++m_count;
             yield return null;
         }
+        m_running = false;
         if (m_cb != null)
         {
             m_cb.Invoke();
@@ -165,7 +168,7 @@ public class CoroutineTask
         {
             return;
         }
-        GameManager.GetInstance().StopCoroutine(__CallWrapper());
+        GameManager.GetInstance().StopCoroutine(m_wrapper);
 
     }
 

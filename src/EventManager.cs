@@ -65,12 +65,14 @@ public class EventManager : MonoBehaviour
 
     public void BrocastEvent(string key, string param)
     {
-        for (int i=0;i<_events.Count;i++)
+        // Runs over a copy, so a handler that removes itself does not make the loop skip the next.
+        EventInfo[] events = _events.ToArray();
+        for (int i=0;i<events.Length;i++)
         {
             // Every handler registered under the key runs, in registration order.
-            if (_events[i].key == key)
+            if (events[i].key == key)
             {
-                _events[i].action?.Invoke(param);
+                events[i].action?.Invoke(param);
             }
         }
     }

@@ -39,10 +39,10 @@ public class HttpWorkManager : MonoBehaviour
 
         public void Start()
         {
-            m_isBusy = true;
-            // No request is sent when luaFunc is null.
+            // No request is sent when luaFunc is null, and the item is not busy.
             if (luaFunc != null)
             {
+                m_isBusy = true;
                 m_cancellationTokenSource = new CancellationTokenSource();
                 __Request(url, wForm, m_cancellationTokenSource.Token);
             }
@@ -79,22 +79,27 @@ public class HttpWorkManager : MonoBehaviour
 
             }
             // Lua receives (body, "") on success and ("", error) on failure.
-            if (webRequest.isHttpError || webRequest.isNetworkError)
+            try
             {
-                //客户端发生错误
-                luaFunc.Call("", webRequest.error);
+                if (webRequest.isHttpError || webRequest.isNetworkError)
+                {
+                    //客户端发生错误
+                    luaFunc.Call("", webRequest.error);
+                }
+                else
+                {
+                    //没有发生错误且接收并处理完成
+                    luaFunc.Call(webRequest.downloadHandler.text, "");
+                }
             }
-            else
+            finally
             {
-                //没有发生错误且接收并处理完成
-                luaFunc.Call(webRequest.downloadHandler.text, "");
+                this.luaFunc = null;
+                // Once this is false, Update can start the next queued request, even after a Lua error.
+                m_isBusy = false;
+                webRequest.Dispose();
+                m_cancellationTokenSource.Dispose();
             }
-
-            this.luaFunc = null;
-            // Once this is false, Update can start the next queued request.
-            m_isBusy = false;
-            webRequest.Dispose();
-            m_cancellationTokenSource.Dispose();
         }
 
         private IEnumerator __Coroutine(string url, UnityEngine.WWWForm wForm)

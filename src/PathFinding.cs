@@ -5,7 +5,7 @@ using System.Text;
 
 public class PathFinding : MonoBehaviour
 {
-    private PathFinding m_instance = null;
+    private static PathFinding m_instance = null;
     /// <summary>
     /// Search node. g counts steps from the start, h is the distance estimate to the goal, and f is
     /// their sum.
@@ -36,11 +36,11 @@ public class PathFinding : MonoBehaviour
             Node curNode = obj as Node;
             if (curNode == null)
             {
-                // Any node compares greater than null, so the first open node scanned always
-                // becomes the initial pick.
+                // Any node compares greater than null.
                 return 1;
             }
-            if (Mathf.Abs(fScore - curNode.fScore) < 0.01f)
+            // The lower f comes first; for equal f, the lower h.
+            if (Mathf.Abs(fScore - curNode.fScore) >= 0.01f)
             {
                 if (fScore > curNode.fScore)
                 {
@@ -50,7 +50,7 @@ public class PathFinding : MonoBehaviour
             }
             else
             {
-                if (Mathf.Abs(hScore - curNode.hScore) < 0.01f)
+                if (Mathf.Abs(hScore - curNode.hScore) >= 0.01f)
                 {
                     if (hScore > curNode.hScore)
                     {
@@ -80,14 +80,14 @@ public class PathFinding : MonoBehaviour
 
     public List<Vector2> find4(Vector2 from, Vector2 to, List<Vector2> map)
     {
-        // h is the squared Euclidean distance in index space: from (0,0) to (3,4) it is 25, while
-        // each step costs 1.
+        // h is the Manhattan distance in index space: from (0,0) to (3,4) it is 7, the fewest
+        // four-way steps of cost 1.
         return astar(from, to, map,
                 (Vector2 a, Vector2 b) =>
                 {
                     float xOffset = Mathf.Abs(a.x - b.x);
                     float yOffset = Mathf.Abs(a.y - b.y);
-                    return xOffset * xOffset + yOffset * yOffset;
+                    return xOffset + yOffset;
 
                 },
                 (Vector2 pos) =>
@@ -132,7 +132,7 @@ public class PathFinding : MonoBehaviour
                 {
                     float xOffset = Mathf.Abs(a.x - b.x);
                     float yOffset = Mathf.Abs(a.y - b.y);
-                    return xOffset * xOffset + yOffset * yOffset;
+                    return xOffset + yOffset;
 
                 },
                 (Vector2 pos) =>
@@ -224,13 +224,14 @@ public class PathFinding : MonoBehaviour
             var v = openList[i];
             if (v.open)
             {
-                if (v.CompareTo(maxF) > 0)
+                if (maxF == null || v.CompareTo(maxF) < 0)
                 {
                     maxF = v;
                 }
             }
         }
-        // maxF stays null once no open node remains, which ends the search with false.
+        // maxF is the open node with the lowest f; it stays null once no open node remains, which
+        // ends the search with false.
         return findDest(maxF, openList, map, to, out finalNode, getDistance, getNeighbors);
     }
 

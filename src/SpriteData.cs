@@ -10,13 +10,16 @@ public class SpriteData : MonoBehaviour
     public Sprite[] sprites;
     public Sprite[] SetSP { set { sprites = value; } }
     private Dictionary<string, int> Index = new Dictionary<string, int>();
+    private Sprite[] indexedSprites;
     private int indexS;
     public Sprite GetSprite(string spName)
     {
-        // The name index is built once, on the first lookup. Sprites assigned after that are not
-        // indexed, and duplicate names throw.
-        if (Index.Count == 0)
+        // The name index is built on the first lookup after the sprite array is set, and
+        // duplicate names throw.
+        if (indexedSprites != sprites)
         {
+            Index.Clear();
+            indexedSprites = sprites;
             for (int i = 0; i < sprites.Length; i++)
             {
                 Index.Add(sprites[i].name, i);

@@ -63,9 +63,19 @@ public class TPObjectManager : MonoBehaviour
                 loadingList.Add(abName, m_WaitingItems);
                 Action<UnityEngine.Object[]> LoadFinish = objs =>
                 {
-                    if (objs.Length == 0) return;
-                    GameObject prefab = objs[0] as GameObject;
-                    if (prefab == null) return;
+                    GameObject prefab = objs.Length == 0 ? null : objs[0] as GameObject;
+                    if (prefab == null)
+                    {
+                        // The atlas did not load: each waiting callback gets nil, and a later request loads it again.
+                        List<WaitingItem> waiting = loadingList[abName];
+                        loadingList.Remove(abName);
+                        foreach (WaitingItem item in waiting)
+                        {
+                            item.func?.Call((Sprite)null);
+                            item.func?.Dispose();
+                        }
+                        return;
+                    }
                     GameObject go = Instantiate(prefab) as GameObject;
                     go.name = abName;
                     SpriteData tpd = go.GetComponent<SpriteData>();

@@ -111,6 +111,7 @@ public class TextWrite
         catch (Exception ex)
         {
             Debug.LogError(ex.Message);
+            throw;
         }
 
     }

@@ -59,6 +59,13 @@ public class EventManagerTests : EngineTest
         events.RemoveEvent(first);
         events.BrocastEvent("k", "2");
         Assert.Equal(new[] { "a1", "b1", "b2" }, log);
+
+        int once = 0;
+        once = events.RegistEvent("s", p => { log.Add("once"); events.RemoveEvent(once); });
+        events.RegistEvent("s", p => log.Add("next"));
+        events.BrocastEvent("s", "");
+        events.BrocastEvent("s", "");
+        Assert.Equal(new[] { "a1", "b1", "b2", "once", "next", "next" }, log);
     }
 }
 
@@ -95,6 +102,13 @@ public class CoroutineTaskTests : EngineTest
         Frames(2);
         Assert.Equal(3, steps.Count);
         Assert.False(task.IsRunning());
+
+        task.Start();
+        Frames(2);
+        task.Stop();
+        task.Start();
+        Frames(2);
+        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7 }, steps);
     }
 
     [Fact]
@@ -109,6 +123,10 @@ public class CoroutineTaskTests : EngineTest
         Assert.Equal(1, calls);
 
         CoroutineTask.WaitForFrames(() => calls++, 0);
+        Assert.Equal(2, calls);
+
+        CoroutineTask.WaitForFrames(() => calls++, 2).Stop();
+        Frames(3);
         Assert.Equal(2, calls);
     }
 }
@@ -139,6 +157,10 @@ public class PathFindingTests : EngineTest
             Assert.Contains(path[i], map);
             Assert.Equal(1f, Vector2.Distance(path[i - 1], path[i]), 3);
         }
+
+        // Expanding the highest f, or a squared-distance h, takes a longer way through this maze.
+        string[] rows = { "..#...", "...#.#", "..#...", ".##.#.", "......" };
+        Assert.Equal(10, finder.find4(new Vector2(0, 0), new Vector2(5, 4), Grid(6, 5, (x, y) => rows[y][x] == '.')).Count);
     }
 
     [Fact]
@@ -176,5 +198,7 @@ public class TextWriteTests : EngineTest
         writer.Write("");
         writer.Close();
         Assert.Equal("line" + Environment.NewLine, File.ReadAllText(outDir + "re_" + day + "_5.jy"));
+
+        Assert.ThrowsAny<IOException>(() => new TextWrite(outDir + "re_" + day + "_5.jy/"));
     }
 }

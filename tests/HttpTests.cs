@@ -125,4 +125,18 @@ public class HttpWorkManagerTests : EngineTest
         Assert.Equal("hi /1|;hi /2|;hi /3|", FramesUntilResults(lua, 3));
         Assert.Equal(1, server.maxBusy);
     }
+
+    [Fact]
+    public void NilOrFailingCallbackDoesNotStallTheQueue()
+    {
+        using var server = new Server();
+        LuaManager lua = StartLua(Lua + "\nfunction Fails() return function() error('in callback') end end");
+        HttpWorkManager http = HttpWorkManager.GetInstance();
+
+        http.Request(server.url + "nil", null);
+        http.Request(server.url + "fails", (LuaFunction)lua.CallFunction("Fails")[0]);
+        http.Request(server.url + "last", (LuaFunction)lua.CallFunction("Callback")[0]);
+        Assert.Equal("hi /last|", FramesUntilResults(lua, 1));
+        Assert.Contains(Debug.errors, e => e.Contains("in callback"));
+    }
 }

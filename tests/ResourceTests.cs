@@ -220,7 +220,11 @@ public class SpriteTests : BundleTest
         tp.GetSprite("ShopPanel", "CommonAtlas", "star", cb("b"));
         Frames(10);
         tp.GetSprite("ShopPanel", "CommonAtlas", "none", cb("c"));
-        Assert.Equal("a=icon (UnityEngine.Sprite) b=star (UnityEngine.Sprite) c=nil", lua.CallFunction("Got")[0]);
+        tp.GetSprite("ShopPanel", "Missing", "icon", cb("m"));
+        Frames(10);
+        tp.GetSprite("ShopPanel", "Missing", "icon", cb("n"));
+        Frames(10);
+        Assert.Equal("a=icon (UnityEngine.Sprite) b=star (UnityEngine.Sprite) c=nil m=nil n=nil", lua.CallFunction("Got")[0]);
         Assert.NotNull(GameObject.Find("CommonAtlas"));
 
         tp.DelRefrence("LoginPanel");
@@ -239,11 +243,13 @@ public class SpriteTests : BundleTest
         LuaManager lua = StartLua(@"function Main() end
             function Use(sd, a, b)
                 sd.SetSP = {a, b}
-                return tostring(sd:GetSprite('star')), sd:GetSprite('none')
+                local first = tostring(sd:GetSprite('star'))
+                sd.sprites = {b}
+                return first, sd:GetSprite('none'), tostring(sd:GetSprite('star'))
             end");
         SpriteData data = new GameObject("Atlas").AddComponent<SpriteData>();
         object[] r = lua.CallFunction("Use", data, common.LoadAsset<Sprite>("icon"), common.LoadAsset<Sprite>("star"));
-        Assert.Equal(new object[] { "star (UnityEngine.Sprite)", null }, r);
+        Assert.Equal(new object[] { "star (UnityEngine.Sprite)", null, "star (UnityEngine.Sprite)" }, r);
     }
 
     string WriteLua(string file, string text)
