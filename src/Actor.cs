@@ -12,13 +12,14 @@ public class Actor : MonoBehaviour
 
     /// <summary>
     /// Returns whatever was set by SetActorObj, which is null if nothing was set. Each call creates
-    /// a new texture.
+    /// a new texture and destroys the one before.
     /// </summary>
     public GameObject Init(int width, int lengh, int xPos, int yPos, RawImage rawImage)
     {
         //设置位置  
         this.gameObject.transform.position = new Vector3(xPos, yPos, 0);
         //新建渲染Texture
+        Destroy(renderTexture);
         renderTexture = new RenderTexture(width, lengh, 1);
         //将摄像机渲染出来的内容设置为该Texture   
         this.GetComponent<Camera>().targetTexture = renderTexture;
@@ -31,6 +32,7 @@ public class Actor : MonoBehaviour
         //设置位置  
         this.gameObject.transform.position = new Vector3(xPos, yPos, 0);
         //新建渲染Texture
+        Destroy(renderTexture);
         renderTexture = new RenderTexture(width, lengh, 1);
         //将摄像机渲染出来的内容设置为该Texture   
         this.GetComponent<Camera>().targetTexture = renderTexture;
@@ -65,10 +67,11 @@ public class Actor : MonoBehaviour
     }
 
     /// <summary>
-    /// Only drops references here; the texture itself is destroyed only by ObjDestroy.
+    /// Destroys the texture too when the object goes without ObjDestroy.
     /// </summary>
     private void OnDestroy()
     {
+        Destroy(renderTexture);
         renderTexture = null;
         this.GetComponent<Camera>().targetTexture = null;
     }

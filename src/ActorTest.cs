@@ -11,7 +11,7 @@ public class ActorTest : MonoBehaviour
 
     /// <summary>
     /// Q builds a 256x256 preview at (1000,1000). A and D then move the returned actor one unit per
-    /// frame, which needs Q pressed first.
+    /// frame, once Q has returned one.
     /// </summary>
     void Update()
     {
@@ -20,7 +20,7 @@ public class ActorTest : MonoBehaviour
             act = actor.Init(256, 256, 1000, 1000, obj);
         }
 
-        if (Input.GetKey(KeyCode.A))
+        if (act != null && Input.GetKey(KeyCode.A))
         {
             Vector3 temp = act.transform.position;
 
@@ -29,7 +29,7 @@ public class ActorTest : MonoBehaviour
             act.transform.position = temp;
         }
 
-        if(Input.GetKey(KeyCode.D))
+        if(act != null && Input.GetKey(KeyCode.D))
         {
             Vector3 temp = act.transform.position;
 

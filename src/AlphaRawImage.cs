@@ -50,15 +50,20 @@ public class AlphaRawImage : MonoBehaviour, ICanvasRaycastFilter
         }
 
         Texture2D tex = new Texture2D(1, 1, TextureFormat.RGBA32, false, false);
+        RenderTexture backRT = RenderTexture.active;
         RenderTexture.active = rt;
         // Assumes a centred pivot: local 0 maps to the middle. With sizeDelta 200x200 on a 512x512
         // target, pos (50,50) reads pixel (384,128); Y is flipped.
         float xx = (pos.x / m_rectTransform.sizeDelta.x + .5f) * rt.width;
         float yy = (1 - (pos.y / m_rectTransform.sizeDelta.y + .5f)) * rt.height;
         tex.ReadPixels(new Rect((int)xx, (int)yy, 1, 1), 0, 0, false);
-        
-        // The 1x1 texture holds the single pixel read, so sampling (0,0) returns it.
-        return tex.GetPixelBilinear(0, 0).a >= alphaHitTestMinimumThreshold;
+        RenderTexture.active = backRT;
+
+        // The 1x1 texture holds the single pixel read, so sampling (0,0) returns it; it is then
+        // destroyed.
+        bool hit = tex.GetPixelBilinear(0, 0).a >= alphaHitTestMinimumThreshold;
+        Destroy(tex);
+        return hit;
     }
 }
 

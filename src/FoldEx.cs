@@ -277,7 +277,7 @@ public class FoldEx : MonoBehaviour
         if (m_listPosX.Count >= 1)
         {
             // The width is recomputed from the spread actually left after clamping.
-            allDis = Mathf.Abs(m_listPosX[0] - m_listPosX[m_listPosX.Count - 1]) + fGridSize + gridSpace;
+            allDis = Mathf.Abs(m_listPosX[0] - m_listPosX[m_listPosX.Count - 1]) + fGridSize;
         }
 
         m_fLastAllDis = allDis;

@@ -61,6 +61,8 @@ public class UIButtonExtension : Selectable, IPointerClickHandler, ISubmitHandle
 	private ButtonClickedEvent m_OnExit = new ButtonClickedEvent();
 
 	private LuaFunction luaEventCallback;
+	private System.Collections.IEnumerator growing;
+	private Material pressMaterial;
     #endregion
     #region Get & Set
 	public bool isDown {
@@ -160,7 +162,7 @@ public class UIButtonExtension : Selectable, IPointerClickHandler, ISubmitHandle
 		m_OnDown.Invoke();
 		// grow sets downTime before its first yield, and scale then reads it, so grow must start
 		// first.
-		StartCoroutine(grow());
+		StartCoroutine(growing = grow());
 		if (onPressScale){
 			StartCoroutine(scale(true));
 		}
@@ -176,6 +178,8 @@ public class UIButtonExtension : Selectable, IPointerClickHandler, ISubmitHandle
 		}
 		
 		m_OnUp.Invoke();
+		// Ends the long-press timer, also when the pointer leaves while held.
+		if (growing != null) StopCoroutine(growing);
 		StartCoroutine(scale(false));
 		SetLight(1f);
 	}
@@ -255,16 +259,32 @@ public class UIButtonExtension : Selectable, IPointerClickHandler, ISubmitHandle
 	}
 
 	private void SetLight(float brightness) {
-		// The material's shader must expose _PressBrightness; 1 is the normal level.
-		targetGraphic.material.SetFloat("_PressBrightness", brightness);
+		// The material's shader must expose _PressBrightness; 1 is the normal level. It is set on
+		// the button's own copy, so buttons sharing a material do not brighten together.
+		if (pressMaterial == null){
+			pressMaterial = new Material(targetGraphic.material);
+			targetGraphic.material = pressMaterial;
+		}
+		pressMaterial.SetFloat("_PressBrightness", brightness);
 	}
 
     protected override void OnDisable()
     {
-        // Clearing the flags ends the grow and scale loops and keeps a re-enabled button from
-        // starting pressed.
+        // A button disabled while held gets its resting scale and brightness back. Clearing the
+        // flags ends the grow and scale loops and keeps a re-enabled button from starting pressed.
+        if (isPointerDown){
+            if (normalScale != Vector3.zero) transform.localScale = normalScale;
+            SetLight(1f);
+        }
         isPointerDown = false;
         isPointerInside = false;
+        base.OnDisable();
+    }
+
+    protected override void OnDestroy()
+    {
+        Destroy(pressMaterial);
+        base.OnDestroy();
     }
 
 	#region IPointerClickHandler

@@ -113,6 +113,10 @@ public class ActorTests : UITest
         RenderTexture rt = cam.targetTexture;
         Assert.Same(rt, raw.GetComponent<RawImage>().texture);
         Assert.Equal((256, 256), (rt.width, rt.height));
+        Key(KeyCode.Q);
+        Assert.True(rt == null);
+        rt = cam.targetTexture;
+        Assert.Same(rt, raw.GetComponent<RawImage>().texture);
 
         Key(KeyCode.A, 3);
         Key(KeyCode.D);

@@ -73,26 +73,35 @@ public class UIButtonExtensionTests : UITest
         Assert.False(button.isDown);
         Input.SetMouseButton(1, false);
 
-        // Leaving while held lifts the press; coming back resumes it; releasing outside is no click.
+        // Leaving while held lifts the press and its long-press timer; coming back resumes both;
+        // releasing outside is no click.
         Mouse(true);
         Frames(10);
         MouseAt(400, 400);
         Assert.Equal(1, ups);
         Assert.Equal(Vector3.one, button.transform.localScale);
+        Frames(60);
+        Assert.Equal(0, longClicks);
         MouseAt(200, 200);
         Frames(10);
         Assert.Equal(new Vector3(0.9f, 0.9f, 0.9f), button.transform.localScale);
+        Frames(60);
+        Assert.Equal(1, longClicks);
         MouseAt(400, 400);
         Mouse(false);
         Assert.Equal(0, clicks);
         Assert.True(button.isDown == false && ups == 3);
 
-        // Disabling in the middle of a press forgets it.
+        // Disabling in the middle of a press forgets it, and the pressed tint with it. A button
+        // sharing the material does not brighten with this one.
+        var other = Ui("Other", canvas, 400, 200, 100, 100, typeof(Image), typeof(UIButtonExtension)).GetComponent<UIButtonExtension>();
         MouseAt(200, 200);
         Mouse(true);
+        Assert.NotEqual(1.5f, other.targetGraphic.material.GetFloat("_PressBrightness"));
         button.gameObject.SetActive(false);
         button.gameObject.SetActive(true);
         Assert.False(button.isDown);
+        Assert.Equal(button.colors.normalColor, button.targetGraphic.canvasRenderer.GetColor());
     }
 
     [Fact]

@@ -37,8 +37,8 @@ public class FoldExTests : UITest
             function Changes() return changes end");
 
         object[] r = lua.CallFunction("Lay", fold);
-        Assert.Equal(new[] { 598.0, 293.0 }, new[] { Convert.ToDouble(r[0]), Math.Round(Convert.ToDouble(r[1]), 3) });
-        Assert.Equal(new[] { -347f, -331f, -253f, -171f, -89f, -7f, 75f, 153f, 169f }, Array.ConvertAll(cards, c => c.transform.localPosition.x));
+        Assert.Equal(new[] { 596.0, 294.0 }, new[] { Convert.ToDouble(r[0]), Math.Round(Convert.ToDouble(r[1]), 3) });
+        Assert.Equal(new[] { -346f, -330f, -252f, -170f, -88f, -6f, 76f, 154f, 170f }, Array.ConvertAll(cards, c => c.transform.localPosition.x));
         // Overlapping cards stack toward the centre: card6, the first right of it, is on top.
         Assert.Equal("card6", content.GetChild(content.childCount - 1).name);
         Assert.Equal(0.064f, Alpha(0), 4);
@@ -52,7 +52,7 @@ public class FoldExTests : UITest
         MouseAt(620, 360);
         MouseAt(570, 360);
         Assert.Equal(-50f, content.anchoredPosition.x);
-        Assert.Equal(new[] { -297f, 219f }, new[] { X(0), X(8) });
+        Assert.Equal(new[] { -296f, 220f }, new[] { X(0), X(8) });
         Assert.Equal(1f, Alpha(8));
         Assert.Equal(2.0, Convert.ToDouble(lua.CallFunction("Changes")[0]));
         MouseAt(100, 360);
@@ -66,8 +66,8 @@ public class FoldExTests : UITest
         fold.UpdateView();
         for (int i = 5; i < 9; i++) cards[i].SetActive(false);
         fold.UpdateView();
-        Assert.Equal(360f, fold.GetTotalSize());
-        Assert.Equal(new[] { -114f, -42f, 30f, 102f, 174f }, new[] { X(0), X(1), X(2), X(3), X(4) });
+        Assert.Equal(368f, fold.GetTotalSize());
+        Assert.Equal(new[] { -118f, -46f, 26f, 98f, 170f }, new[] { X(0), X(1), X(2), X(3), X(4) });
         Assert.Equal(1f, Alpha(0));
 
         fold.DeleteItem(cards[4]);
