@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -215,8 +216,8 @@ public class CreateBuilding : MonoBehaviour
 			// quoted "x,y" pair, e.g. [\"101\"]=\"150,-250\" yields id 101 at (150, -250).
 			string[] arr = data[i].Split('=');
 			string[] c = arr[1].Replace("[", "").Replace("]", "").Replace("\"", "").Split(',');
-			float posx = float.Parse(c[0]);
-			float posy = float.Parse(c[1]);
+			float posx = float.Parse(c[0], CultureInfo.InvariantCulture);
+			float posy = float.Parse(c[1], CultureInfo.InvariantCulture);
 			string name = arr[0].Replace("[", "").Replace("]", "").Replace("\"", "");
 			name = name.Trim();
 			// An id already on the map is moved in place rather than duplicated; unknown ids
@@ -243,7 +244,7 @@ public class CreateBuilding : MonoBehaviour
 		for (int i = 0; i < m_listBuilding.Count; i++)
 		{
 			EditorBuilding building = m_listBuilding[i];
-			str += $"\t[\"{building.id}\"]=\"{building.go.transform.localPosition.x},{building.go.transform.localPosition.y}\",\n";
+			str += FormattableString.Invariant($"\t[\"{building.id}\"]=\"{building.go.transform.localPosition.x},{building.go.transform.localPosition.y}\",\n");
 		}
 
 		str += "}\nreturn " + writePath;
@@ -543,7 +544,7 @@ public class CreateBuilding : MonoBehaviour
 				PartsData val = kv.Value[i];
 				// Quotes are stripped from buildID because an imported id still carries its
 				// quotes; without this the written file would double them.
-				sb.AppendFormat("\t{{\"{0}\", {1}, \"{2}\", \"{3}\", {4}, {5}, {6}, {7}, {8}, {9}}},\n", val.buildID.ToString().Replace("\"",""), val.eraID, val.aniName, val.abName, val.posX, val.posY, val.isLoop, val.isForeground, val.timeMin, val.timeMax);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "\t{{\"{0}\", {1}, \"{2}\", \"{3}\", {4}, {5}, {6}, {7}, {8}, {9}}},\n", val.buildID.ToString().Replace("\"",""), val.eraID, val.aniName, val.abName, val.posX, val.posY, val.isLoop, val.isForeground, val.timeMin, val.timeMax);
 			}
 		}
 
@@ -600,8 +601,8 @@ public class CreateBuilding : MonoBehaviour
 			int era = int.Parse(arr[1]);
 			string aniName = arr[2].Replace("\"","").Trim();
 			string abName = arr[3].Replace("\"", "").Trim();
-			float x = float.Parse(arr[4]);
-			float y = float.Parse(arr[5]);
+			float x = float.Parse(arr[4], CultureInfo.InvariantCulture);
+			float y = float.Parse(arr[5], CultureInfo.InvariantCulture);
 			int isLoop = int.Parse(arr[6]);
 			int isForeground = int.Parse(arr[7]);
 			// Times are parsed as int, so a float written into the file throws here.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.UI;
 using UnityEngine.Events;
 
@@ -260,7 +261,7 @@ public class CreateMapPath : MonoBehaviour
         for (int i = 0; i < canMoveNode.Count; i++)
         {
             GameObject obj = allNode[canMoveNode[i]];
-            exportstr += string.Format("\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
+            exportstr += string.Format(CultureInfo.InvariantCulture, "\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
         }
         exportstr += "}\nreturn AllCanMovePoint";
         // Application.dataPath has no trailing slash, so settingPath needs a leading '/' or must
@@ -277,7 +278,7 @@ public class CreateMapPath : MonoBehaviour
             GameObject obj = allNode[canMoveNode[i]];
             // This is written from the same canMoveNode set as the walkable export; only the table
             // name and file differ.
-            exportstr += string.Format("\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
+            exportstr += string.Format(CultureInfo.InvariantCulture, "\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
         }
         exportstr += "}\nreturn GatePoint";
         System.IO.File.WriteAllText(Application.dataPath + settingPath + "/GatePoint.lua", exportstr);
@@ -290,7 +291,7 @@ public class CreateMapPath : MonoBehaviour
         for (int i = 0; i < canMoveNode.Count; i++)
         {
             GameObject obj = allNode[canMoveNode[i]];
-            exportstr += string.Format("\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
+            exportstr += string.Format(CultureInfo.InvariantCulture, "\t[\"{0}\"]=\"{1},{2}\",\n", canMoveNode[i], obj.transform.localPosition.x, obj.transform.localPosition.y);
         }
         exportstr += "}\nreturn MarketPoint";
         System.IO.File.WriteAllText(Application.dataPath + settingPath + "/MarketPoint.lua", exportstr);
@@ -484,7 +485,9 @@ public class CreateMapPath : MonoBehaviour
         }
         if (isExportSuccess)
         {
-            m_fTimeCount -= Time.deltaTime;
+            // OnGUI runs for every GUI event of a frame; the time counts down once, on its repaint.
+            if (Event.current.type == EventType.Repaint)
+                m_fTimeCount -= Time.deltaTime;
             if (m_fTimeCount < 0.0f)
                 isExportSuccess = false;
             if (GUI.Button(new Rect((Screen.width - 250)*0.5f, (Screen.height - 100)*0.5f, 250, 100), "导出成功！"))

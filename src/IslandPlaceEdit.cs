@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using System.IO;
 using UnityEngine.UI;
@@ -348,7 +349,7 @@ public class IslandPlaceEdit : MonoBehaviour
         {
             // Each entry is written as ["id"]="x,y" on its own line, for example
             // ["12"]="30.5,-4",.
-            outstr += string.Format("\t[\"{0}\"]=\"{1},{2}\",\n", item.Key, item.Value.transform.localPosition.x, item.Value.transform.localPosition.y);
+            outstr += string.Format(CultureInfo.InvariantCulture, "\t[\"{0}\"]=\"{1},{2}\",\n", item.Key, item.Value.transform.localPosition.x, item.Value.transform.localPosition.y);
         }
         outstr += "}\nreturn " + FILE_NAME;
         File.WriteAllText(Application.dataPath + settingPath + "/" + FILE_NAME + ".lua", outstr);
@@ -370,8 +371,8 @@ public class IslandPlaceEdit : MonoBehaviour
             var strs = r[i].Split('=');
             var xy = strs[1].Replace("[", "").Replace("]", "").Replace("\"", "").Split(',');
 
-            var x = float.Parse(xy[0]);
-            var y = float.Parse(xy[1]);
+            var x = float.Parse(xy[0], CultureInfo.InvariantCulture);
+            var y = float.Parse(xy[1], CultureInfo.InvariantCulture);
 
             var key = strs[0].Replace("[", "").Replace("]", "").Replace("\"", "");
             key = key.Trim();

@@ -13,8 +13,8 @@ using UnityEngine.SceneManagement;
 public class RecordManager : MonoBehaviour
 {
     /// <summary>
-    /// One line of the record file: t is the record kind (1 input, 2 server reply, 3 random seed)
-    /// and s is that record's own JSON, nested as a string.
+    /// One line of the record file: t is the record kind (1 input, 2 server reply, 3 random seed,
+    /// 4 raw server packet) and s is that record's own JSON, nested as a string.
     /// </summary>
     class CRecordData
     {
@@ -207,6 +207,11 @@ public class RecordManager : MonoBehaviour
     /// </summary>
     public void StartRecord()
     {
+        // A recording still open is closed first.
+        if (m_textWriter != null)
+        {
+            m_textWriter.Close();
+        }
         m_textWriter = new TextWrite(m_outPutPath);
         m_eRecordStatus = EnumRecordStatus.Write;
         m_fBeginRecordTime = Time.realtimeSinceStartup;
@@ -225,9 +230,12 @@ public class RecordManager : MonoBehaviour
         }
 
         m_fReplayTime = 0;
+        // A replay that ran to its end left the clock paused; the next one starts running.
+        isPause = false;
         m_listFileName.Clear();
-        // The Replay directory must exist here; TextWrite creates it when a recording starts.
-        string[] files = Directory.GetFiles(m_outPutPath);
+        // TextWrite creates the Replay directory when a recording starts; before that the list is
+        // empty.
+        string[] files = Directory.Exists(m_outPutPath) ? Directory.GetFiles(m_outPutPath) : null;
         if (files != null)
         {
             foreach (string file in files)
@@ -456,7 +464,8 @@ public class RecordManager : MonoBehaviour
 
     /// <summary>
     /// Loads every line of the file. Input and server records are queued, and a seed is applied at
-    /// once through Lua math.randomseed, before any replayed input.
+    /// once through Lua math.randomseed, before any replayed input. Raw server packets carry no
+    /// key to dispatch under, so they are not replayed.
     /// </summary>
     private void __AnalyzingFile(string name)
     {
@@ -527,7 +536,7 @@ public class RecordManager : MonoBehaviour
         st.l = data.length;
         return JsonUtility.ToJson(new CRecordData
         {
-            t = 2,
+            t = 4,
             s = JsonUtility.ToJson(st),
         });
     }

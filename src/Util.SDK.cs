@@ -94,6 +94,11 @@ public class UtilSDK
 
         //将图片信息编码为字节信息
         byte[] bytes = texture.EncodeToPNG();
+        // Without a callback no sprite holds the texture, so it is destroyed here.
+        if (func == null)
+        {
+            UnityEngine.Object.Destroy(texture);
+        }
         //存储为本地文件  
         File.WriteAllBytes(path, bytes);
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -393,14 +394,26 @@ public class IslandPlaceEditTests : UITest
     [Fact]
     public void RejectsTakenAndUnknownIdsAlsoOnImport()
     {
-        Menu(300, 600, 2);
-        Assert.Contains("未创建表格 - IslandPoint", Debug.errors);
-        File.WriteAllText(dir + "/IslandPoint.lua", "local IslandPoint = {\n\t[\"99\"]=\"1,2\",\n\t[\"13\"]=\"-5.5,20\",\n}\nreturn IslandPoint");
-        Menu(300, 600, 2);
-        Assert.Contains("不存在这个岛屿:99", Debug.errors);
-        Assert.Equal(new Vector3(-5.5f, 20, 0), islands.Find("13").localPosition);
-        Add("13");
-        Assert.Contains("已经存在岛屿:13", Debug.errors);
-        Assert.Equal(2, islands.childCount);
+        // On a machine whose culture writes decimal commas, the table keeps its decimal points.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Menu(300, 600, 2);
+            Assert.Contains("未创建表格 - IslandPoint", Debug.errors);
+            File.WriteAllText(dir + "/IslandPoint.lua", "local IslandPoint = {\n\t[\"99\"]=\"1,2\",\n\t[\"13\"]=\"-5.5,20\",\n}\nreturn IslandPoint");
+            Menu(300, 600, 2);
+            Assert.Contains("不存在这个岛屿:99", Debug.errors);
+            Assert.Equal(new Vector3(-5.5f, 20, 0), islands.Find("13").localPosition);
+            Add("13");
+            Assert.Contains("已经存在岛屿:13", Debug.errors);
+            Assert.Equal(2, islands.childCount);
+            Menu(300, 600, 3);
+            Assert.Contains("[\"13\"]=\"-5.5,20\"", File.ReadAllText(dir + "/IslandPoint.lua"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }

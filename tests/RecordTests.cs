@@ -22,7 +22,8 @@ public class RecordTests : EngineTest
         LuaManager lua = StartLua(@"function Main() end
             got = {}
             Network = {}
-            function Network.OnSocket(key, buffer) if key > 100 then got[#got + 1] = key .. ':' .. buffer:ReadString() end end
+            function Network.OnSocket(key, buffer) got[#got + 1] = key > 100 and key .. ':' .. buffer:ReadString() or tostring(key) end
+            function Raw() RecordManager.instance:WriteRespone('raw', 3) end
             function Got() return table.concat(got, ',') end
             function Seed(s) RecordManager.instance:WriteSeed(s, function(v) math.randomseed(tonumber(v)) end) end
             function Roll() return math.random(1000000), RecordManager.instance.isReplaying end");
@@ -45,6 +46,7 @@ public class RecordTests : EngineTest
         NetworkManager.AddEvent(101, new ByteBuffer(reply.ToBytes()));
         Engine.Frame();
         Assert.Equal("101:live", lua.CallFunction("Got")[0]);
+        lua.CallFunction("Raw");
 
         lua.CallFunction("Seed", "7");
         object[] seeded = lua.CallFunction("Roll");
@@ -61,6 +63,13 @@ public class RecordTests : EngineTest
         NetworkManager.AddEvent(102, new ByteBuffer(reply.ToBytes()));
         FramesUntil(() => clicks == 4 && ((string)lua.CallFunction("Got")[0]).Contains(','));
         Assert.Equal(4, clicks);
+        Frames(5);
         Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
+
+        // A second replay in the same session runs as well.
+        Press(KeyCode.F5);
+        Click(300, Screen.height - 110);
+        FramesUntil(() => clicks == 6);
+        Assert.Equal(6, clicks);
     }
 }

@@ -1,7 +1,7 @@
-// Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, Event). Nothing is
-// drawn: a button only hit-tests its rect, in GUI coordinates (origin top left, y down), and
-// returns true when the left mouse button is released inside it this frame. GUILayout stacks its
-// controls down from the top left of each OnGUI call.
+// Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, Event, EventType).
+// Nothing is drawn: a button only hit-tests its rect, in GUI coordinates (origin top left, y down),
+// and returns true when the left mouse button is released inside it this frame. GUILayout stacks
+// its controls down from the top left of each OnGUI call.
 namespace UnityEngine
 {
     public class GUIStyle
@@ -14,8 +14,14 @@ namespace UnityEngine
         public GUIStyle button = new GUIStyle();
     }
 
+    public enum EventType { Repaint }
+
+    // The frame loop's one OnGUI call a frame stands for all of that frame's GUI events, its
+    // repaint among them.
     public class Event
     {
+        public static Event current { get; } = new Event();
+        public EventType type => EventType.Repaint;
     }
 
     public sealed class GUILayoutOption
