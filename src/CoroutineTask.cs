@@ -164,7 +164,7 @@ public class CoroutineTask
     //停止携程
     private void __StopCoroutine()
     {
-        if (!m_stopped)
+        if (!m_stopped || m_wrapper == null)
         {
             return;
         }
