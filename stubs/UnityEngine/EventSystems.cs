@@ -2,7 +2,7 @@
 // ExecuteEvents (a handler is an active and enabled component implementing the interface; events
 // climb the hierarchy where asked), EventSystem (each frame its current input module processes
 // input; RaycastAll asks every raycaster and sorts the hits topmost first), BaseRaycaster,
-// UIBehaviour and EventTrigger. The input modules are in UIEvents.cs.
+// UIBehaviour and EventTrigger. The input modules are in InputModules.cs.
 using System;
 using System.Collections.Generic;
 
