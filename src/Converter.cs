@@ -90,10 +90,10 @@ public class Converter
     {
         // Example: 0x11223344 becomes 0x44332211. The masks drop the copied sign bits that >>
         // brings in on negative values.
-        return (int)(((Int32)(value >> 24) & 0xFF)
-            | ((Int32)(value >> 8) & 0xFF00)
-            | ((Int32)(value << 8) & 0xFF0000)
-            | ((Int32)(value << 24) & 0xFF000000));
+        return (int)(((value >> 24) & 0xFF)
+            | ((value >> 8) & 0xFF00)
+            | ((value << 8) & 0xFF0000)
+            | ((value << 24) & 0xFF000000));
     }
 
     private static Int64 swapByteOrder(Int64 value)

@@ -45,7 +45,7 @@ public class CoroutineTask
             m_count = 0,
             m_maxCount = frames
         };
-        coroutine.Start2();
+        coroutine.StartWaitForFrames();
         return coroutine;
     }
 
@@ -92,7 +92,7 @@ public class CoroutineTask
 
         GameManager.GetInstance().StartCoroutine(m_wrapper = __CallWrapper());
     }
-    public void Start2()
+    public void StartWaitForFrames()
     {
         if (IsRunning())
         {
@@ -101,7 +101,7 @@ public class CoroutineTask
 
         m_running = true;
 
-        GameManager.GetInstance().StartCoroutine(m_wrapper = __CallWrapper2());
+        GameManager.GetInstance().StartCoroutine(m_wrapper = __WaitForFramesWrapper());
     }
 
     // coroutine逻辑
@@ -129,7 +129,7 @@ public class CoroutineTask
         }
         __StopCoroutine();
     }
-    private IEnumerator __CallWrapper2()
+    private IEnumerator __WaitForFramesWrapper()
     {
         while (m_maxCount > m_count)
         {

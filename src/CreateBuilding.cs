@@ -45,7 +45,7 @@ public class CreateBuilding : MonoBehaviour
 	private void Start()
 	{
 		m_createMapPath = GetComponent<CreateMapPath>();
-		m_scrollRect = ((Component) m_createMapPath.scrTra).GetComponent<ScrollRect>();
+		m_scrollRect = m_createMapPath.scrTra.GetComponent<ScrollRect>();
 		//临时写的
 		partsListObj = GameObject.Find("Canvas/Game2/partScroll");
 		partsParent = GameObject.Find("Canvas/Game2/partScroll/Viewport/Content").transform;
@@ -369,8 +369,7 @@ public class CreateBuilding : MonoBehaviour
 		string key = $"{partBuildIDs[partBuildIndex]}_{eraIds[partEraIndex]}";
 		if (partsData.ContainsKey(key))
 		{
-			List<PartsData> list = new List<PartsData>();
-			list = partsData[key];
+			List<PartsData> list = partsData[key];
 			for (int i = 0; i < list.Count; i++)
 			{
 				PartsData data = list[i];
@@ -419,9 +418,9 @@ public class CreateBuilding : MonoBehaviour
 	Dictionary<string, GameObject> partDic = new Dictionary<string, GameObject>();
 	public void OnStartDrag(Transform tra,object cparam)
 	{
-		string path = cparam as string;
+		string aniName = cparam as string;
 
-		tra.gameObject.GetComponent<SkeletonGraphic>().AnimationState.SetAnimation(0,path,true);
+		tra.gameObject.GetComponent<SkeletonGraphic>().AnimationState.SetAnimation(0,aniName,true);
 	}
 
 	public void OnEndDrag(PointerEventData eventData, string objName)
@@ -436,10 +435,10 @@ public class CreateBuilding : MonoBehaviour
 		{
 			return;
 		}
-		string[] temp = objName.Split('|');
-		GameObject go = LoadAniSprite(onForegroundTra, temp[1], temp[0], false);
+		string[] names = objName.Split('|');
+		GameObject go = LoadAniSprite(onForegroundTra, names[1], names[0], false);
 		go.transform.localPosition = Vector3.zero;
-		EditorBuildingParts parts = new EditorBuildingParts(go,temp[1], temp[0], true, true, 0, 0);
+		EditorBuildingParts parts = new EditorBuildingParts(go,names[1], names[0], true, true, 0, 0);
 		m_listParts.Add(parts);
 		OnSelectPart(parts);
 	}
@@ -544,7 +543,7 @@ public class CreateBuilding : MonoBehaviour
 				PartsData val = kv.Value[i];
 				// Quotes are stripped from buildID because an imported id still carries its
 				// quotes; without this the written file would double them.
-				sb.AppendFormat(CultureInfo.InvariantCulture, "\t{{\"{0}\", {1}, \"{2}\", \"{3}\", {4}, {5}, {6}, {7}, {8}, {9}}},\n", val.buildID.ToString().Replace("\"",""), val.eraID, val.aniName, val.abName, val.posX, val.posY, val.isLoop, val.isForeground, val.timeMin, val.timeMax);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "\t{{\"{0}\", {1}, \"{2}\", \"{3}\", {4}, {5}, {6}, {7}, {8}, {9}}},\n", val.buildID.Replace("\"",""), val.eraID, val.aniName, val.abName, val.posX, val.posY, val.isLoop, val.isForeground, val.timeMin, val.timeMax);
 			}
 		}
 
@@ -622,7 +621,7 @@ public class CreateBuilding : MonoBehaviour
 			// The key is "<buildID>_<era>", the same shape CreateBuildPartShow and SaveToLocal
 			// use, so loaded parts are found again for the same building and era.
 			string key = $"{buildID.Replace("\"","")}_{era}";
-			List<PartsData> list = new List<PartsData>();
+			List<PartsData> list;
 			if (partsData.TryGetValue(key, out list))
 			{
 				list.Add(p);
@@ -737,9 +736,9 @@ public class EditorBuilding
 		this.go = go;
 		this.id = id;
 		
-		var v2 = go.AddComponent<UIButtonExtension>();
-		v2.onPressScale = false;
-		v2.onDown.AddListener(() => { __OnDown(); });
+		var button = go.AddComponent<UIButtonExtension>();
+		button.onPressScale = false;
+		button.onDown.AddListener(() => { __OnDown(); });
 	}
 
 	void __OnDown()
@@ -824,9 +823,9 @@ public class EditorBuildingParts
 		this.timeMin = min;
 		this.timeMax = max;
 
-		var v2 = go.AddComponent<UIButtonExtension>();
-		v2.onPressScale = false;
-		v2.onDown.AddListener(() => { __OnDown(); });
+		var button = go.AddComponent<UIButtonExtension>();
+		button.onPressScale = false;
+		button.onDown.AddListener(() => { __OnDown(); });
 	}
 
 	void __OnDown()

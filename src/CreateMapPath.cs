@@ -156,8 +156,7 @@ public class CreateMapPath : MonoBehaviour
         go.transform.localScale = new Vector3(1, 1, 1);
         // Half-alpha red marks a cell that is not in canMoveNode. Green (marked) and blue (path)
         // are set on click.
-        Color tempColor = new Color(255, 0, 0, (float)0.5);
-        go.GetComponent<Image>().color = tempColor;
+        go.GetComponent<Image>().color = new Color(255, 0, 0, 0.5f);
         RectTransform goRect = go.GetComponent<RectTransform>();
         // One unit smaller than the spacing leaves a visible gap between cells.
         goRect.sizeDelta = new Vector2(perX - 1, perY - 1);
@@ -179,12 +178,12 @@ public class CreateMapPath : MonoBehaviour
         {
             if (startPos == string.Empty)
             {
-                startPos = go.gameObject.name;
+                startPos = go.name;
                 return;
             }
             else if (endPos == string.Empty)
             {
-                endPos = go.gameObject.name;
+                endPos = go.name;
                 //寻路
                 string[] start = startPos.Split(new char[] { ',' });
 
@@ -217,8 +216,7 @@ public class CreateMapPath : MonoBehaviour
                     string key = res[i].x + "," + res[i].y;
                     if (allNode.ContainsKey(key))
                     {
-                        Color tempColor = new Color(0, 0, 255, (float)0.5);
-                        allNode[key].GetComponent<Image>().color = tempColor;
+                        allNode[key].GetComponent<Image>().color = new Color(0, 0, 255, 0.5f);
                     }
                     else
                     {
@@ -237,14 +235,12 @@ public class CreateMapPath : MonoBehaviour
             // Edit mode: each click toggles the cell in or out of canMoveNode.
             if (canMoveNode.Contains(go.name))
             {
-                Color tempColor = new Color(255, 0, 0, (float)0.5);
-                go.GetComponent<Image>().color = tempColor;
+                go.GetComponent<Image>().color = new Color(255, 0, 0, 0.5f);
                 canMoveNode.Remove(go.name);
             }
             else
             {
-                Color tempColor = new Color(0, 255, 0, (float)0.5);
-                go.GetComponent<Image>().color = tempColor;
+                go.GetComponent<Image>().color = new Color(0, 255, 0, 0.5f);
                 canMoveNode.Add(go.name);
             }
         }

@@ -20,10 +20,10 @@ public class IslandPlaceEdit : MonoBehaviour
     public SpriteData       spriteData;
 
     public GameObject       goSelectFrame;
-    Button                  button0 = null;
-    Button                  button1 = null;
-    Button                  button2 = null;
-    Button                  button3 = null;
+    Button                  deleteButton = null;
+    Button                  addButton = null;
+    Button                  importButton = null;
+    Button                  exportButton = null;
 
     readonly string         FILE_NAME   = "IslandPoint";
 
@@ -31,8 +31,8 @@ public class IslandPlaceEdit : MonoBehaviour
 
     Dictionary<string, GameObject> m_islands = new Dictionary<string, GameObject>();
     Dictionary<string, PlaceInfo> m_datas = new Dictionary<string, PlaceInfo>();
-	GameObject m_goTemp = null;
-	bool	m_isTempDragIsland = false;
+	GameObject m_goSelected = null;
+	bool	m_isDragging = false;
 
 	Vector3 m_v3LastMousePos = Vector3.zero;
 
@@ -42,7 +42,7 @@ public class IslandPlaceEdit : MonoBehaviour
 	/// </summary>
 	GameObject m_goSelectedIsland
 	{
-		get{ return m_goTemp; }
+		get{ return m_goSelected; }
 		set
 		{
 
@@ -58,7 +58,7 @@ public class IslandPlaceEdit : MonoBehaviour
 				goSelectFrame.SetActive (true);
 			}
 
-			m_goTemp = value;
+			m_goSelected = value;
 		}
 	}
 
@@ -68,8 +68,8 @@ public class IslandPlaceEdit : MonoBehaviour
 	/// </summary>
 	bool m_isDragIsland
 	{
-		get{ return m_isTempDragIsland; }
-		set{ scrollView.enabled = !value; m_isTempDragIsland = value;}
+		get{ return m_isDragging; }
+		set{ scrollView.enabled = !value; m_isDragging = value;}
 	}
 
     void Start()
@@ -84,7 +84,7 @@ public class IslandPlaceEdit : MonoBehaviour
         goMenu.transform.position = position;
         goMenu.SetActive(true);
 
-        button0.gameObject.SetActive(isShowDelete);
+        deleteButton.gameObject.SetActive(isShowDelete);
     }
 
     void __HideMenu()
@@ -214,10 +214,10 @@ public class IslandPlaceEdit : MonoBehaviour
 	}
     void __Init()
     {
-        button0 = goMenu.transform.Find("Button0").gameObject.GetComponent<Button>();
-        button1 = goMenu.transform.Find("Button1").gameObject.GetComponent<Button>();
-        button2 = goMenu.transform.Find("Button2").gameObject.GetComponent<Button>();
-        button3 = goMenu.transform.Find("Button3").gameObject.GetComponent<Button>();
+        deleteButton = goMenu.transform.Find("Button0").gameObject.GetComponent<Button>();
+        addButton = goMenu.transform.Find("Button1").gameObject.GetComponent<Button>();
+        importButton = goMenu.transform.Find("Button2").gameObject.GetComponent<Button>();
+        exportButton = goMenu.transform.Find("Button3").gameObject.GetComponent<Button>();
     }
 
     void __InitData()
@@ -227,15 +227,15 @@ public class IslandPlaceEdit : MonoBehaviour
         {
             return;
         }
-        var str = File.ReadAllLines(path);
+        var lines = File.ReadAllLines(path);
         // Data rows start at line 34 and the last three lines are skipped; columns 1, 25 and 26
         // are read after the braces are stripped, so a change in the file layout shifts these
         // indices.
-        for (int i = 33; i < str.Length - 3; i++)
+        for (int i = 33; i < lines.Length - 3; i++)
         {
-            if(!string.IsNullOrEmpty(str[i]))
+            if(!string.IsNullOrEmpty(lines[i]))
             {
-                var strs = str[i].Trim().Replace("{", "").Replace("},", "").Split(',');
+                var strs = lines[i].Trim().Replace("{", "").Replace("},", "").Split(',');
                 var key = strs[0];
                 var p = new PlaceInfo();
                 p.Name          = strs[1];
@@ -249,10 +249,10 @@ public class IslandPlaceEdit : MonoBehaviour
 
     void __InitEvent()
     {
-        button0.onClick.AddListener(__ClickDelete);
-        button1.onClick.AddListener(__ClickAdd);
-        button2.onClick.AddListener(__ClickImport);
-        button3.onClick.AddListener(__ClickExport);
+        deleteButton.onClick.AddListener(__ClickDelete);
+        addButton.onClick.AddListener(__ClickAdd);
+        importButton.onClick.AddListener(__ClickImport);
+        exportButton.onClick.AddListener(__ClickExport);
         inputField.onEndEdit.AddListener(__EndInput);
     }
 
@@ -282,8 +282,8 @@ public class IslandPlaceEdit : MonoBehaviour
         image.sprite    = sp;
         image.SetNativeSize();
 
-        var name = go.transform.Find("name/text").GetComponent<Text>();
-        name.text = id;
+        var nameText = go.transform.Find("name/text").GetComponent<Text>();
+        nameText.text = id;
 
         m_islands.Add(id, go);
     }
@@ -291,11 +291,11 @@ public class IslandPlaceEdit : MonoBehaviour
     /// <summary>
     /// Clearing and hiding the field before creating means a rejected id still closes the input.
     /// </summary>
-    void __EndInput(string arg0)
+    void __EndInput(string id)
     {
         inputField.text = "";
         inputField.gameObject.SetActive(false);
-        __CreateIslandPlace(arg0);
+        __CreateIslandPlace(id);
     }
 
     void __ClickDelete()
@@ -364,11 +364,11 @@ public class IslandPlaceEdit : MonoBehaviour
             Debug.LogError("未创建表格 - " + FILE_NAME);
             return;
         }
-        var r = File.ReadAllLines(path);
+        var lines = File.ReadAllLines(path);
         // Skips the header line and the closing "}" and "return" lines written by export.
-        for (int i = 1; i < r.Length-2; i++)
+        for (int i = 1; i < lines.Length-2; i++)
         {
-            var strs = r[i].Split('=');
+            var strs = lines[i].Split('=');
             var xy = strs[1].Replace("[", "").Replace("]", "").Replace("\"", "").Split(',');
 
             var x = float.Parse(xy[0], CultureInfo.InvariantCulture);

@@ -12,9 +12,9 @@ public class PathFinding : MonoBehaviour
     /// </summary>
     private class Node : IComparable
     {
-        public Node(Node prePos, Vector2 pos, float hScore, float gScore)
+        public Node(Node preNode, Vector2 pos, float hScore, float gScore)
         {
-            this.preNode = prePos;
+            this.preNode = preNode;
             this.pos = pos;
             this.hScore = hScore;
             this.gScore = gScore;
@@ -214,33 +214,33 @@ public class PathFinding : MonoBehaviour
             // map.Contains is a linear scan, so each neighbour costs O(map size).
             if (map.Contains(v))
             {
-                findTemp(openList, currentNode, v, to, getDistance);
+                addOrUpdateOpen(openList, currentNode, v, to, getDistance);
             }
         }
 
-        Node maxF = null;
+        Node minF = null;
         for (int i = 0; i < openList.Count; ++i)
         {
             var v = openList[i];
             if (v.open)
             {
-                if (maxF == null || v.CompareTo(maxF) < 0)
+                if (minF == null || v.CompareTo(minF) < 0)
                 {
-                    maxF = v;
+                    minF = v;
                 }
             }
         }
-        // maxF is the open node with the lowest f; it stays null once no open node remains, which
+        // minF is the open node with the lowest f; it stays null once no open node remains, which
         // ends the search with false.
-        return findDest(maxF, openList, map, to, out finalNode, getDistance, getNeighbors);
+        return findDest(minF, openList, map, to, out finalNode, getDistance, getNeighbors);
     }
 
-    void findTemp(List<Node> openList, Node currentNode, Vector2 from, Vector2 to, Func<Vector2, Vector2, float> getDistance)
+    void addOrUpdateOpen(List<Node> openList, Node currentNode, Vector2 pos, Vector2 to, Func<Vector2, Vector2, float> getDistance)
     {
         Node target = null;
         for (int i = 0; i < openList.Count; ++i)
         {
-            if (openList[i].pos == from)
+            if (openList[i].pos == pos)
             {
                 target = openList[i];
                 break;
@@ -250,7 +250,7 @@ public class PathFinding : MonoBehaviour
         if (target == null)
         {
             // A new node gets one step more than its parent.
-            target = new Node(currentNode, from, getDistance(from, to), currentNode.gScore + 1);
+            target = new Node(currentNode, pos, getDistance(pos, to), currentNode.gScore + 1);
             openList.Add(target);
             return;
         }

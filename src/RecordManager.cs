@@ -50,7 +50,7 @@ public class RecordManager : MonoBehaviour
 
     public bool isPause = false;
 
-    private Vector2 sp;
+    private Vector2 m_vScrollPos;
 
     /// <summary>
     /// Created on first use. Awake runs inside AddComponent, so the output path is set before the
@@ -264,9 +264,7 @@ public class RecordManager : MonoBehaviour
             return;
         }
 
-        float timePassed = Time.deltaTime;
-
-        m_fReplayTime += timePassed;
+        m_fReplayTime += Time.deltaTime;
         // Each due input record is processed on its own event pass, so several records due in one
         // frame each produce their own clicks.
         while (m_queueInput.Count > 0)
@@ -426,7 +424,7 @@ public class RecordManager : MonoBehaviour
             {
                 m_eRecordStatus = EnumRecordStatus.None;
             }
-            sp = GUILayout.BeginScrollView(sp);
+            m_vScrollPos = GUILayout.BeginScrollView(m_vScrollPos);
             for (int i = 0; i < m_listFileName.Count; i++)
             {
                 string fileName = m_listFileName[i];
@@ -469,12 +467,12 @@ public class RecordManager : MonoBehaviour
     /// </summary>
     private void __AnalyzingFile(string name)
     {
-        string temp = "";
+        string line = "";
         using (StreamReader sr = new StreamReader(m_outPutPath + name))
         {
-            while((temp=sr.ReadLine())!=null)
+            while((line=sr.ReadLine())!=null)
             {
-                CRecordData data = JsonUtility.FromJson<CRecordData>(temp);
+                CRecordData data = JsonUtility.FromJson<CRecordData>(line);
                 if (data.t == 1)
                 {
                     m_queueInput.Enqueue(__ToObject(data.s));
@@ -605,22 +603,22 @@ public class RecordManager : MonoBehaviour
         int index = a.LastIndexOf(".");
         a = a.Substring(0, index);
         string[] la = a.Split('_');
-        int temp1 = int.Parse(la[1]);
-        int temp2 = int.Parse(la[2]);
+        int dayA = int.Parse(la[1]);
+        int noA = int.Parse(la[2]);
 
         index = b.LastIndexOf(".");
         b = b.Substring(0, index);
         string[] lb = b.Split('_');
-        int temp3 = int.Parse(lb[1]);
-        int temp4 = int.Parse(lb[2]);
+        int dayB = int.Parse(lb[1]);
+        int noB = int.Parse(lb[2]);
 
-        if (temp1 == temp3)
+        if (dayA == dayB)
         {
-            return temp4 - temp2;
+            return noB - noA;
         }
         else
         {
-            return temp3 - temp1;
+            return dayB - dayA;
         }
     }
 }

@@ -9,7 +9,7 @@ public class SuperInput : BaseInput
     /// <summary>
     /// Set on Ctrl+F5 and never cleared, so from then on all input comes from RecordManager.
     /// </summary>
-    private bool m_isRelay = false;
+    private bool m_isReplay = false;
     private Event m_testEvent = new Event();
     /// <summary>
     /// Ctrl+F1 starts recording, Ctrl+F5 opens the replay file list and Ctrl+Space toggles pause.
@@ -25,7 +25,7 @@ public class SuperInput : BaseInput
         if(Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.F5))
         {
             RecordManager.instance.StartRelpay();
-            m_isRelay = true;
+            m_isReplay = true;
         }
 
         if(Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.Space))
@@ -42,7 +42,7 @@ public class SuperInput : BaseInput
     {
         
         // The button index is ignored during replay; only the left button is recorded.
-        if(m_isRelay)
+        if(m_isReplay)
         {
             return RecordManager.instance.GetMouseButtonDown();
         }
@@ -55,7 +55,7 @@ public class SuperInput : BaseInput
     /// </summary>
     public override bool GetMouseButtonUp(int button)
     {
-        if(m_isRelay)
+        if(m_isReplay)
         {
             return RecordManager.instance.GetMouseButtonUp();
         }
@@ -69,7 +69,7 @@ public class SuperInput : BaseInput
     {
         get
         {
-            if(m_isRelay)
+            if(m_isReplay)
             {
                 return RecordManager.instance.GetMousePosition();
             }
@@ -84,7 +84,7 @@ public class SuperInput : BaseInput
     {
         get
         {
-            if(m_isRelay)
+            if(m_isReplay)
             {
                 return RecordManager.instance.GetMouseScrollDelta();
             }
@@ -99,7 +99,7 @@ public class SuperInput : BaseInput
     {
         get
         {
-            if(m_isRelay)
+            if(m_isReplay)
             {
                 return RecordManager.instance.GetTouchCount();
             }
@@ -112,7 +112,7 @@ public class SuperInput : BaseInput
     /// </summary>
     public override bool GetButtonDown(string buttonName)
     {
-        if(m_isRelay)
+        if(m_isReplay)
         {
             return RecordManager.instance.GetButtonDown(buttonName);
         }
