@@ -14,26 +14,26 @@ public class Actor : MonoBehaviour
     /// Returns whatever was set by SetActorObj, which is null if nothing was set. Each call creates
     /// a new texture and destroys the one before.
     /// </summary>
-    public GameObject Init(int width, int lengh, int xPos, int yPos, RawImage rawImage)
+    public GameObject Init(int width, int height, int xPos, int yPos, RawImage rawImage)
     {
         //设置位置  
         this.gameObject.transform.position = new Vector3(xPos, yPos, 0);
         //新建渲染Texture
         Destroy(renderTexture);
-        renderTexture = new RenderTexture(width, lengh, 1);
+        renderTexture = new RenderTexture(width, height, 1);
         //将摄像机渲染出来的内容设置为该Texture   
         this.GetComponent<Camera>().targetTexture = renderTexture;
         //将该RawImage的Texture设置为renderTexture
         rawImage.texture = renderTexture;
         return actor;
     }
-    public GameObject Init(int width, int lengh, int xPos, int yPos, GameObject rawObj)
+    public GameObject Init(int width, int height, int xPos, int yPos, GameObject rawObj)
     {
         //设置位置  
         this.gameObject.transform.position = new Vector3(xPos, yPos, 0);
         //新建渲染Texture
         Destroy(renderTexture);
-        renderTexture = new RenderTexture(width, lengh, 1);
+        renderTexture = new RenderTexture(width, height, 1);
         //将摄像机渲染出来的内容设置为该Texture   
         this.GetComponent<Camera>().targetTexture = renderTexture;
         //将该RawImage的Texture设置为renderTexture

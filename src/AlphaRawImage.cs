@@ -32,8 +32,7 @@ public class AlphaRawImage : MonoBehaviour, ICanvasRaycastFilter
 
 
         Vector2 pos;
-        bool b = RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rectTransform, sp, eventCamera, out pos);
-        if (!b)
+        if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rectTransform, sp, eventCamera, out pos))
         {
             return false;
         }

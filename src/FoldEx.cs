@@ -78,7 +78,7 @@ public class FoldEx : MonoBehaviour
 
     private List<RectTransform> m_listChild = new List<RectTransform>();
 
-    private List<RectTransform> m_temp = new List<RectTransform>();
+    private List<RectTransform> m_listActive = new List<RectTransform>();
     private List<float> m_listPosX = new List<float>();
 
     private void Awake()
@@ -218,7 +218,7 @@ public class FoldEx : MonoBehaviour
         }
 
         m_listPosX.Clear();
-        m_temp.Clear();
+        m_listActive.Clear();
 
         Vector3 contentPos = scrollRect.content.anchoredPosition3D;
 
@@ -228,11 +228,11 @@ public class FoldEx : MonoBehaviour
 
             if (item.gameObject.activeSelf)
             {
-                m_temp.Add(item);
+                m_listActive.Add(item);
             }
         }
 
-        nCount = m_temp.Count;
+        nCount = m_listActive.Count;
 
         float gridSpace = nCount >= nScrollNum ? fScrollSpace : fFixSpace;
         // Example with fGridSize 80: 5 cards at gap -8 give 368. 9 cards at gap 2 give 736, minus
@@ -257,18 +257,18 @@ public class FoldEx : MonoBehaviour
                 // Clamping happens in viewport space. Card i can go no further left than i fold
                 // steps inside the left limit, and likewise on the right, which forms the piles at
                 // both ends.
-                xx = (float)(contentPos.x + xx);
+                xx = contentPos.x + xx;
 
                 float edgeLeft =  - m_fEdge * 0.5f - (nCount - nScrollNum + 1) * fFoldSpace;
                 float edgeRight = m_fEdge * 0.5f + (nCount - nScrollNum + 1) * fFoldSpace;
 
-                float minY = edgeLeft + i * fFoldSpace;
-                float maxY = edgeRight - (nCount - 1 - i) * fFoldSpace;
+                float minX = edgeLeft + i * fFoldSpace;
+                float maxX = edgeRight - (nCount - 1 - i) * fFoldSpace;
 
-                xx = Mathf.Clamp(xx, minY, maxY);
+                xx = Mathf.Clamp(xx, minX, maxX);
 
                 // Converts back to content space before storing.
-                xx = (float)(xx - contentPos.x);
+                xx = xx - contentPos.x;
             }
 
             m_listPosX.Add(xx);
@@ -306,13 +306,13 @@ public class FoldEx : MonoBehaviour
         for (int i = 0; i < nCount; i++)
         {
             // 应用卡牌位置
-            RectTransform item = m_temp[i];
+            RectTransform item = m_listActive[i];
 
             var pos = item.localPosition;
             pos.x = m_listPosX[i];
             item.localPosition = pos;
 
-            var txt = m_temp[i].gameObject.GetComponentsInChildren<Text>();
+            var txt = m_listActive[i].gameObject.GetComponentsInChildren<Text>();
             for (int j = 0; j < txt.Length; j++)
             {
                 var color = txt[j].color;
@@ -334,7 +334,7 @@ public class FoldEx : MonoBehaviour
 
                 f = f * f * f;
 
-                var txt = m_temp[i].gameObject.GetComponentsInChildren<Text>();
+                var txt = m_listActive[i].gameObject.GetComponentsInChildren<Text>();
                 for (int j = 0; j < txt.Length; j++)
                 {
                     var color = txt[j].color;
@@ -354,7 +354,7 @@ public class FoldEx : MonoBehaviour
                 f = Mathf.Clamp(f, 0, 1);
                 f = f * f * f;
 
-                var txt = m_temp[i].gameObject.GetComponentsInChildren<Text>();
+                var txt = m_listActive[i].gameObject.GetComponentsInChildren<Text>();
                 for (int j = 0; j < txt.Length; j++)
                 {
                     var color = txt[j].color;
@@ -383,7 +383,7 @@ public class FoldEx : MonoBehaviour
                 // Before that card the target index rises with i; from it on the index falls, so
                 // overlapping cards stack toward the centre.
                 int index = i < dividingLine ? i : nCount - 1 - (i - dividingLine);
-                m_temp[i].SetSiblingIndex(index);
+                m_listActive[i].SetSiblingIndex(index);
             }
         }
 

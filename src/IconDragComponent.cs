@@ -207,21 +207,21 @@ public class IconDragComponent : MonoBehaviour, IBeginDragHandler, IDragHandler,
     /// <summary>
     /// Returns the first T on the object or its ancestors, or null if there is none.
     /// </summary>
-    public static T FindInParents<T>(GameObject m_dragingIcon) where T : Component
+    public static T FindInParents<T>(GameObject go) where T : Component
     {
-        if (m_dragingIcon == null)
+        if (go == null)
         {
             return null;
         }
 
-        var comp = m_dragingIcon.GetComponent<T>();
+        var comp = go.GetComponent<T>();
 
         if (comp != null)
         {
             return comp;
         }
 
-        Transform t = m_dragingIcon.transform.parent;
+        Transform t = go.transform.parent;
         while (t != null && comp == null)
         {
             comp = t.gameObject.GetComponent<T>();

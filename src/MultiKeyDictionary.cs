@@ -18,9 +18,9 @@ public class MultiKeyDictionary<T1, T2, T3> : Dictionary<T1, Dictionary<T2, T3>>
             {
                 Add(key, new Dictionary<T2, T3>());
             }
-            Dictionary<T2, T3> Dic = null;
-            TryGetValue(key, out Dic);
-            return Dic;
+            Dictionary<T2, T3> inner = null;
+            TryGetValue(key, out inner);
+            return inner;
         }
     }
 
@@ -29,12 +29,12 @@ public class MultiKeyDictionary<T1, T2, T3> : Dictionary<T1, Dictionary<T2, T3>>
     /// </summary>
     public bool ContainsKey(T1 key1, T2 key2)
     {
-        Dictionary<T2, T3> Dictionary_2 = null;
-        TryGetValue(key1, out Dictionary_2);
-        if (Dictionary_2 == null)
+        Dictionary<T2, T3> inner = null;
+        TryGetValue(key1, out inner);
+        if (inner == null)
         {
             return false;
         }
-        return Dictionary_2.ContainsKey(key2);
+        return inner.ContainsKey(key2);
     }
 }

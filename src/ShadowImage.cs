@@ -34,13 +34,13 @@ public class ShadowImage : Image
         // Example: height 100, Direct 0.5 and SunAngle 30 shift the top edge 25 right and 43.3 up.
         // At 0 it sits unslanted at half height.
         float height = Vector2.Distance(new Vector2(v.x, v.y), new Vector2(v.x, v.w)) * Direct;
-        float offset_x = Mathf.Cos(SunAngle * Mathf.Deg2Rad) * height;
-        float offset_y = Mathf.Sin(SunAngle * Mathf.Deg2Rad) * height;
+        float offset_y = Mathf.Cos(SunAngle * Mathf.Deg2Rad) * height;
+        float offset_x = Mathf.Sin(SunAngle * Mathf.Deg2Rad) * height;
 
         vh.AddVert(new Vector3(v.x, v.y), color32, new Vector2(uv.x, uv.y));
-        vh.AddVert(new Vector3(v.x + offset_y, v.y + offset_x), color32, new Vector2(uv.x, uv.w));
+        vh.AddVert(new Vector3(v.x + offset_x, v.y + offset_y), color32, new Vector2(uv.x, uv.w));
         // Stretching scales the right x about the local origin, not the width.
-        vh.AddVert(new Vector3(v.z * Stretching + offset_y, v.y + offset_x), color32, new Vector2(uv.z, uv.w));
+        vh.AddVert(new Vector3(v.z * Stretching + offset_x, v.y + offset_y), color32, new Vector2(uv.z, uv.w));
         vh.AddVert(new Vector3(v.z * Stretching,                     v.y    ), color32, new Vector2(uv.z, uv.y));
 
         vh.AddTriangle(0, 1, 2);

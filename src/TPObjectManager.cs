@@ -51,16 +51,16 @@ public class TPObjectManager : MonoBehaviour
     /// <param name="func"></param>
     public void GetSprite(string panelName, string abName, string spriteName, LuaFunction func)
     {
-        SpriteData tpdic = null;
-        tpDic.TryGetValue(abName, out tpdic);
-        if (tpdic == null)
+        SpriteData spriteData = null;
+        tpDic.TryGetValue(abName, out spriteData);
+        if (spriteData == null)
         {
             if (!loadingList.ContainsKey(abName))
             {
-                List<WaitingItem> m_WaitingItems = new List<WaitingItem>();
+                List<WaitingItem> waitingItems = new List<WaitingItem>();
                 WaitingItem tempItem = new WaitingItem { panelName = panelName, abName = abName, spriteName = spriteName, func = func };
-                m_WaitingItems.Add(tempItem);
-                loadingList.Add(abName, m_WaitingItems);
+                waitingItems.Add(tempItem);
+                loadingList.Add(abName, waitingItems);
                 Action<UnityEngine.Object[]> LoadFinish = objs =>
                 {
                     GameObject prefab = objs.Length == 0 ? null : objs[0] as GameObject;
@@ -76,7 +76,7 @@ public class TPObjectManager : MonoBehaviour
                         }
                         return;
                     }
-                    GameObject go = Instantiate(prefab) as GameObject;
+                    GameObject go = Instantiate(prefab);
                     go.name = abName;
                     SpriteData tpd = go.GetComponent<SpriteData>();
                     tpDic.Add(abName, tpd);
@@ -95,9 +95,7 @@ public class TPObjectManager : MonoBehaviour
                         loadingList.Remove(abName);
                     }
                 };
-                string tempName = abName;
-                tempName = tempName.ToLower() + ".unity3d";
-                ResourceManager.GetInstance().LoadPrefab(tempName, abName, LoadFinish);
+                ResourceManager.GetInstance().LoadPrefab(abName.ToLower() + ".unity3d", abName, LoadFinish);
             }
             else
             {
@@ -110,7 +108,7 @@ public class TPObjectManager : MonoBehaviour
             AddRefrence(panelName, abName);
             if (func != null)
             {
-                func.Call(tpdic.GetSprite(spriteName));
+                func.Call(spriteData.GetSprite(spriteName));
                 func.Dispose();
                 func = null;
             }
