@@ -53,10 +53,10 @@ public class OhayooSDK
         m_initCallBack = initCallback;
         m_sdk = new LightGameSDK();
         // 添加初始化回调
-        LGSdkInitCallback initCallback2 = new LGSdkInitCallback(OnSDKInitCallBack);
+        LGSdkInitCallback sdkInitCallback = new LGSdkInitCallback(OnSDKInitCallBack);
         // m_adManager stays null until this callback fires, so LoadRewardAd must wait for
         // initCallback.
-        m_sdk.AddSdkInitCallback(initCallback2);
+        m_sdk.AddSdkInitCallback(sdkInitCallback);
         // 用户同意个性化引导设置（在sdk初始化时必须调用）
         LGPrivacyPolicyCallback privacyPolicyCallback = new LGPrivacyPolicyCallback();
         m_sdk.SetPrivacyPolicyCallback(privacyPolicyCallback);

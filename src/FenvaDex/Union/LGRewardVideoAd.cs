@@ -116,19 +116,19 @@ namespace FenvaDex.Union
         /// 设置广告互动回调
         /// </summary>
         /// <param name="interactionCallback">回调实例</param>
-        /// <param name="red_packge_scene">传true时，说明是红包场景，需要touchID回调</param>
-        public void SetInteractionCallback(ILGRewardAdInteractionCallback interactionCallback, bool red_packge_scene)
+        /// <param name="red_package_scene">传true时，说明是红包场景，需要touchID回调</param>
+        public void SetInteractionCallback(ILGRewardAdInteractionCallback interactionCallback, bool red_package_scene)
         {
-            // The proxy is what Java holds and calls into; with red_packge_scene true it invokes
+            // The proxy is what Java holds and calls into; with red_package_scene true it invokes
             // the game callback directly on the Java thread instead of posting to Unity.
-            LGRewardAdInteractionCallback proxy = new LGRewardAdInteractionCallback(interactionCallback, red_packge_scene);
+            LGRewardAdInteractionCallback proxy = new LGRewardAdInteractionCallback(interactionCallback, red_package_scene);
             rewardVideoAdObj.Call("setInteractionCallback", new object[] { proxy });
         }
 
         public void SetDownloadCallback(ILGAppDownloadCallback downloadCallback)
         {
-            LGAppDownloadCallback downloadCallBack = new LGAppDownloadCallback(downloadCallback);
-            rewardVideoAdObj.Call("setDownloadCallback", new object[] { downloadCallBack });
+            LGAppDownloadCallback proxy = new LGAppDownloadCallback(downloadCallback);
+            rewardVideoAdObj.Call("setDownloadCallback", new object[] { proxy });
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace FenvaDex.Union
 
         private const string LoginTypeSms = "MOBILE_PHONE";
 
-        private const string LoginTypeAppClouldMobile = "APP_CLOUD_MOBILE";
+        private const string LoginTypeAppCloudMobile = "APP_CLOUD_MOBILE";
 
         private const string LoginTypeTT = "TOUTIAO_AUTH";
 
@@ -84,7 +84,7 @@ namespace FenvaDex.Union
             // unrecognised, null and the GUEST constant included, falls back to VISITOR.
             string loginType = androidJavaObject.Get<string>("login_type");
 
-            if (String.Equals(LoginTypeSms, loginType, StringComparison.OrdinalIgnoreCase) || String.Equals(LoginTypeAppClouldMobile, loginType, StringComparison.OrdinalIgnoreCase))
+            if (String.Equals(LoginTypeSms, loginType, StringComparison.OrdinalIgnoreCase) || String.Equals(LoginTypeAppCloudMobile, loginType, StringComparison.OrdinalIgnoreCase))
             {
                 LoginType = LGLoginType.LOGIN_TYPE_PHONE;
             }
