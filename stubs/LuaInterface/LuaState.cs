@@ -25,7 +25,7 @@ namespace LuaInterface
         /// <summary>The light userdata that marks "the C# function reports an error".</summary>
         public static readonly IntPtr Marker = Marshal.AllocHGlobal(8);
         internal const int Magic = 0x746F4C55;
-        const int GlobalsRef = 2;   // LUA_RIDX_GLOBALS
+        const int GlobalsRef = (int)LuaRegistryIndex.Globals;
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
         // Native thunks handed to Lua, one per C# function, kept alive for the process.
         static readonly Dictionary<LuaCSFunction, KeraLua.LuaFunction> natives = new Dictionary<LuaCSFunction, KeraLua.LuaFunction>();
@@ -154,7 +154,7 @@ namespace LuaInterface
                     }
                 }
                 Lua l = LuaDLL.S(L);
-                l.RawGetInteger(LuaRegistry.Index, 1);   // LUA_RIDX_MAINTHREAD
+                l.RawGetInteger(LuaRegistry.Index, (long)LuaRegistryIndex.MainThread);
                 IntPtr main = l.ToPointer(-1);
                 l.Pop(1);
                 return states.TryGetValue(main, out s) ? s : null;

@@ -31,7 +31,7 @@ namespace UnityEngine
         internal bool m_done;
         internal Wait m_wait;
         internal int m_tick;
-        internal object m_on;
+        internal object m_waitOn;
         internal List<Coroutine> m_waiters;
         internal Coroutine() { }
     }
@@ -78,7 +78,7 @@ namespace UnityEngine
                 if (!more) { Finish(c); return; }
                 object y = c.m_routine.Current;
                 c.m_tick = s_tick;
-                c.m_on = y;
+                c.m_waitOn = y;
                 switch (y)
                 {
                     case WaitForEndOfFrame _: c.m_wait = Coroutine.Wait.EndOfFrame; return;
@@ -92,7 +92,7 @@ namespace UnityEngine
                         Coroutine nested = StartCoroutine(c.m_owner, e);
                         if (nested == null || nested.m_done) continue;
                         (nested.m_waiters ??= new List<Coroutine>()).Add(c);
-                        c.m_on = nested;
+                        c.m_waitOn = nested;
                         c.m_wait = Coroutine.Wait.Child;
                         return;
                     default: c.m_wait = Coroutine.Wait.NextFrame; return;
@@ -121,7 +121,7 @@ namespace UnityEngine
             c.m_done = true;
             if (c.m_waiters == null) return;
             foreach (var w in c.m_waiters)
-                if (!w.m_done && w.m_wait == Coroutine.Wait.Child && w.m_on == c) Step(w);
+                if (!w.m_done && w.m_wait == Coroutine.Wait.Child && w.m_waitOn == c) Step(w);
         }
 
         static void ResumeCoroutines(bool endOfFrame)
@@ -133,7 +133,7 @@ namespace UnityEngine
                 bool go = endOfFrame ? c.m_wait == Coroutine.Wait.EndOfFrame : c.m_wait switch
                 {
                     Coroutine.Wait.NextFrame => c.m_tick < s_frameTick,
-                    Coroutine.Wait.Operation => ((AsyncOperation)c.m_on).isDone,
+                    Coroutine.Wait.Operation => ((AsyncOperation)c.m_waitOn).isDone,
                     _ => false
                 };
                 if (go) Step(c);

@@ -298,8 +298,8 @@ namespace UnityEngine.EventSystems
         internal void Release(PointerEventData pointerEvent, GameObject currentOverGo)
         {
             ExecuteEvents.Execute(pointerEvent.pointerPress, pointerEvent, ExecuteEvents.pointerUpHandler);
-            GameObject pointerUpHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(currentOverGo);
-            if (pointerEvent.pointerPress == pointerUpHandler && pointerEvent.eligibleForClick)
+            GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(currentOverGo);
+            if (pointerEvent.pointerPress == clickHandler && pointerEvent.eligibleForClick)
                 ExecuteEvents.Execute(pointerEvent.pointerPress, pointerEvent, ExecuteEvents.pointerClickHandler);
             else if (pointerEvent.pointerDrag != null && pointerEvent.dragging)
                 ExecuteEvents.ExecuteHierarchy(currentOverGo, pointerEvent, ExecuteEvents.dropHandler);

@@ -115,7 +115,7 @@ namespace UnityEngine
         public delegate void PCMSetPositionCallback(int position);
     }
 
-    // Named by `using Random = UnityEngine.Random;`; nothing calls it yet.
+    // Named by `using Random = UnityEngine.Random;`; nothing calls it.
     public static class Random { }
 
     public static class Resources
