@@ -175,8 +175,6 @@ public class CreateBuildingTests : EditorSceneTest
         Engine.Frame();
     }
 
-    Vector3 Screen(string id) => actorParent.Find(id).position;
-
     [Fact]
     public void PlacesEraBuildingsDragsExportsAndImportsThem()
     {

@@ -39,7 +39,7 @@ public class FrameAnimationTests : UITest
             end
             function Done() return done end");
         actor.SetData(0.1f, 0.2f, false, true);
-        Assert.Equal(0.5, (double)Convert.ToDouble(lua.CallFunction("Setup", anim, sprites[0], sprites[1], sprites[2])[0]), 3);
+        Assert.Equal(0.5, Convert.ToDouble(lua.CallFunction("Setup", anim, sprites[0], sprites[1], sprites[2])[0]), 3);
         Image image = go.GetComponent<Image>();
 
         actor.Play("walk", anim.func);
@@ -270,7 +270,7 @@ public class RapidBlurEffectTests : EngineTest
                 for i = 1, n do b:ChangeAmbiguity(e) end
                 return b.DownSampleNum .. ',' .. b.BlurSpreadSize .. ',' .. b.BlurIterations
             end
-            function Size() local t = RapidBlurEffect.GetTemporary(200, 1) return t end");
+            function Size() return RapidBlurEffect.GetTemporary(200, 1) end");
         blur.Init(null, 3, 1, 2);
         Assert.Equal("3,4,4", lua.CallFunction("Step", blur, E_Ambiguity.Add, 2)[0]);
         Assert.Equal("0,0,0", lua.CallFunction("Step", blur, 1, 10)[0]);

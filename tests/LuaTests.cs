@@ -32,7 +32,7 @@ public class LuaTests : EngineTest
     }
 
     [Fact]
-    public void LuaManagerFromLuaDoesFileCollectsAndCloses()
+    public void LuaManagerDoesFileAndCollectsFromLuaThenCloses()
     {
         File.WriteAllText(Path.Combine(Directory.CreateDirectory(dir + "/Lua").FullName, "Other.lua"), "other = 7");
         LuaManager lua = StartLua("function Main() local m = LuaManager.GetInstance(); m:DoFile('Other.lua'); m:LuaGC() end\n"
@@ -143,6 +143,6 @@ public class ByteBufferTests : EngineTest
 
         object[] r = lua.CallFunction("Read", written);
         Assert.Equal(new object[] { 513.0, -2.0, 1099511627776.0, 1.5, -0.25, "héllo", "ab", 7.0 },
-            Array.ConvertAll(r, v => v is string ? v : (object)Convert.ToDouble(v)));
+            Array.ConvertAll(r, v => v is string ? v : Convert.ToDouble(v)));
     }
 }

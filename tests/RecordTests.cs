@@ -6,7 +6,7 @@ using Xunit;
 
 public class RecordTests : EngineTest
 {
-    private static void Press(KeyCode key)
+    private static void PressWithCtrl(KeyCode key)
     {
         Input.SetKey(KeyCode.LeftControl, true);
         Input.SetKey(key, true);
@@ -36,7 +36,7 @@ public class RecordTests : EngineTest
         Ui("Button", canvas, 200.5f, 200, 100, 100, typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(() => clicks++);
 
         // Every recorded click replays, at its position's fraction: the button's left edge is 150.5.
-        Press(KeyCode.F1);
+        PressWithCtrl(KeyCode.F1);
         Click(200, 200);
         Click(150.75f, 190);
         Assert.Equal(2, clicks);
@@ -51,7 +51,7 @@ public class RecordTests : EngineTest
         lua.CallFunction("Seed", "7");
         object[] seeded = lua.CallFunction("Roll");
 
-        Press(KeyCode.F5);
+        PressWithCtrl(KeyCode.F5);
         Assert.False(RecordManager.instance.isReplaying);
         string[] files = Directory.GetFiles(dir + "/Replay");
         Assert.Single(files);
@@ -67,7 +67,7 @@ public class RecordTests : EngineTest
         Assert.Equal("101:live,101:live", lua.CallFunction("Got")[0]);
 
         // A second replay in the same session runs as well.
-        Press(KeyCode.F5);
+        PressWithCtrl(KeyCode.F5);
         Click(300, Screen.height - 110);
         FramesUntil(() => clicks == 6);
         Assert.Equal(6, clicks);

@@ -43,7 +43,7 @@ public class SimplePageViewTests : UITest
 
         lua.CallFunction("Right", view);
         Frames(15);
-        Transform second = (Transform)((GameObject)lua.CallFunction("Got")[1]).transform;
+        Transform second = ((GameObject)lua.CallFunction("Got")[1]).transform;
         Assert.InRange(second.localPosition.x, 1f, 499f);
         lua.CallFunction("Right", view);
         Frames(16);
