@@ -29,12 +29,12 @@ public class MaskCanvasWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object x = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// This uses the UnityEngine.Object operator, so a destroyed object compares equal to
 			// nil, unlike Lua's raw equality.
-			bool b = obj == x;
-			LuaDLL.lua_pushboolean(L, b);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -75,8 +75,8 @@ public class MaskCanvasWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			bool b = ((MaskCanvas)obj).isExpand;
-			LuaDLL.lua_pushboolean(L, b);
+			bool isExpand = ((MaskCanvas)obj).isExpand;
+			LuaDLL.lua_pushboolean(L, isExpand);
 			result = 1;
 		}
 		catch (Exception e)

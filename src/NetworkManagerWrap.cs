@@ -88,14 +88,14 @@ public class NetworkManagerWrap
 		{
 			// The call is variadic. Everything after the method name, possibly nothing, is packed
 			// into the params array, so 3 Lua arguments give a one-element array.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			string name = ToLua.CheckString(L, 2);
-			object[] array = ToLua.ToParamsObject(L, 3, num - 2);
-			object[] array2 = networkManager.CallMethod(name, array);
+			object[] args = ToLua.ToParamsObject(L, 3, count - 2);
+			object[] o = networkManager.CallMethod(name, args);
 			// The returned array goes back to Lua as a single value, not spread into several
 			// results.
-			ToLua.Push(L, array2);
+			ToLua.Push(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -150,47 +150,47 @@ public class NetworkManagerWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Overloads are chosen by argument count and then by type. The ByteBuffer check must
 			// come before the string check so a buffer reaches the network send and not Unity's
 			// SendMessage.
-			if (num == 2 && TypeChecker.CheckTypes<ByteBuffer>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<ByteBuffer>(L, 2))
 			{
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				ByteBuffer value = (ByteBuffer)ToLua.ToObject(L, 2);
 				networkManager.SendMessage(value);
 				result = 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
-				NetworkManager networkManager2 = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
+				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				string methodName = ToLua.ToString(L, 2);
-				((UnityEngine.Component)networkManager2).SendMessage(methodName);
+				((UnityEngine.Component)networkManager).SendMessage(methodName);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<UnityEngine.SendMessageOptions>(L, 3))
+			else if (count == 3 && TypeChecker.CheckTypes<UnityEngine.SendMessageOptions>(L, 3))
 			{
-				NetworkManager networkManager3 = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
-				string methodName2 = ToLua.CheckString(L, 2);
+				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
+				string methodName = ToLua.CheckString(L, 2);
 				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.ToObject(L, 3);
-				((UnityEngine.Component)networkManager3).SendMessage(methodName2, options);
+				((UnityEngine.Component)networkManager).SendMessage(methodName, options);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<object>(L, 3))
+			else if (count == 3 && TypeChecker.CheckTypes<object>(L, 3))
 			{
-				NetworkManager networkManager4 = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
-				string methodName3 = ToLua.CheckString(L, 2);
-				object value2 = ToLua.ToVarObject(L, 3);
-				((UnityEngine.Component)networkManager4).SendMessage(methodName3, value2);
+				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
+				string methodName = ToLua.CheckString(L, 2);
+				object value = ToLua.ToVarObject(L, 3);
+				((UnityEngine.Component)networkManager).SendMessage(methodName, value);
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				NetworkManager networkManager5 = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
-				string methodName4 = ToLua.CheckString(L, 2);
-				object value3 = ToLua.ToVarObject(L, 3);
-				UnityEngine.SendMessageOptions options2 = (UnityEngine.SendMessageOptions)ToLua.CheckObject(L, 4, typeof(UnityEngine.SendMessageOptions));
-				((UnityEngine.Component)networkManager5).SendMessage(methodName4, value3, options2);
+				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
+				string methodName = ToLua.CheckString(L, 2);
+				object value = ToLua.ToVarObject(L, 3);
+				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.CheckObject(L, 4, typeof(UnityEngine.SendMessageOptions));
+				((UnityEngine.Component)networkManager).SendMessage(methodName, value, options);
 				result = 0;
 			}
 			else
@@ -271,10 +271,10 @@ public class NetworkManagerWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object x = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == x;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

@@ -27,8 +27,8 @@ public class OhayooSDKWrap
 		try
 		{
 			// The constructor accepts only zero arguments. Any argument raises a Lua error.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				OhayooSDK o = new OhayooSDK();
 				ToLua.PushObject(L, o);
@@ -55,31 +55,31 @@ public class OhayooSDKWrap
 			// All 21 arguments are positional and required. The order below must match the Lua
 			// call exactly, or the type checks raise errors or values land in the wrong parameter.
 			ToLua.CheckArgsCount(L, 21);
-			string gameId = ToLua.CheckString(L, 1);
-			string appKey = ToLua.CheckString(L, 2);
-			string videoPadId = ToLua.CheckString(L, 3);
-			int intervalAnimationType = (int)LuaDLL.luaL_checknumber(L, 4);
-			int windowH = (int)LuaDLL.luaL_checknumber(L, 5);
-			int windowW = (int)LuaDLL.luaL_checknumber(L, 6);
-			int windowHPad = (int)LuaDLL.luaL_checknumber(L, 7);
-			int windowWPad = (int)LuaDLL.luaL_checknumber(L, 8);
-			int timeoutScreen = (int)LuaDLL.luaL_checknumber(L, 9);
-			string appsFlyerAppKey = ToLua.CheckString(L, 10);
-			bool isLogShow = LuaDLL.luaL_checkboolean(L, 11);
-			string appVersion = ToLua.CheckString(L, 12);
-			int gameLogPort = (int)LuaDLL.luaL_checknumber(L, 13);
-			bool isAutoCloseAd = LuaDLL.luaL_checkboolean(L, 14);
-			string prefsFileName = ToLua.CheckString(L, 15);
-			string prefsKeyIsLoseReward = ToLua.CheckString(L, 16);
-			string prefsKeyIsClickAd = ToLua.CheckString(L, 17);
-			string prefsKeyIsRewardIMP = ToLua.CheckString(L, 18);
-			string prefsKeyGuidString = ToLua.CheckString(L, 19);
-			string loseRewardTextOverride = ToLua.CheckString(L, 20);
+			string appID = ToLua.CheckString(L, 1);
+			string appName = ToLua.CheckString(L, 2);
+			string company = ToLua.CheckString(L, 3);
+			int ptUpdateYear = (int)LuaDLL.luaL_checknumber(L, 4);
+			int ptUpdateMonth = (int)LuaDLL.luaL_checknumber(L, 5);
+			int ptUpdateDay = (int)LuaDLL.luaL_checknumber(L, 6);
+			int ptvalidYear = (int)LuaDLL.luaL_checknumber(L, 7);
+			int ptvalidMonth = (int)LuaDLL.luaL_checknumber(L, 8);
+			int ptvalidDay = (int)LuaDLL.luaL_checknumber(L, 9);
+			string channelName = ToLua.CheckString(L, 10);
+			bool isDebug = LuaDLL.luaL_checkboolean(L, 11);
+			string addressName = ToLua.CheckString(L, 12);
+			int loginMode = (int)LuaDLL.luaL_checknumber(L, 13);
+			bool isSupportMultiProcess = LuaDLL.luaL_checkboolean(L, 14);
+			string ydAppID = ToLua.CheckString(L, 15);
+			string ydAppKey = ToLua.CheckString(L, 16);
+			string ltAppID = ToLua.CheckString(L, 17);
+			string ltAppKey = ToLua.CheckString(L, 18);
+			string dxAppID = ToLua.CheckString(L, 19);
+			string dxAppKey = ToLua.CheckString(L, 20);
 			// The Lua function is wrapped as a delegate, so the SDK can call back into Lua after
 			// Init has returned.
-			Action loadComplete = (Action)ToLua.CheckDelegate<Action>(L, 21);
+			Action initCallback = (Action)ToLua.CheckDelegate<Action>(L, 21);
 			// Init is static, so no instance from New is needed to call it.
-			OhayooSDK.Init(gameId, appKey, videoPadId, intervalAnimationType, windowH, windowW, windowHPad, windowWPad, timeoutScreen, appsFlyerAppKey, isLogShow, appVersion, gameLogPort, isAutoCloseAd, prefsFileName, prefsKeyIsLoseReward, prefsKeyIsClickAd, prefsKeyIsRewardIMP, prefsKeyGuidString, loseRewardTextOverride, loadComplete);
+			OhayooSDK.Init(appID, appName, company, ptUpdateYear, ptUpdateMonth, ptUpdateDay, ptvalidYear, ptvalidMonth, ptvalidDay, channelName, isDebug, addressName, loginMode, isSupportMultiProcess, ydAppID, ydAppKey, ltAppID, ltAppKey, dxAppID, dxAppKey, initCallback);
 			result = 0;
 		}
 		catch (Exception e)
@@ -96,15 +96,15 @@ public class OhayooSDKWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 7);
-			bool isClick = LuaDLL.luaL_checkboolean(L, 1);
-			int clickActionId = (int)LuaDLL.luaL_checknumber(L, 2);
-			string placementID = ToLua.CheckString(L, 3);
-			string actionID = ToLua.CheckString(L, 4);
-			string transactionID = ToLua.CheckString(L, 5);
-			int tabPosition = (int)LuaDLL.luaL_checknumber(L, 6);
-			// onClose receives an int from the SDK, which reaches the Lua callback as a number.
-			Action<int> onClose = (Action<int>)ToLua.CheckDelegate<Action<int>>(L, 7);
-			OhayooSDK.LoadRewardAd(isClick, clickActionId, placementID, actionID, transactionID, tabPosition, onClose);
+			bool isExpress = LuaDLL.luaL_checkboolean(L, 1);
+			int orientation = (int)LuaDLL.luaL_checknumber(L, 2);
+			string codeID = ToLua.CheckString(L, 3);
+			string userID = ToLua.CheckString(L, 4);
+			string rewardName = ToLua.CheckString(L, 5);
+			int rewardNum = (int)LuaDLL.luaL_checknumber(L, 6);
+			// callback receives the load status, an int, which reaches the Lua callback as a number.
+			Action<int> callback = (Action<int>)ToLua.CheckDelegate<Action<int>>(L, 7);
+			OhayooSDK.LoadRewardAd(isExpress, orientation, codeID, userID, rewardName, rewardNum, callback);
 			result = 0;
 		}
 		catch (Exception e)
@@ -123,9 +123,9 @@ public class OhayooSDKWrap
 			ToLua.CheckArgsCount(L, 2);
 			// Both callbacks are required. Passing nil for either raises a Lua error before the
 			// SDK is called.
-			Action<string> onSucess = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 1);
-			Action<string> onFailed = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 2);
-			OhayooSDK.ShowRewardAd(onSucess, onFailed);
+			Action<string> playADCallBack = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 1);
+			Action<string> downloadCallback = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 2);
+			OhayooSDK.ShowRewardAd(playADCallBack, downloadCallback);
 			result = 0;
 		}
 		catch (Exception e)

@@ -61,21 +61,21 @@ public class OutLineExWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// VertexHelper is checked first, then Mesh. Any other type or count raises a Lua
 			// error.
-			if (num == 2 && TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
 			{
 				OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 				UnityEngine.UI.VertexHelper vh = (UnityEngine.UI.VertexHelper)ToLua.ToObject(L, 2);
 				outLineEx.ModifyMesh(vh);
 				result = 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
 			{
-				OutLineEx outLineEx2 = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
+				OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 				UnityEngine.Mesh mesh = (UnityEngine.Mesh)ToLua.ToObject(L, 2);
-				outLineEx2.ModifyMesh(mesh);
+				outLineEx.ModifyMesh(mesh);
 				result = 0;
 			}
 			else
@@ -97,10 +97,10 @@ public class OutLineExWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object x = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == x;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

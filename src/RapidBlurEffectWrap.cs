@@ -112,8 +112,8 @@ public class RapidBlurEffectWrap
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)ToLua.CheckObject<RapidBlurEffect>(L, 1);
 			// The enum argument is checked against E_Ambiguity, so a plain Lua number in its place
 			// raises a Lua error rather than being converted.
-			E_Ambiguity d_Ambiguity = (E_Ambiguity)ToLua.CheckObject(L, 2, typeof(E_Ambiguity));
-			rapidBlurEffect.ChangeAmbiguity(d_Ambiguity);
+			E_Ambiguity ambiguity = (E_Ambiguity)ToLua.CheckObject(L, 2, typeof(E_Ambiguity));
+			rapidBlurEffect.ChangeAmbiguity(ambiguity);
 			result = 0;
 		}
 		catch (Exception e)
@@ -261,10 +261,10 @@ public class RapidBlurEffectWrap
 			ToLua.CheckArgsCount(L, 2);
 			// ToObject does no type check, so a non-Unity userdata in either slot throws an
 			// invalid cast, which is reported as a Lua error.
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

@@ -40,25 +40,25 @@ public class RecordManagerWrap
 		{
 			// WriteRespone is overloaded, so the overload is picked by argument count and the
 			// types at positions 2 and 3; the byte[] form is tried first.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3 && TypeChecker.CheckTypes<byte[], int>(L, 2))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3 && TypeChecker.CheckTypes<byte[], int>(L, 2))
 			{
 				RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 				byte[] bytes = ToLua.CheckByteBuffer(L, 2);
 				// lua_tonumber does not validate, but CheckTypes has already confirmed an int at
 				// position 3.
-				int level = (int)LuaDLL.lua_tonumber(L, 3);
-				recordManager.WriteRespone(bytes, level);
+				int length = (int)LuaDLL.lua_tonumber(L, 3);
+				recordManager.WriteRespone(bytes, length);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<KeyValuePair<int, ByteBuffer>, Action>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<KeyValuePair<int, ByteBuffer>, Action>(L, 2))
 			{
-				RecordManager recordManager2 = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
-				KeyValuePair<int, ByteBuffer> arg = StackTraits<KeyValuePair<int, ByteBuffer>>.To(L, 2);
+				RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
+				KeyValuePair<int, ByteBuffer> buffer = StackTraits<KeyValuePair<int, ByteBuffer>>.To(L, 2);
 				// The delegate is taken as-is without CheckDelegate; the type check above has
 				// already matched it to Action.
-				Action loop = (Action)ToLua.ToObject(L, 3);
-				recordManager2.WriteRespone(arg, loop);
+				Action func = (Action)ToLua.ToObject(L, 3);
+				recordManager.WriteRespone(buffer, func);
 				result = 0;
 			}
 			else
@@ -293,10 +293,10 @@ public class RecordManagerWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

@@ -69,8 +69,8 @@ public class UIButtonExtensionWrap
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			// A nil or non-function second argument is rejected here. To remove the callback, call
 			// ClearLuaEventCallback rather than passing nil.
-			LuaFunction p = ToLua.CheckLuaFunction(L, 2);
-			uibuttonExtension.SetLuaEventCallback(p);
+			LuaFunction func = ToLua.CheckLuaFunction(L, 2);
+			uibuttonExtension.SetLuaEventCallback(func);
 			// The value returned is the number of results left on the Lua stack. Zero means the
 			// call returns nothing to the script.
 			result = 0;
@@ -226,10 +226,10 @@ public class UIButtonExtensionWrap
 		{
 			// Both operands must be present. The Lua == operator always supplies two.
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object x = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object y = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = x == y;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			// Exactly one result, the boolean, is returned to Lua.
 			result = 1;
 		}
@@ -468,8 +468,8 @@ public class UIButtonExtensionWrap
 			obj = ToLua.ToObject(L, 1);
 			// This reflects the button's current pointer state at the moment of the read, so a
 			// script sees a snapshot rather than a live binding.
-			bool flag = ((UIButtonExtension)obj).isDown;
-			LuaDLL.lua_pushboolean(L, flag);
+			bool isDown = ((UIButtonExtension)obj).isDown;
+			LuaDLL.lua_pushboolean(L, isDown);
 			result = 1;
 		}
 		catch (Exception e)

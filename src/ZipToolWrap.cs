@@ -58,11 +58,11 @@ public class ZipToolWrap
 			// come back to Lua as a boolean, then a string.
 			LuaInterface.ToLua.CheckArgsCount(L, 3);
 			string arg0 = LuaInterface.ToLua.CheckString(L, 1);
-			bool arg2 = false;
-			string arg1 = null;
-			ZipTool.HasDamage(arg0, out arg2, out arg1);
-			LuaInterface.LuaDLL.lua_pushboolean(L, arg2);
-			LuaInterface.LuaDLL.lua_pushstring(L, arg1);
+			bool arg1;
+			string arg2;
+			ZipTool.HasDamage(arg0, out arg1, out arg2);
+			LuaInterface.LuaDLL.lua_pushboolean(L, arg1);
+			LuaInterface.LuaDLL.lua_pushstring(L, arg2);
 			return 2;
 		}
 		catch (System.Exception e)
