@@ -206,7 +206,7 @@ public class ByteBufferWrap
 			ByteBuffer obj = (ByteBuffer)LuaInterface.ToLua.CheckObject<ByteBuffer>(L, 1);
 			// This reads a 64-bit integer rather than a double. A double holds whole numbers
 			// exactly only up to 2^53, so larger longs would lose low digits.
-			long v = (long)LuaInterface.LuaDLL.tolua_checkint64(L, 2);
+			long v = LuaInterface.LuaDLL.tolua_checkint64(L, 2);
 			obj.WriteLong(v);
 
 			return 0;

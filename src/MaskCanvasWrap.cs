@@ -96,7 +96,7 @@ public class MaskCanvasWrap
 			obj = ToLua.ToObject(L, 1);
 			float expandSize = ((MaskCanvas)obj).expandSize;
 			// Lua numbers are doubles, so the float widens with no loss.
-			LuaDLL.lua_pushnumber(L, (double)expandSize);
+			LuaDLL.lua_pushnumber(L, expandSize);
 			result = 1;
 		}
 		catch (Exception e)

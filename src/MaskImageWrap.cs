@@ -24,9 +24,7 @@ public class MaskImageWrap
 			ToLua.CheckArgsCount(L, 2);
 			MaskImage maskImage = (MaskImage)ToLua.CheckObject<MaskImage>(L, 1);
 			UnityEngine.Material material = (UnityEngine.Material)ToLua.CheckObject<UnityEngine.Material>(L, 2);
-			// The cast to MaskableGraphic chooses which GetModifiedMaterial is called when
-			// MaskImage declares its own.
-			UnityEngine.Material modifiedMaterial = ((UnityEngine.UI.MaskableGraphic)maskImage).GetModifiedMaterial(material);
+			UnityEngine.Material modifiedMaterial = maskImage.GetModifiedMaterial(material);
 			ToLua.Push(L, modifiedMaterial);
 			result = 1;
 		}

@@ -165,7 +165,7 @@ public class NetworkManagerWrap
 			{
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				string methodName = ToLua.ToString(L, 2);
-				((UnityEngine.Component)networkManager).SendMessage(methodName);
+				networkManager.SendMessage(methodName);
 				result = 0;
 			}
 			else if (count == 3 && TypeChecker.CheckTypes<UnityEngine.SendMessageOptions>(L, 3))
@@ -173,7 +173,7 @@ public class NetworkManagerWrap
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				string methodName = ToLua.CheckString(L, 2);
 				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.ToObject(L, 3);
-				((UnityEngine.Component)networkManager).SendMessage(methodName, options);
+				networkManager.SendMessage(methodName, options);
 				result = 0;
 			}
 			else if (count == 3 && TypeChecker.CheckTypes<object>(L, 3))
@@ -181,7 +181,7 @@ public class NetworkManagerWrap
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				string methodName = ToLua.CheckString(L, 2);
 				object value = ToLua.ToVarObject(L, 3);
-				((UnityEngine.Component)networkManager).SendMessage(methodName, value);
+				networkManager.SendMessage(methodName, value);
 				result = 0;
 			}
 			else if (count == 4)
@@ -190,7 +190,7 @@ public class NetworkManagerWrap
 				string methodName = ToLua.CheckString(L, 2);
 				object value = ToLua.ToVarObject(L, 3);
 				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.CheckObject(L, 4, typeof(UnityEngine.SendMessageOptions));
-				((UnityEngine.Component)networkManager).SendMessage(methodName, value, options);
+				networkManager.SendMessage(methodName, value, options);
 				result = 0;
 			}
 			else

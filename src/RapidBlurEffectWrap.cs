@@ -375,7 +375,7 @@ public class RapidBlurEffectWrap
 			float blurSpreadSize = ((RapidBlurEffect)obj).BlurSpreadSize;
 			// The float is widened to double for Lua, so a value such as 0.1f reads back as
 			// roughly 0.100000001.
-			LuaDLL.lua_pushnumber(L, (double)blurSpreadSize);
+			LuaDLL.lua_pushnumber(L, blurSpreadSize);
 			result = 1;
 		}
 		catch (Exception e)

@@ -254,7 +254,7 @@ public class UIButtonExtensionWrap
 			float onLongWaitTime = ((UIButtonExtension)obj).onLongWaitTime;
 			// The float is widened to double for Lua's number type. The value does not change, but
 			// it may print with extra digits, for example 0.1f reads back as about 0.100000001.
-			LuaDLL.lua_pushnumber(L, (double)onLongWaitTime);
+			LuaDLL.lua_pushnumber(L, onLongWaitTime);
 			result = 1;
 		}
 		catch (Exception e)
@@ -333,7 +333,7 @@ public class UIButtonExtensionWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float scaleAnimTime = ((UIButtonExtension)obj).scaleAnimTime;
-			LuaDLL.lua_pushnumber(L, (double)scaleAnimTime);
+			LuaDLL.lua_pushnumber(L, scaleAnimTime);
 			result = 1;
 		}
 		catch (Exception e)
@@ -371,7 +371,7 @@ public class UIButtonExtensionWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onPressBrightnessValue = ((UIButtonExtension)obj).onPressBrightnessValue;
-			LuaDLL.lua_pushnumber(L, (double)onPressBrightnessValue);
+			LuaDLL.lua_pushnumber(L, onPressBrightnessValue);
 			result = 1;
 		}
 		catch (Exception e)
@@ -390,7 +390,7 @@ public class UIButtonExtensionWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onPressWaitTime = ((UIButtonExtension)obj).onPressWaitTime;
-			LuaDLL.lua_pushnumber(L, (double)onPressWaitTime);
+			LuaDLL.lua_pushnumber(L, onPressWaitTime);
 			result = 1;
 		}
 		catch (Exception e)
@@ -408,7 +408,7 @@ public class UIButtonExtensionWrap
 		{
 			// The static field is read directly, so this getter does not depend on argument 1
 			// being a live button.
-			LuaDLL.lua_pushnumber(L, (double)UIButtonExtension.onPressGlobalWaitTime);
+			LuaDLL.lua_pushnumber(L, UIButtonExtension.onPressGlobalWaitTime);
 			result = 1;
 		}
 		catch (Exception e)
@@ -429,7 +429,7 @@ public class UIButtonExtensionWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onDisabledBrightnessValue = ((UIButtonExtension)obj).onDisabledBrightnessValue;
-			LuaDLL.lua_pushnumber(L, (double)onDisabledBrightnessValue);
+			LuaDLL.lua_pushnumber(L, onDisabledBrightnessValue);
 			result = 1;
 		}
 		catch (Exception e)
@@ -448,7 +448,7 @@ public class UIButtonExtensionWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onDisabledSaturationValue = ((UIButtonExtension)obj).onDisabledSaturationValue;
-			LuaDLL.lua_pushnumber(L, (double)onDisabledSaturationValue);
+			LuaDLL.lua_pushnumber(L, onDisabledSaturationValue);
 			result = 1;
 		}
 		catch (Exception e)
