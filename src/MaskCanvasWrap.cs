@@ -25,7 +25,6 @@ public class MaskCanvasWrap
 	{
 		// Every wrapper returns the count of values it pushed onto the Lua stack, or the result of
 		// raising a Lua error.
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -35,20 +34,18 @@ public class MaskCanvasWrap
 			// nil, unlike Lua's raw equality.
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_clickEvent(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			// ToObject does not type-check, so a wrong self makes the cast throw. The catch turns
@@ -58,59 +55,53 @@ public class MaskCanvasWrap
 			// PushObject passes the event by reference, so listeners added from Lua go onto the
 			// component's own event.
 			ToLua.PushObject(L, clickEvent);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index clickEvent on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index clickEvent on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isExpand(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool isExpand = ((MaskCanvas)obj).isExpand;
 			LuaDLL.lua_pushboolean(L, isExpand);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isExpand on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isExpand on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_expandSize(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float expandSize = ((MaskCanvas)obj).expandSize;
 			// Lua numbers are doubles, so the float widens with no loss.
 			LuaDLL.lua_pushnumber(L, expandSize);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index expandSize on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index expandSize on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_clickEvent(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -118,20 +109,18 @@ public class MaskCanvasWrap
 			// CheckObject raises a Lua error if argument 2 is not a UnityEvent.
 			UnityEngine.Events.UnityEvent unityEvent = (UnityEngine.Events.UnityEvent)ToLua.CheckObject<UnityEngine.Events.UnityEvent>(L, 2);
 			maskCanvas.clickEvent = unityEvent;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index clickEvent on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index clickEvent on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_isExpand(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -139,20 +128,18 @@ public class MaskCanvasWrap
 			// luaL_checkboolean requires a real boolean at argument 2.
 			bool isExpand = LuaDLL.luaL_checkboolean(L, 2);
 			maskCanvas.isExpand = isExpand;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isExpand on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isExpand on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_expandSize(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -161,12 +148,11 @@ public class MaskCanvasWrap
 			// dropped.
 			float expandSize = (float)LuaDLL.luaL_checknumber(L, 2);
 			maskCanvas.expandSize = expandSize;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index expandSize on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index expandSize on a nil value");
 		}
-		return result;
 	}
 }
