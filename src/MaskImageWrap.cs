@@ -18,7 +18,6 @@ public class MaskImageWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetModifiedMaterial(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -26,19 +25,17 @@ public class MaskImageWrap
 			UnityEngine.Material material = (UnityEngine.Material)ToLua.CheckObject<UnityEngine.Material>(L, 2);
 			UnityEngine.Material modifiedMaterial = maskImage.GetModifiedMaterial(material);
 			ToLua.Push(L, modifiedMaterial);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -47,12 +44,11 @@ public class MaskImageWrap
 			// Unity's overloaded equality also treats destroyed objects as null.
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }
