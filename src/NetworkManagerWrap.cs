@@ -27,7 +27,6 @@ public class NetworkManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetInstance(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
@@ -35,55 +34,49 @@ public class NetworkManagerWrap
 			// arguments.
 			NetworkManager instance = NetworkManager.GetInstance();
 			ToLua.Push(L, instance);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitManager(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			networkManager.InitManager();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Unload(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			networkManager.Unload();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CallMethod(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The call is variadic. Everything after the method name, possibly nothing, is packed
@@ -96,19 +89,17 @@ public class NetworkManagerWrap
 			// The returned array goes back to Lua as a single value, not spread into several
 			// results.
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AddEvent(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -117,37 +108,33 @@ public class NetworkManagerWrap
 			ByteBuffer buffer = (ByteBuffer)ToLua.CheckObject<ByteBuffer>(L, 2);
 			// AddEvent is static, so there is no self argument and the buffer is argument 2.
 			NetworkManager.AddEvent(opCode, buffer);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SendConnect(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			networkManager.SendConnect();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SendMessage(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int count = LuaDLL.lua_gettop(L);
@@ -159,14 +146,14 @@ public class NetworkManagerWrap
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				ByteBuffer value = (ByteBuffer)ToLua.ToObject(L, 2);
 				networkManager.SendMessage(value);
-				result = 0;
+				return 0;
 			}
 			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
 				NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 				string methodName = ToLua.ToString(L, 2);
 				networkManager.SendMessage(methodName);
-				result = 0;
+				return 0;
 			}
 			else if (count == 3 && TypeChecker.CheckTypes<UnityEngine.SendMessageOptions>(L, 3))
 			{
@@ -174,7 +161,7 @@ public class NetworkManagerWrap
 				string methodName = ToLua.CheckString(L, 2);
 				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.ToObject(L, 3);
 				networkManager.SendMessage(methodName, options);
-				result = 0;
+				return 0;
 			}
 			else if (count == 3 && TypeChecker.CheckTypes<object>(L, 3))
 			{
@@ -182,7 +169,7 @@ public class NetworkManagerWrap
 				string methodName = ToLua.CheckString(L, 2);
 				object value = ToLua.ToVarObject(L, 3);
 				networkManager.SendMessage(methodName, value);
-				result = 0;
+				return 0;
 			}
 			else if (count == 4)
 			{
@@ -191,43 +178,39 @@ public class NetworkManagerWrap
 				object value = ToLua.ToVarObject(L, 3);
 				UnityEngine.SendMessageOptions options = (UnityEngine.SendMessageOptions)ToLua.CheckObject(L, 4, typeof(UnityEngine.SendMessageOptions));
 				networkManager.SendMessage(methodName, value, options);
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// Any other shape of arguments raises a Lua error, not a silent no-op.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: NetworkManager.SendMessage");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: NetworkManager.SendMessage");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Disconnect(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			networkManager.Disconnect();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CheckIPIsPing(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -236,38 +219,34 @@ public class NetworkManagerWrap
 			// Returns only a boolean. Any detail from the check is not passed back to Lua.
 			bool b = networkManager.CheckIPIsPing(ip);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetIpAddress(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject<NetworkManager>(L, 1);
 			string ipAddress = networkManager.GetIpAddress();
 			LuaDLL.lua_pushstring(L, ipAddress);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -275,12 +254,11 @@ public class NetworkManagerWrap
 			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }
