@@ -23,7 +23,6 @@ public class OhayooSDKWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateOhayooSDK(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The constructor accepts only zero arguments. Any argument raises a Lua error.
@@ -32,24 +31,22 @@ public class OhayooSDKWrap
 			{
 				OhayooSDK o = new OhayooSDK();
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: OhayooSDK.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: OhayooSDK.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Init(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// All 21 arguments are positional and required. The order below must match the Lua
@@ -80,19 +77,17 @@ public class OhayooSDKWrap
 			Action initCallback = (Action)ToLua.CheckDelegate<Action>(L, 21);
 			// Init is static, so no instance from New is needed to call it.
 			OhayooSDK.Init(appID, appName, company, ptUpdateYear, ptUpdateMonth, ptUpdateDay, ptvalidYear, ptvalidMonth, ptvalidDay, channelName, isDebug, addressName, loginMode, isSupportMultiProcess, ydAppID, ydAppKey, ltAppID, ltAppKey, dxAppID, dxAppKey, initCallback);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int LoadRewardAd(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 7);
@@ -105,19 +100,17 @@ public class OhayooSDKWrap
 			// callback receives the load status, an int, which reaches the Lua callback as a number.
 			Action<int> callback = (Action<int>)ToLua.CheckDelegate<Action<int>>(L, 7);
 			OhayooSDK.LoadRewardAd(isExpress, orientation, codeID, userID, rewardName, rewardNum, callback);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ShowRewardAd(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -126,46 +119,41 @@ public class OhayooSDKWrap
 			Action<string> playADCallBack = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 1);
 			Action<string> downloadCallback = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 2);
 			OhayooSDK.ShowRewardAd(playADCallBack, downloadCallback);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ShowRewardAdWithScene(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			OhayooSDK.ShowRewardAdWithScene();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ClearAd(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			OhayooSDK.ClearAd();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }
