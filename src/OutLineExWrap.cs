@@ -22,43 +22,38 @@ public class OutLineExWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Refresh(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 			outLineEx.Refresh();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SwitchCanvas(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 			outLineEx.SwitchCanvas();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ModifyMesh(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int count = LuaDLL.lua_gettop(L);
@@ -69,31 +64,29 @@ public class OutLineExWrap
 				OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 				UnityEngine.UI.VertexHelper vh = (UnityEngine.UI.VertexHelper)ToLua.ToObject(L, 2);
 				outLineEx.ModifyMesh(vh);
-				result = 0;
+				return 0;
 			}
 			else if (count == 2 && TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
 			{
 				OutLineEx outLineEx = (OutLineEx)ToLua.CheckObject<OutLineEx>(L, 1);
 				UnityEngine.Mesh mesh = (UnityEngine.Mesh)ToLua.ToObject(L, 2);
 				outLineEx.ModifyMesh(mesh);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: OutLineEx.ModifyMesh");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: OutLineEx.ModifyMesh");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -101,20 +94,18 @@ public class OutLineExWrap
 			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_outlineColor(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -122,39 +113,35 @@ public class OutLineExWrap
 			// Color is pushed as a Lua value type, so changing the returned value in Lua does not
 			// change the effect. Assign outlineColor to apply it.
 			ToLua.Push(L, outlineColor);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineColor on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineColor on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_outlineWidth(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			int outlineWidth = ((OutLineEx)obj).outlineWidth;
 			LuaDLL.lua_pushinteger(L, outlineWidth);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineWidth on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineWidth on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_outlineColor(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -162,20 +149,18 @@ public class OutLineExWrap
 			// ToColor reads argument 2 without a type check.
 			UnityEngine.Color outlineColor = ToLua.ToColor(L, 2);
 			outLineEx.outlineColor = outlineColor;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineColor on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineColor on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_outlineWidth(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -183,12 +168,11 @@ public class OutLineExWrap
 			// A fractional width is truncated toward zero, so 2.9 gives 2.
 			int outlineWidth = (int)LuaDLL.luaL_checknumber(L, 2);
 			outLineEx.outlineWidth = outlineWidth;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineWidth on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index outlineWidth on a nil value");
 		}
-		return result;
 	}
 }
