@@ -46,7 +46,6 @@ public class RapidBlurEffectWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetSampleNum(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -55,57 +54,51 @@ public class RapidBlurEffectWrap
 			// becomes 2 and -0.5 becomes 0.
 			int sampleNum = (int)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.SetSampleNum(sampleNum);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetSpreadSize(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)ToLua.CheckObject<RapidBlurEffect>(L, 1);
 			float spreadSize = (float)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.SetSpreadSize(spreadSize);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetIterations(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)ToLua.CheckObject<RapidBlurEffect>(L, 1);
 			int iterations = (int)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.SetIterations(iterations);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ChangeAmbiguity(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -114,19 +107,17 @@ public class RapidBlurEffectWrap
 			// raises a Lua error rather than being converted.
 			E_Ambiguity ambiguity = (E_Ambiguity)ToLua.CheckObject(L, 2, typeof(E_Ambiguity));
 			rapidBlurEffect.ChangeAmbiguity(ambiguity);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Init(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly five arguments, counting the component itself; with four or six the call
@@ -140,19 +131,17 @@ public class RapidBlurEffectWrap
 			float downSampleNum = (float)LuaDLL.luaL_checknumber(L, 4);
 			int blurIterations = (int)LuaDLL.luaL_checknumber(L, 5);
 			rapidBlurEffect.Init(shader, maxSampleCount, downSampleNum, blurIterations);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int IsSupported(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Static method: called without an instance, so argument 1 is the sample count itself.
@@ -160,19 +149,17 @@ public class RapidBlurEffectWrap
 			int maxSample = (int)LuaDLL.luaL_checknumber(L, 1);
 			bool b = RapidBlurEffect.IsSupported(maxSample);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetTemporary(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -182,19 +169,17 @@ public class RapidBlurEffectWrap
 			// used here instead of the sealed variant.
 			UnityEngine.RenderTexture o = RapidBlurEffect.GetTemporary(width, downSampleNum);
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetTexture(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -204,19 +189,17 @@ public class RapidBlurEffectWrap
 			// PushSealed skips the runtime type lookup because Texture2D has no subclasses to
 			// distinguish.
 			ToLua.PushSealed<UnityEngine.Texture2D>(L, texture);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetSprite(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -224,38 +207,34 @@ public class RapidBlurEffectWrap
 			UnityEngine.UI.Image image = (UnityEngine.UI.Image)ToLua.CheckObject<UnityEngine.UI.Image>(L, 2);
 			UnityEngine.Texture2D texture2D = (UnityEngine.Texture2D)ToLua.CheckObject(L, 3, typeof(UnityEngine.Texture2D));
 			rapidBlurEffect.SetSprite(image, texture2D);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Save(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)ToLua.CheckObject<RapidBlurEffect>(L, 1);
 			UnityEngine.Texture2D texture2D = (UnityEngine.Texture2D)ToLua.CheckObject(L, 2, typeof(UnityEngine.Texture2D));
 			rapidBlurEffect.Save(texture2D);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -265,13 +244,12 @@ public class RapidBlurEffectWrap
 			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -280,95 +258,84 @@ public class RapidBlurEffectWrap
 		// obj is declared outside the try so the catch can tell a nil self apart from other
 		// failures and give the "attempt to index" message.
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UnityEngine.Shader curShader = ((RapidBlurEffect)obj).CurShader;
 			ToLua.PushSealed<UnityEngine.Shader>(L, curShader);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index CurShader on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index CurShader on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ChangeValue(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// ChangeValue is static, so no instance is read from the stack; the getter ignores
 			// whatever Lua passes as self.
 			LuaDLL.lua_pushinteger(L, RapidBlurEffect.ChangeValue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ChangeValue2(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaDLL.lua_pushnumber(L, RapidBlurEffect.ChangeValue2);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ChangeValue3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaDLL.lua_pushinteger(L, RapidBlurEffect.ChangeValue3);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_DownSampleNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			int downSampleNum = ((RapidBlurEffect)obj).DownSampleNum;
 			LuaDLL.lua_pushinteger(L, downSampleNum);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index DownSampleNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index DownSampleNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_BlurSpreadSize(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -376,109 +343,97 @@ public class RapidBlurEffectWrap
 			// The float is widened to double for Lua, so a value such as 0.1f reads back as
 			// roughly 0.100000001.
 			LuaDLL.lua_pushnumber(L, blurSpreadSize);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurSpreadSize on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurSpreadSize on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_BlurIterations(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			int blurIterations = ((RapidBlurEffect)obj).BlurIterations;
 			LuaDLL.lua_pushinteger(L, blurIterations);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurIterations on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurIterations on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_CurShader(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)obj;
 			UnityEngine.Shader curShader = (UnityEngine.Shader)ToLua.CheckObject(L, 2, typeof(UnityEngine.Shader));
 			rapidBlurEffect.CurShader = curShader;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index CurShader on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index CurShader on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_ChangeValue(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Static setter: Lua passes the class table at index 1 and the value at index 2, so
 			// the value is read from index 2 and index 1 is never checked.
 			RapidBlurEffect.ChangeValue = (int)LuaDLL.luaL_checknumber(L, 2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_ChangeValue2(IntPtr L)
 	{
-		int result;
 		try
 		{
 			RapidBlurEffect.ChangeValue2 = (float)LuaDLL.luaL_checknumber(L, 2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_ChangeValue3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			RapidBlurEffect.ChangeValue3 = (int)LuaDLL.luaL_checknumber(L, 2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_DownSampleNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -487,52 +442,47 @@ public class RapidBlurEffectWrap
 			// it back gives 1.
 			int downSampleNum = (int)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.DownSampleNum = downSampleNum;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index DownSampleNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index DownSampleNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_BlurSpreadSize(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)obj;
 			float blurSpreadSize = (float)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.BlurSpreadSize = blurSpreadSize;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurSpreadSize on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurSpreadSize on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_BlurIterations(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			RapidBlurEffect rapidBlurEffect = (RapidBlurEffect)obj;
 			int blurIterations = (int)LuaDLL.luaL_checknumber(L, 2);
 			rapidBlurEffect.BlurIterations = blurIterations;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurIterations on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index BlurIterations on a nil value");
 		}
-		return result;
 	}
 }
