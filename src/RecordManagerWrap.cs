@@ -35,7 +35,6 @@ public class RecordManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteRespone(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// WriteRespone is overloaded, so the overload is picked by argument count and the
@@ -49,7 +48,7 @@ public class RecordManagerWrap
 				// position 3.
 				int length = (int)LuaDLL.lua_tonumber(L, 3);
 				recordManager.WriteRespone(bytes, length);
-				result = 0;
+				return 0;
 			}
 			else if (count == 3 && TypeChecker.CheckTypes<KeyValuePair<int, ByteBuffer>, Action>(L, 2))
 			{
@@ -59,26 +58,24 @@ public class RecordManagerWrap
 				// already matched it to Action.
 				Action func = (Action)ToLua.ToObject(L, 3);
 				recordManager.WriteRespone(buffer, func);
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// Reached when the count is not 3 or neither type pair matches; no overload is
 				// called in that case.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: RecordManager.WriteRespone");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: RecordManager.WriteRespone");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteSeed(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -88,129 +85,115 @@ public class RecordManagerWrap
 			// delegate and a non-function argument fails here.
 			Action<string> onPlayerSeedReceived = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 3);
 			recordManager.WriteSeed(seed, onPlayerSeedReceived);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Write(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			recordManager.Write();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int StartRecord(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			recordManager.StartRecord();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int StartRelpay(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			recordManager.StartRelpay();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Read(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			recordManager.Read();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetMouseButtonDown(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			bool b = recordManager.GetMouseButtonDown();
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetMouseButtonUp(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			bool b = recordManager.GetMouseButtonUp();
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetMousePosition(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -219,57 +202,51 @@ public class RecordManagerWrap
 			// The Vector2 is pushed by value, so later changes on the Lua side do not write back
 			// into the manager.
 			ToLua.Push(L, mousePosition);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetMouseScrollDelta(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			UnityEngine.Vector2 mouseScrollDelta = recordManager.GetMouseScrollDelta();
 			ToLua.Push(L, mouseScrollDelta);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetTouchCount(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			RecordManager recordManager = (RecordManager)ToLua.CheckObject<RecordManager>(L, 1);
 			int touchCount = recordManager.GetTouchCount();
 			LuaDLL.lua_pushinteger(L, touchCount);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetButtonDown(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -277,19 +254,17 @@ public class RecordManagerWrap
 			string btnName = ToLua.CheckString(L, 2);
 			bool buttonDown = recordManager.GetButtonDown(btnName);
 			LuaDLL.lua_pushboolean(L, buttonDown);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -297,76 +272,68 @@ public class RecordManagerWrap
 			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isPause(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool isPause = ((RecordManager)obj).isPause;
 			LuaDLL.lua_pushboolean(L, isPause);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isPause on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isPause on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_instance(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Static getter: returns the shared instance, and pushes nil when it is null or
 			// destroyed.
 			ToLua.Push(L, RecordManager.instance);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isReplaying(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool isReplaying = ((RecordManager)obj).isReplaying;
 			LuaDLL.lua_pushboolean(L, isReplaying);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isReplaying on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isReplaying on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_isPause(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -375,12 +342,11 @@ public class RecordManagerWrap
 			// rather than counting as false.
 			bool isPause = LuaDLL.luaL_checkboolean(L, 2);
 			recordManager.isPause = isPause;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isPause on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isPause on a nil value");
 		}
-		return result;
 	}
 }
