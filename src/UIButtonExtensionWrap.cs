@@ -60,7 +60,6 @@ public class UIButtonExtensionWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetLuaEventCallback(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly two arguments are required, the button and the function. A dot call without
@@ -73,134 +72,120 @@ public class UIButtonExtensionWrap
 			uibuttonExtension.SetLuaEventCallback(func);
 			// The value returned is the number of results left on the Lua stack. Zero means the
 			// call returns nothing to the script.
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			// A managed exception is turned into a Lua error here, so it never propagates out
 			// through the native call boundary. The same pattern is used in every wrapper below.
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ClearLuaEventCallback(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			uibuttonExtension.ClearLuaEventCallback();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnPointerClick(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			UnityEngine.EventSystems.PointerEventData pointerEventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			uibuttonExtension.OnPointerClick(pointerEventData);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnPointerDown(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			UnityEngine.EventSystems.PointerEventData pointerEventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			uibuttonExtension.OnPointerDown(pointerEventData);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnPointerUp(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			UnityEngine.EventSystems.PointerEventData pointerEventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			uibuttonExtension.OnPointerUp(pointerEventData);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnPointerEnter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			UnityEngine.EventSystems.PointerEventData pointerEventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			uibuttonExtension.OnPointerEnter(pointerEventData);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnPointerExit(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)ToLua.CheckObject<UIButtonExtension>(L, 1);
 			UnityEngine.EventSystems.PointerEventData pointerEventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			uibuttonExtension.OnPointerExit(pointerEventData);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnSubmit(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -209,19 +194,17 @@ public class UIButtonExtensionWrap
 			// event's signature.
 			UnityEngine.EventSystems.BaseEventData data = (UnityEngine.EventSystems.BaseEventData)ToLua.CheckObject<UnityEngine.EventSystems.BaseEventData>(L, 2);
 			uibuttonExtension.OnSubmit(data);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Both operands must be present. The Lua == operator always supplies two.
@@ -231,13 +214,12 @@ public class UIButtonExtensionWrap
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
 			// Exactly one result, the boolean, is returned to Lua.
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -247,7 +229,6 @@ public class UIButtonExtensionWrap
 		// error then reports the nil-index message when the receiver is nil, and the real
 		// exception otherwise.
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -255,58 +236,52 @@ public class UIButtonExtensionWrap
 			// The float is widened to double for Lua's number type. The value does not change, but
 			// it may print with extra digits, for example 0.1f reads back as about 0.100000001.
 			LuaDLL.lua_pushnumber(L, onLongWaitTime);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongWaitTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongWaitTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onLongContinue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool onLongContinue = ((UIButtonExtension)obj).onLongContinue;
 			LuaDLL.lua_pushboolean(L, onLongContinue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongContinue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongContinue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressScale(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool onPressScale = ((UIButtonExtension)obj).onPressScale;
 			LuaDLL.lua_pushboolean(L, onPressScale);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScale on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScale on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressScaleValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -315,154 +290,138 @@ public class UIButtonExtensionWrap
 			// onPressScaleValue.
 			UnityEngine.Vector3 onPressScaleValue = ((UIButtonExtension)obj).onPressScaleValue;
 			ToLua.Push(L, onPressScaleValue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScaleValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScaleValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_scaleAnimTime(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float scaleAnimTime = ((UIButtonExtension)obj).scaleAnimTime;
 			LuaDLL.lua_pushnumber(L, scaleAnimTime);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scaleAnimTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scaleAnimTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressBrightness(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool onPressBrightness = ((UIButtonExtension)obj).onPressBrightness;
 			LuaDLL.lua_pushboolean(L, onPressBrightness);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightness on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightness on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressBrightnessValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onPressBrightnessValue = ((UIButtonExtension)obj).onPressBrightnessValue;
 			LuaDLL.lua_pushnumber(L, onPressBrightnessValue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightnessValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightnessValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressWaitTime(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onPressWaitTime = ((UIButtonExtension)obj).onPressWaitTime;
 			LuaDLL.lua_pushnumber(L, onPressWaitTime);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressWaitTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressWaitTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onPressGlobalWaitTime(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The static field is read directly, so this getter does not depend on argument 1
 			// being a live button.
 			LuaDLL.lua_pushnumber(L, UIButtonExtension.onPressGlobalWaitTime);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// null is passed because there is no receiver, so only the exception's own message is
 			// reported.
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onDisabledBrightnessValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onDisabledBrightnessValue = ((UIButtonExtension)obj).onDisabledBrightnessValue;
 			LuaDLL.lua_pushnumber(L, onDisabledBrightnessValue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledBrightnessValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledBrightnessValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onDisabledSaturationValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			float onDisabledSaturationValue = ((UIButtonExtension)obj).onDisabledSaturationValue;
 			LuaDLL.lua_pushnumber(L, onDisabledSaturationValue);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledSaturationValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledSaturationValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isDown(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -470,39 +429,35 @@ public class UIButtonExtensionWrap
 			// script sees a snapshot rather than a live binding.
 			bool isDown = ((UIButtonExtension)obj).isDown;
 			LuaDLL.lua_pushboolean(L, isDown);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isDown on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isDown on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isEnter(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			bool isEnter = ((UIButtonExtension)obj).isEnter;
 			LuaDLL.lua_pushboolean(L, isEnter);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index isEnter on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index isEnter on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onClick(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -510,115 +465,103 @@ public class UIButtonExtensionWrap
 			// The event object itself is pushed. Scripts typically attach listeners to it rather
 			// than replacing it through the setter.
 			ToLua.PushObject(L, onClick);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onClick on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onClick on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onLongClick(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension.ButtonClickedEvent onLongClick = ((UIButtonExtension)obj).onLongClick;
 			ToLua.PushObject(L, onLongClick);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongClick on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongClick on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onDown(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension.ButtonClickedEvent onDown = ((UIButtonExtension)obj).onDown;
 			ToLua.PushObject(L, onDown);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDown on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDown on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onUp(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension.ButtonClickedEvent onUp = ((UIButtonExtension)obj).onUp;
 			ToLua.PushObject(L, onUp);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onUp on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onUp on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onEnter(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension.ButtonClickedEvent onEnter = ((UIButtonExtension)obj).onEnter;
 			ToLua.PushObject(L, onEnter);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onEnter on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onEnter on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onExit(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension.ButtonClickedEvent onExit = ((UIButtonExtension)obj).onExit;
 			ToLua.PushObject(L, onExit);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onExit on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onExit on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onLongWaitTime(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -628,20 +571,18 @@ public class UIButtonExtensionWrap
 			// beyond about seven significant digits.
 			float onLongWaitTime = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.onLongWaitTime = onLongWaitTime;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongWaitTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongWaitTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onLongContinue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -650,40 +591,36 @@ public class UIButtonExtensionWrap
 			// a string are rejected rather than converted.
 			bool onLongContinue = LuaDLL.luaL_checkboolean(L, 2);
 			uibuttonExtension.onLongContinue = onLongContinue;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongContinue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongContinue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressScale(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			bool onPressScale = LuaDLL.luaL_checkboolean(L, 2);
 			uibuttonExtension.onPressScale = onPressScale;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScale on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScale on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressScaleValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -692,159 +629,143 @@ public class UIButtonExtensionWrap
 			// so later edits to the Lua vector do not reach the button.
 			UnityEngine.Vector3 onPressScaleValue = ToLua.ToVector3(L, 2);
 			uibuttonExtension.onPressScaleValue = onPressScaleValue;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScaleValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressScaleValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_scaleAnimTime(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			float scaleAnimTime = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.scaleAnimTime = scaleAnimTime;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scaleAnimTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scaleAnimTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressBrightness(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			bool onPressBrightness = LuaDLL.luaL_checkboolean(L, 2);
 			uibuttonExtension.onPressBrightness = onPressBrightness;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightness on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightness on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressBrightnessValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			float onPressBrightnessValue = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.onPressBrightnessValue = onPressBrightnessValue;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightnessValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressBrightnessValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressWaitTime(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			float onPressWaitTime = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.onPressWaitTime = onPressWaitTime;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressWaitTime on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onPressWaitTime on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onPressGlobalWaitTime(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Lua still passes the class or instance as argument 1 for a static field, so the new
 			// value is read from argument 2. Setting it changes the wait time for all buttons at
 			// once.
 			UIButtonExtension.onPressGlobalWaitTime = (float)LuaDLL.luaL_checknumber(L, 2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onDisabledBrightnessValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			float onDisabledBrightnessValue = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.onDisabledBrightnessValue = onDisabledBrightnessValue;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledBrightnessValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledBrightnessValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onDisabledSaturationValue(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			float onDisabledSaturationValue = (float)LuaDLL.luaL_checknumber(L, 2);
 			uibuttonExtension.onDisabledSaturationValue = onDisabledSaturationValue;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledSaturationValue on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDisabledSaturationValue on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onClick(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -854,112 +775,101 @@ public class UIButtonExtensionWrap
 			// button.
 			UIButtonExtension.ButtonClickedEvent onClick = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onClick = onClick;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onClick on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onClick on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onLongClick(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			UIButtonExtension.ButtonClickedEvent onLongClick = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onLongClick = onLongClick;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongClick on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onLongClick on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onDown(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			UIButtonExtension.ButtonClickedEvent onDown = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onDown = onDown;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDown on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onDown on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onUp(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			UIButtonExtension.ButtonClickedEvent onUp = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onUp = onUp;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onUp on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onUp on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onEnter(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			UIButtonExtension.ButtonClickedEvent onEnter = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onEnter = onEnter;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onEnter on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onEnter on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onExit(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			UIButtonExtension uibuttonExtension = (UIButtonExtension)obj;
 			UIButtonExtension.ButtonClickedEvent onExit = (UIButtonExtension.ButtonClickedEvent)ToLua.CheckObject<UIButtonExtension.ButtonClickedEvent>(L, 2);
 			uibuttonExtension.onExit = onExit;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onExit on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onExit on a nil value");
 		}
-		return result;
 	}
 }
